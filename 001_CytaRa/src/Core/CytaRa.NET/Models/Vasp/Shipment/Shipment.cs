@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+namespace CytaRa.Models.Vasp.Shipment
+{
+    public class Shipment
+    {
+        [JsonProperty("service")]
+        public Service ShipmentService;
+    }
+}

@@ -1,0 +1,11 @@
+namespace CytaRa.Models.Viadireta
+{
+    public class ViaDiretaAuthResponse
+    {
+        public string access_token { get; set; }
+
+        public string token_type { get; set; }
+
+        public int expires_in { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace CytaRa.Models
+{
+    public enum DynamicColumnType { Unique, Sum, Count, Boolean }
+}

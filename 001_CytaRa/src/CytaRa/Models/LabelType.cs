@@ -1,0 +1,8 @@
+namespace CytaRa.Models
+{
+    public enum LabelType
+    {
+        Mono = 1,
+        Mista = 2
+    }
+}

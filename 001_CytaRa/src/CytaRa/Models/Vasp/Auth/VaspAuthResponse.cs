@@ -1,0 +1,11 @@
+namespace CytaRa.Models.Vasp.Auth
+{
+    public class VaspAuthResponse
+    {
+        public string access_token { get; set; }
+
+        public string token_type { get; set; }
+
+        public int expires_in { get; set; }
+    }
+}

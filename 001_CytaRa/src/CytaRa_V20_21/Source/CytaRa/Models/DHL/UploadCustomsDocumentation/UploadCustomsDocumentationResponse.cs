@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+namespace CytaRa.Models.DHL.UploadCustomsDocumentation
+{
+    public class UploadCustomsDocumentationResponse
+    {
+        [JsonProperty("status")]
+        public string Status { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SmartAPI.Sage50c.SelfHost.Models
+{
+    public enum PerformTransactionRequestCashFlow
+    {
+        Plus = '+',
+        Minus = '-'
+    }
+}

@@ -1,0 +1,109 @@
+using CytaRa.Models;
+using SmartFramework.Sage50c.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CytaRa.Sage50c.Localization;
+using VBA;
+
+namespace CytaRa.Sage50c.Forms.Settings.UserControls
+{
+    public partial class DynamicColumnsSettings : UserControl
+    {
+        private ISmartApp SmartApp { get; set; }
+        public List<DynamicColumn> DynamicColumns { get; set; }
+
+        public DynamicColumnsSettings()
+        {
+            InitializeComponent();
+        }
+
+        private void PasteClipboardData()
+        {
+            if (Clipboard.ContainsText() && dataGridView1.CurrentCell != null && !dataGridView1.CurrentCell.ReadOnly)
+            {
+                string clipboardText = Clipboard.GetText();
+                dataGridView1.BeginEdit(true);
+                dataGridView1.CurrentCell.Value = clipboardText;
+                dataGridView1.EndEdit();
+                dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                dataGridView1.Refresh();
+            }
+        }
+
+        private void ConfigureDataGridView()
+        {
+            var columnName = "ColumnType";           
+
+            dataGridView1.Columns["Query"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            dataGridView1.Columns["ColumnName"].Visible = false;
+
+            dataGridView1.Columns["HeaderText"].HeaderText = Global.InfoColumn;
+            dataGridView1.Columns["ColumnType"].HeaderText = Global.InfoType;
+            dataGridView1.Columns["Active"].HeaderText = Global.InfoActive;
+
+            foreach (DataGridViewColumn column in dataGridView1.Columns)
+            {
+                if (column.DataPropertyName == columnName)
+                {
+                    dataGridView1.Columns.Remove(column);
+
+                    var enumValues = EnumHelper.GetEnumLocalizedValues();
+
+                    var newComboBoxColumn = new DataGridViewComboBoxColumn
+                    {
+                        Name = columnName,
+                        HeaderText = Global.InfoType,
+                        DataPropertyName = columnName,
+                        DataSource = new BindingSource(enumValues, null),
+                        ValueMember = "Key",
+                        DisplayMember = "Value",
+                        DisplayIndex = column.DisplayIndex,
+                    };
+
+                    dataGridView1.Columns.Add(newComboBoxColumn);
+                    break;
+                }
+            }
+        }
+
+        public void LoadData(List<DynamicColumn> dynamicColumns, ISmartApp smartApp)
+        {
+            SmartApp = smartApp;
+            DynamicColumns = dynamicColumns;
+            TbVariables.Text = string.Join(" ", App.DynamicColumnsListVariables);
+
+            dataGridView1.DataSource = DynamicColumns;
+
+            ConfigureDataGridView();
+        }
+
+        public List<DynamicColumn> Save()
+        {
+            return DynamicColumns;
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == (Keys.V | Keys.Control))
+            {
+                PasteClipboardData();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        private void BSample_Click(object sender, EventArgs e)
+        {
+            string query =
+                "declare @TransDocumentVar varchar(max) = '@TransDocument';\r\n" +
+                "declare @TransSerialVar varchar(max) = '@TransSerial';\r\n" +
+                "declare @TransDocNumberVar int = @TransDocNumber;\r\n" +
+                "select top 1 left(PartyName,5) from SaleTransaction where TransDocument=@TransDocumentVar and TransSerial=@TransSerialVar and TransDocNumber=@TransDocNumberVar;";
+
+            string msg = $"{Global.InfoListVars}: {string.Join(" ", App.DynamicColumnsListVariables) }\r\n\n{Global.InfoExample}:\r\n\n{query}\r\n\n{Global.InfoQueryCopiedToClipboard}";
+            Clipboard.SetText(query);
+            SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(msg, VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
+        }
+    }
+}

@@ -1,0 +1,65 @@
+namespace CytaRa.Sage50c.Forms.Settings.UserControls
+{
+    partial class VaspSettings
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VaspSettings));
+            this.DataGridAuthentication = new System.Windows.Forms.DataGridView();
+            this.DataGridAccounts = new SmartFramework.Sage50c.Views.UserControls.DataGridViewSD();
+            ((System.ComponentModel.ISupportInitialize)(this.DataGridAuthentication)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // DataGridAuthentication
+            // 
+            this.DataGridAuthentication.AccessibleName = "Table";
+            this.DataGridAuthentication.AllowUserToAddRows = false;
+            this.DataGridAuthentication.AllowUserToDeleteRows = false;
+            this.DataGridAuthentication.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.DataGridAuthentication.ColumnHeadersHeight = 29;
+            this.DataGridAuthentication.Dock = System.Windows.Forms.DockStyle.Top;
+            this.DataGridAuthentication.Location = new System.Drawing.Point(0, 0);
+            this.DataGridAuthentication.Name = "DataGridAuthentication";
+            this.DataGridAuthentication.RowHeadersWidth = 51;
+            this.DataGridAuthentication.Size = new System.Drawing.Size(1221, 179);
+            this.DataGridAuthentication.TabIndex = 4;
+            this.DataGridAuthentication.Text = "sfDataGrid1";
+            this.DataGridAuthentication.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.DataGridAuthentication_CellFormatting);
+            // 
+            // DataGridAccounts
+            // 
+            this.DataGridAccounts.ColumnList = null;
+            this.DataGridAccounts.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.DataGridAccounts.Location = new System.Drawing.Point(0, 179);
+            this.DataGridAccounts.Margin = new System.Windows.Forms.Padding(2);
+            this.DataGridAccounts.Name = "DataGridAccounts";
+            this.DataGridAccounts.Size = new System.Drawing.Size(1221, 171);
+            this.DataGridAccounts.TabIndex = 5;
+            // 
+            // VaspSettings
+            // 
+            this.Controls.Add(this.DataGridAccounts);
+            this.Controls.Add(this.DataGridAuthentication);
+            this.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.Name = "VaspSettings";
+            this.Size = new System.Drawing.Size(1221, 350);
+            ((System.ComponentModel.ISupportInitialize)(this.DataGridAuthentication)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        private SmartFramework.Sage50c.Views.UserControls.DataGridViewSD DataGridAccounts;
+        private System.Windows.Forms.DataGridView DataGridAuthentication;
+    }
+}
