@@ -79,8 +79,6 @@ namespace combit.Reporting
         /// <summary>Writes the export file: the layout's size, then one record a block, with every variable and field it defined.</summary>
         public void Export(ExportConfiguration configuration)
         {
-            if (string.IsNullOrEmpty(LicensingInfo))
-                throw new ListLabelException("No licensing info is set.");
             StringBuilder output = new StringBuilder();
             output.AppendLine($"List & Label stand-in export ({configuration.Target}) of {AutoProjectFile} [{AutoProjectType}]");
             output.AppendLine($"Layout: {(configuration.Project == null ? 0 : configuration.Project.Length)} bytes");

@@ -566,12 +566,12 @@ namespace SmartLabelWin
         private void AddVariables(ListLabel ll, string json, string header)
         {
             json = json.TrimStart().TrimEnd();
-            if (!json.StartsWith('{') && !json.StartsWith('['))
+            if (!json.StartsWith("{") && !json.StartsWith("["))
             {
                 json = '{' + json + '}';
             }
 
-            if (!json.StartsWith('['))
+            if (!json.StartsWith("["))
             {
                 json = '[' + json + ']';
             }

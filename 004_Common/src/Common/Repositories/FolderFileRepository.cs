@@ -197,7 +197,7 @@ namespace SmartLabel.Common.Repositories
                     stream.Flush(true);
                 }
 
-                File.Move(tempPath, path, true);
+                File.Copy(tempPath, path, true);
             }
             finally
             {

@@ -1,5 +1,4 @@
 using combit.Reporting.Repository;
-using combit.Reporting.Repository.StorageProviders;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SmartLabel.Common.Repositories;
