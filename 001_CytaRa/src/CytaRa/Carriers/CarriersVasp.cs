@@ -2,9 +2,7 @@ namespace CytaRa.Provider.Vasp {
     using Newtonsoft.Json;
     using Newtonsoft.Json.Serialization;
     using SmartFramework.Core.Models;
-    using SmartFramework.Sage50c.Context;
     using SmartFramework.Sage50c.EF;
-    using SmartFramework.Sage50c.Emails;
     using SmartFramework.Sage50c.Interfaces;
     using SmartFramework.Sage50c.Utilities;
     using CytaRa;
@@ -13,7 +11,6 @@ namespace CytaRa.Provider.Vasp {
     using CytaRa.Models;
     using CytaRa.Models.Vasp;
     using CytaRa.Models.Vasp.Auth;
-    using CytaRa.Models.Vasp.Object;
     using CytaRa.Models.Vasp.Shipment;
     using CytaRa.Models.Vasp.ShipmentResponse;
     using CytaRa.Properties;
@@ -267,6 +264,8 @@ namespace CytaRa.Provider.Vasp {
 
             return expeditionResponse;
         }
+
+        public System.Threading.Tasks.Task<object> TestConnectionV2() => System.Threading.Tasks.Task.FromResult((object)(TestConnection(null) != null));
     }
 
     public class IgnoreDateTimePropertiesResolver : DefaultContractResolver {

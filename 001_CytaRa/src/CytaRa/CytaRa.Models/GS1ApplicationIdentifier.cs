@@ -147,7 +147,7 @@ namespace CytaRa.Models
         public static List<GS1ApplicationIdentifier> GetApplicationIdentifiers()
         {
             string gS1Html = Resources.Resources.GS1;
-            var htmlDoc = new HtmlDocument();
+            var htmlDoc = new HtmlAgilityPack.HtmlDocument();
             htmlDoc.LoadHtml(gS1Html);
 
             HtmlNodeCollection tableNodes = htmlDoc.DocumentNode.SelectNodes(_xPathTableElement);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Threading.Tasks;
-using CytaRa.EditForms;
 using CytaRa.Models;
 
 namespace CytaRa.Interfaces
@@ -59,6 +58,7 @@ namespace CytaRa.Interfaces
         VASP = 7,
         TNT = 8,
         DPDRest = 9,
-        Torrestir = 10
+        Torrestir = 10,
+        DPDNetherlands = 11, FedexBenelux = 12, Undefined = None, Nacex = NACEX, Vasp = VASP
     }
 }

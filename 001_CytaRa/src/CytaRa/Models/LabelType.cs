@@ -3,6 +3,7 @@ namespace CytaRa.Models
     public enum LabelType
     {
         Mono = 1,
-        Mista = 2
+        Mista = 2,
+        Palete = Mono
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SmartFramework.Core.Geral;
-using CustomDataGridView.Core.Columns;
 
 namespace CytaRa.Models
 {

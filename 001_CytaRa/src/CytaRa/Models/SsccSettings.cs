@@ -1,5 +1,4 @@
 using CytaRa.Interfaces;
-using CytaRa.Utils;
 using System;
 using System.Collections.Generic;
 

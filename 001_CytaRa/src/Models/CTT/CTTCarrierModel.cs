@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using CytaRa.Interfaces;
 using CytaRa.Properties;
-using SmartFramework.Core.Geral;
 
 namespace CytaRa.Models.CTT
 {
@@ -70,6 +69,6 @@ namespace CytaRa.Models.CTT
 
         public int PrintFileTypeID { get; set; } = 1;
 
-        public Bitmap Image { get { return new Bitmap(Resources.ctt); } }
+        public Bitmap Image { get { return new Bitmap(Properties.Resources.ctt); } }
     }
 }

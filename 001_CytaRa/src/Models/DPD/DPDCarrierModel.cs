@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using CytaRa.Interfaces;
 using CytaRa.Properties;
-using SmartFramework.Core.Geral;
 
 namespace CytaRa.Models.DPD
 {

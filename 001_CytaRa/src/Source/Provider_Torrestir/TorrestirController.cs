@@ -452,7 +452,7 @@ namespace CytaRa.Provider.Torrestir
         {
             try
             {
-                var tempData = JsonConvert.DeserializeObject<Expedition>(Properties.Resource.expeditionRequest);
+                var tempData = JsonConvert.DeserializeObject<Expedition>(Properties.Resources.expeditionRequest);
                 return Issue(tempData, company);
             }
             catch (Exception)

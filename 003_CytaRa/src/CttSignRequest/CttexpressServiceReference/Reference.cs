@@ -1,4 +1,4 @@
-namespace CytaRa.Sage50c.CttexpressServiceReference
+namespace CytaRa.CttexpressServiceReference
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]

@@ -219,8 +219,10 @@ namespace CytaRa.Provider.CTT
 
         public ExpeditionResponse TestConnection(SmartFramework.Core.Models.CompanyType company)
         {
-            var shipment = JsonConvert.DeserializeObject<Models.Expedition>(Resources.expeditionRequest);
+            var shipment = JsonConvert.DeserializeObject<Models.Expedition>(Properties.Resources.expeditionRequest);
             return Issue(shipment, company);
         }
+
+        public System.Threading.Tasks.Task<object> TestConnectionV2() => throw new NotSupportedException();
     }
 }

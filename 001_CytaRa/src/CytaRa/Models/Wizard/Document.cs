@@ -1,7 +1,6 @@
 using S50cSys22;
 using S50cData22;
 using S50cDL22;
-using S50cBO22;
 using SmartFramework.Core;
 using Newtonsoft.Json;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
-using CustomDataGridView.Lib.Helpers;
 using Newtonsoft.Json;
 using NLog;
-using S50cBO22;
 using S50cDL22;
 using S50cSys22;
 using SmartFramework.Core.Enums;
@@ -11,10 +9,10 @@ using SmartFramework.Sage50c.EF;
 using SmartFramework.Sage50c.Interfaces;
 using SmartFramework.Sage50c.Printers;
 using SmartFramework.Sage50c.Utilities;
-using CytaRa.Exceptions;
 using CytaRa.Helpers;
 using CytaRa.Interfaces;
 using CytaRa.Models;
+using CytaRa.Models.DPDRest;
 using CytaRa.Models.DPDRest.Auth;
 using CytaRa.Models.DPDRest.Shipment;
 using CytaRa.Models.DPDRest.ShipmentResponse;
@@ -383,6 +381,8 @@ namespace CytaRa.Provider.DPDRest
 
             return null;
         }
+
+        public ExpeditionResponse OnIssue(ExpeditionResponse expeditionResponse) => throw new NotSupportedException();
 
         public async Task<object> TestConnectionV2()
         {

@@ -2,11 +2,9 @@ using SmartFramework.Core.Converters;
 using SmartFramework.Core.Interfaces;
 using SmartFramework.Core.Models;
 using SmartFramework.Core.Printers;
-using SmartFramework.Core.Processors;
 using SmartFramework.Core.Utilities;
 using SmartFramework.Sage50c.EF;
 using SmartFramework.Sage50c.Printers;
-using SmartFramework.Sage50c.Processors;
 using SmartFramework.Sage50c.Utilities;
 using Newtonsoft.Json;
 using S50cSys22;
@@ -145,7 +143,7 @@ namespace CytaRa.Provider.TNT
                 };
                 consignmentBatch.SENDER = sender;
 
-                Consignment consignment = new Consignment
+                Models.TNT.Shipment.Consignment consignment = new Models.TNT.Shipment.Consignment
                 {
                     CONREF = ExpeditionDetails.Reference
                 };
@@ -190,7 +188,7 @@ namespace CytaRa.Provider.TNT
                 #region ACTIVITY
                 shipmentBuild.ACTIVITY = new Models.TNT.Shipment.Activity
                 {
-                    CREATE = new Create
+                    CREATE = new Models.TNT.Shipment.Create
                     {
                         CONREF = ExpeditionDetails.Reference
                     }

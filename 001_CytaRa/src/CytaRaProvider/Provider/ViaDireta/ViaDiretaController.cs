@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
 using S50cSys22;
-using SmartFramework.Core.Errors;
-using SmartFramework.Core.Exceptions;
-using SmartFramework.Core.Interfaces;
 using SmartFramework.Core.Models;
 using SmartFramework.Core.Printers;
 using SmartFramework.Sage50c.EF;

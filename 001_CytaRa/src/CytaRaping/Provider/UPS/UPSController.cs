@@ -12,7 +12,6 @@ using S50cSys22;
 
 using Newtonsoft.Json;
 
-using SmartFramework.Core.Interfaces;
 using SmartFramework.Core.Models;
 using SmartFramework.Core.Printers;
 using SmartFramework.Sage50c.EF;
@@ -230,7 +229,7 @@ namespace CytaRa.Provider.UPS
                         Code = "03"
                     };
 
-                    shipment.Package = new Package()
+                    shipment.Package = new Models.UPS.Shipment.Package()
                     {
                         Packaging = new Packaging()
                         {

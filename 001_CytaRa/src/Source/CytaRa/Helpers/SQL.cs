@@ -1,6 +1,5 @@
 namespace CytaRa.Helpers
 {
-	using SmartFramework.Core.Interfaces;
 	using SmartFramework.Sage50c.Interfaces;
 	using System;
 	using System.Linq;

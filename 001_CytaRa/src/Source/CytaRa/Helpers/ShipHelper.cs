@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using SmartFramework.Core.Interfaces;
 using SmartFramework.Core.Utilities;
 using SmartFramework.Sage50c.EF;
 using SmartFramework.Sage50c.Interfaces;

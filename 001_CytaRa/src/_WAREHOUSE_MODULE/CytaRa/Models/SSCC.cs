@@ -9,7 +9,6 @@ using SmartFramework.Sage50c.Utilities;
 using CytaRa.GlobalResources;
 using System.Diagnostics;
 using System.Data.Common;
-using System.Data.Entity;
 using SmartFramework.Sage50c.Controllers;
 using System.IO;
 using SmartFramework.Core.Models;
@@ -66,7 +65,7 @@ namespace CytaRa.Models
         /// </summary>
         public static String ErrorInvalidCompanyPrefix
         {
-            get { return Resources.ErrorInvalidCompanyPrefix; }
+            get { return GlobalResources.Resources.ErrorInvalidCompanyPrefix; }
         }
         #endregion
 
@@ -194,7 +193,7 @@ namespace CytaRa.Models
                 throw new ArgumentException(ErrorInvalidCompanyPrefix);
 
             if (serialReference < 1 || serialReference > 999999999)
-                throw new ArgumentException(Resources.ErrorInvalidSerialReference);
+                throw new ArgumentException(GlobalResources.Resources.ErrorInvalidSerialReference);
 
             String extensionDigitStr = extensionDigit.ToString();
             String serialReferenceStr = serialReference.ToString().PadLeft(17 - companyPrefix.Length, '0');
@@ -204,7 +203,7 @@ namespace CytaRa.Models
             sscc += checksum;
 
             if (sscc.Length != ConstSSCCnumberMaxSize)
-                throw new ArgumentException(Resources.ErrorInvalidSSCCNumber);
+                throw new ArgumentException(GlobalResources.Resources.ErrorInvalidSSCCNumber);
 
             return sscc;
         }

@@ -1,4 +1,3 @@
-using SmartCore.Entities.General.Geography;
 using Newtonsoft.Json;
 
 namespace CytaRa.Models.DPDRest.Shipment

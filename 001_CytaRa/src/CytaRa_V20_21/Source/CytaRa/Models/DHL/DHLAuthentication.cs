@@ -1,4 +1,3 @@
-using CytaRa.Forms.Carrier;
 using CytaRa.Interfaces;
 using System.ComponentModel;
 

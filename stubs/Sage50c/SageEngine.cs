@@ -1,0 +1,31 @@
+// Stand-in for the Sage 50c engine (S50cBL22) of one open company: its settings, data services and database.
+using System;
+using S50cData22;
+using S50cDL22;
+using S50cSys22;
+
+namespace S50cBL22
+{
+    public class SageEngine
+    {
+        /// <summary>Environment variable with the ID of this machine's workstation (default 1).</summary>
+        public const string WorkstationVariable = "SAGE50C_WORKSTATION";
+
+        /// <param name="databasePath">SQLite file of the company (default: the SAGE50C_DB setting).</param>
+        public SageEngine(string databasePath = null)
+        {
+            ConnectionString = SageDatabase.ConnectionString(databasePath);
+            DataManager = new DataManager(ConnectionString);
+            short.TryParse(Environment.GetEnvironmentVariable(WorkstationVariable), out short workstationID);
+            SystemSettings.WorkstationInfo.WorkstationID = workstationID > 0 ? workstationID : (short)1;
+        }
+
+        public string ConnectionString { get; }
+
+        public _SystemSettings SystemSettings { get; } = new SystemSettingsClass();
+
+        public _DSOFactory DSOCache { get; } = new DSOFactoryClass();
+
+        public DataManager DataManager { get; }
+    }
+}

@@ -1,0 +1,63 @@
+// Stand-in for the Sage 50c system objects (S50cSys22): system settings, the workstation, and document transaction IDs.
+using System;
+using System.Globalization;
+using System.Runtime.InteropServices;
+
+namespace S50cSys22
+{
+    public interface _ConfWorkstation
+    {
+        short WorkstationID { get; set; }
+    }
+
+    public class ConfWorkstationClass : _ConfWorkstation
+    {
+        public short WorkstationID { get; set; }
+    }
+
+    public interface _SystemSettings
+    {
+        bool Offline { get; set; }
+        _ConfWorkstation WorkstationInfo { get; }
+    }
+
+    public class SystemSettingsClass : _SystemSettings
+    {
+        public bool Offline { get; set; }
+        public _ConfWorkstation WorkstationInfo { get; set; } = new ConfWorkstationClass();
+    }
+
+    /// <summary>A document's ID, written "DOC SERIAL/NUMBER" (e.g. "FT A/12").</summary>
+    [ComImport, Guid("6F3C1E52-8C8B-4E0B-9B57-3C5D7A3E2A10"), CoClass(typeof(TransactionIDClass))]
+    public interface TransactionID
+    {
+        string TransDocument { get; set; }
+        string TransSerial { get; set; }
+        double TransDocNumber { get; set; }
+        bool FromString(string transactionID);
+        string ToString();
+    }
+
+    public class TransactionIDClass : TransactionID
+    {
+        public string TransDocument { get; set; } = string.Empty;
+        public string TransSerial { get; set; } = string.Empty;
+        public double TransDocNumber { get; set; }
+
+        public bool FromString(string transactionID)
+        {
+            string text = (transactionID ?? string.Empty).Trim();
+            int space = text.IndexOf(' ');
+            int slash = text.LastIndexOf('/');
+            if (space <= 0 || slash < space
+                || !double.TryParse(text.Substring(slash + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out double number))
+                return false;
+            TransDocument = text.Substring(0, space);
+            TransSerial = text.Substring(space + 1, slash - space - 1).Trim();
+            TransDocNumber = number;
+            return true;
+        }
+
+        public override string ToString() => TransDocument + " " + TransSerial + "/" + TransDocNumber.ToString(CultureInfo.InvariantCulture);
+    }
+}
