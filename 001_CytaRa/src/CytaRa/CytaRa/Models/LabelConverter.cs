@@ -21,7 +21,7 @@ namespace CytaRa.Models
                 for (int i = 0; i < label.GS1Fields.Count; i++)
                 {
                     string value_ = label.GS1Fields[i].Value;
-                    if (DateTime.TryParse(value_, out DateTime date))
+                    if (!double.TryParse(value_, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _) && DateTime.TryParse(value_, out DateTime date))
                     {
                         value_ = date.ToString(_shipStandardDate);
                     }

@@ -54,7 +54,7 @@ namespace CytaRa.Helpers
 
 				using (DatabaseConnection cn = new DatabaseConnection(this.smartApp._connectionString))
 				{
-					ConfWorkstationHardware prt = cn.ConfWorkstationHardwares.FirstOrDefault(w => w.WorkstationID.ToString() + w.HardwareType.ToString() + w.HardwareID.ToString() == hardwareID.ToString());
+					ConfWorkstationHardware prt = cn.ConfWorkstationHardwares.FirstOrDefault(w => w.WorkstationID == this.smartApp.Engine.SystemSettings.WorkstationInfo.WorkstationID && w.HardwareID == hardwareID);
 
 					if (prt != null)
 					{
@@ -227,6 +227,14 @@ namespace CytaRa.Helpers
 					{
 						Authentication = carrierSettingsTorrestir.Authentications.FirstOrDefault(),
 						Account = carrierSettingsTorrestir.Accounts.Where(w => w.WorkstationID == this.smartApp.Engine.SystemSettings.WorkstationInfo.WorkstationID).FirstOrDefault()
+					};
+					break;
+				case ShipType.TNT:
+					CytaRa.Models.TNT.TNTCarrierSettings carrierSettingsTNT = profile.Carrier is Newtonsoft.Json.Linq.JObject ? Newtonsoft.Json.JsonConvert.DeserializeObject<CytaRa.Models.TNT.TNTCarrierSettings>(profile.Carrier.ToString()) : profile.Carrier as CytaRa.Models.TNT.TNTCarrierSettings;
+					provider = new CytaRa.Provider.TNT.TNTController(this.smartApp)
+					{
+						Authentication = carrierSettingsTNT.Authentications.FirstOrDefault(),
+						Account = carrierSettingsTNT.Accounts.Where(w => w.WorkstationID == this.smartApp.Engine.SystemSettings.WorkstationInfo.WorkstationID).FirstOrDefault()
 					};
 					break;
 			}

@@ -139,7 +139,8 @@ namespace CytaRa.Models
                         objCmd.CommandText = @"SELECT MAX(CAST(SSCC AS BIGINT)) FROM UX_SD_Ship_SSCC WHERE SSCC LIKE @CompanyPrefix + '%'";
                         AddCompanyPrefixParameter(objCmd, companyPrefix);
 
-                        result = Convert.ToInt32(objCmd.ExecuteScalar());
+                        object maxSSCC = objCmd.ExecuteScalar();
+                        result = maxSSCC == null || maxSSCC == DBNull.Value ? 0 : int.Parse(maxSSCC.ToString().PadLeft(ConstSSCCnumberMaxSize, '0').Substring(companyPrefix.Length, 17 - companyPrefix.Length));
                     }
                     finally
                     {
@@ -370,7 +371,7 @@ namespace CytaRa.Models
                         if (dbResult != null && dbResult != DBNull.Value)
                         {
                             string serialNumberString = dbResult.ToString();
-                            if (int.TryParse(serialNumberString.Substring(companyPrefix.Length, serialNumberString.Length - companyPrefix.Length - 1), out int serialNumber))
+                            if (int.TryParse(serialNumberString, out int serialNumber))
                             {
                                 result = serialNumber;
                             }
@@ -509,7 +510,7 @@ namespace CytaRa.Models
                             objCmd.Transaction = dbTransaction;
 
                             int lastSerialNumber = GetSyncedNextSerialNumber(label.CompanyPrefix);
-                            label.GS1Fields[0].Value = GenerateSSCC(label.CompanyPrefix, lastSerialNumber);
+                            label.SSCC = label.GS1Fields[0].Value = GenerateSSCC(label.CompanyPrefix, lastSerialNumber);
 
                             objCmd.CommandText = @"SELECT SortKey 
                                                FROM UX_SD_Ship_SSCC
@@ -522,7 +523,7 @@ namespace CytaRa.Models
 
                             int exists = Convert.ToInt32(objCmd.ExecuteScalar());
 
-                            var attrs = string.Join(", ", label.GS1Fields.Select(x => $"{x.Name}={SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, x.Value)}"));
+                            var attrs = string.Join(", ", label.GS1Fields.Select(x => $"[{x.Name}]={SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, x.Value)}"));
 
 
                             if (exists > 0)
@@ -552,13 +553,14 @@ namespace CytaRa.Models
                                                     QuantityOfTheTradeItem = " + (!String.IsNullOrEmpty(label.QuantityOfTheTradeItem) ? SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.QuantityOfTheTradeItem) : SQLFormatter.SQLNull()) + @",
                                                     LabelType = " + SQLFormatter.SQLNumber((short)label.LabelType) + @",
                                                     NumPalete = " + (label.NumPalete != null ? SQLFormatter.SQLNumber((double)label.NumPalete.Value) : SQLFormatter.SQLNull()) + @",
-                                                    QuantityOfTheTradeItem = " + (!String.IsNullOrEmpty(label.QuantityOfTheTradeItem) ? SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.QuantityOfTheTradeItem) : SQLFormatter.SQLNull()) + @"
+                                                    CustomerPurchaseOrderNumber = " + (!String.IsNullOrEmpty(label.CustomerPurchaseOrderNumber) ? SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.CustomerPurchaseOrderNumber) : SQLFormatter.SQLNull()) + @"
                                                     " + (!string.IsNullOrEmpty(attrs) ? ", " + attrs : "") + @",
                                                     LastUpdate = GETDATE() 
                                                 WHERE TransDocument = " + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.TransDocument) + @" 
                                                   AND TransSerial = " + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.TransSerial) + @" 
                                                   AND TransDocNumber = " + SQLFormatter.SQLNumber(label.TransDocNumber) + @" 
                                                   AND LineItemID = " + SQLFormatter.SQLNumber(label.LineItemID) + @" 
+                                                  AND Guid = " + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.Guid) + @" 
                                                 ";
 
                                 serialc = objCmd.ExecuteNonQuery();
@@ -594,7 +596,7 @@ namespace CytaRa.Models
                                                  CustomerPurchaseOrderNumber,
                                                  LabelType, 
                                                  NumPalete, 
-                                                 " + string.Join(", ", label.GS1Fields.Select(x => x.Name)) + @", 
+                                                 " + string.Join(", ", label.GS1Fields.Select(x => "[" + x.Name + "]")) + @", 
                                                  LastUpdate)
                                              VALUES (" + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.TransDocument) + @"
                                                    , " + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.TransSerial) + @" 
@@ -723,7 +725,7 @@ namespace CytaRa.Models
 
                 GS1ApplicationIdentifier.GetApplicationIdentifiers()
                     .ForEach(identifier => sqlUtility.ExecuteCommand(@"IF COL_LENGTH('UX_SD_Ship_SSCC', '" + identifier.Name + @"') IS NULL
-                                                ALTER TABLE UX_SD_Ship_SSCC ADD " + identifier.Name + @" NVARCHAR(255) NULL", 15));
+                                                ALTER TABLE UX_SD_Ship_SSCC ADD [" + identifier.Name + @"] NVARCHAR(255) NULL", 15));
 
                 SqlScripts.Sscc1.Split(new string[] { "\r\nGO\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToList()
                     .ForEach(script => sqlUtility.ExecuteCommand(script, 15));
