@@ -230,7 +230,17 @@ namespace CytaRa.Helpers
 					};
 					break;
 				case ShipType.TNT:
-					CytaRa.Models.TNT.TNTCarrierSettings carrierSettingsTNT = profile.Carrier is Newtonsoft.Json.Linq.JObject ? Newtonsoft.Json.JsonConvert.DeserializeObject<CytaRa.Models.TNT.TNTCarrierSettings>(profile.Carrier.ToString()) : profile.Carrier as CytaRa.Models.TNT.TNTCarrierSettings;
+					CytaRa.Models.TNT.TNTCarrierSettings carrierSettingsTNT = null;
+
+					if (profile.Carrier is Newtonsoft.Json.Linq.JObject)
+					{
+						carrierSettingsTNT = Newtonsoft.Json.JsonConvert.DeserializeObject<CytaRa.Models.TNT.TNTCarrierSettings>(profile.Carrier.ToString());
+					}
+					else
+					{
+						carrierSettingsTNT = profile.Carrier as CytaRa.Models.TNT.TNTCarrierSettings;
+					}
+
 					provider = new CytaRa.Provider.TNT.TNTController(this.smartApp)
 					{
 						Authentication = carrierSettingsTNT.Authentications.FirstOrDefault(),
