@@ -81,8 +81,8 @@ namespace SmartFramework.Sage50c.Utilities
                 {
                     reply.Status = (int)response.StatusCode;
                     reply.Body = ReadBody(response);
+                    reply.Error = "HTTP " + reply.Status + " " + response.StatusDescription;
                 }
-                reply.Error = "HTTP " + reply.Status + " " + response.StatusDescription;
                 reply.ErrorMessage = string.IsNullOrEmpty(reply.Body) ? reply.Error : reply.Body;
             }
             catch (Exception ex)

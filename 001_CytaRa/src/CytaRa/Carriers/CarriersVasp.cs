@@ -83,6 +83,8 @@ namespace CytaRa.Provider.Vasp {
             }
         }
 
+        private string AuthMessage { get; set; }
+
         private VaspAuthResponse VaspAuthToken {
             get {
                 return _vaspAuthToken;
@@ -100,6 +102,7 @@ namespace CytaRa.Provider.Vasp {
 
                 SmartFramework.Sage50c.Utilities.HTTPUtility.EXECUTE(EndpointRequestToken, "", "POST", body, null, out VaspAuthResponse vaspAuthToken, out string Payload, out string Response, "application/x-www-form-urlencoded", 30000, SecurityProtocolType.SystemDefault);
                 this.VaspAuthToken = vaspAuthToken;
+                this.AuthMessage = Response;
 
                 if (this.VaspAuthToken != null && this.VaspAuthToken.token_type.ToLower() == "bearer" && !string.IsNullOrEmpty(this.VaspAuthToken.access_token)) {
                     success = true;
@@ -137,13 +140,13 @@ namespace CytaRa.Provider.Vasp {
                             ClientReference = ExpeditionDetails.Reference,
                             NumberOfVolumes = (int)ExpeditionDetails.Package.Volumes,
                             TotalWeightOfVolumes = (float)ExpeditionDetails.Package.Weight,
-                            SenderName = ExpeditionDetails.Unloading.Entity,
-                            SenderContactName = ExpeditionDetails.Unloading.Entity,
-                            SenderAddressStreet = ExpeditionDetails.Unloading.Address1,
-                            SenderAddressPlace = ExpeditionDetails.Unloading.County,
-                            SenderAddressPostalCode = ExpeditionDetails.Unloading.PostCode,
-                            SenderAddressPostalCodePlace = ExpeditionDetails.Unloading.County,
-                            SenderAddressCountryCode = ExpeditionDetails.Unloading.Country,
+                            SenderName = company.Name,
+                            SenderContactName = company.Name,
+                            SenderAddressStreet = company.Address,
+                            SenderAddressPlace = company.PostalCodeLocality,
+                            SenderAddressPostalCode = company.PostalCode,
+                            SenderAddressPostalCodePlace = company.PostalCodeLocality,
+                            SenderAddressCountryCode = company.CountryID,
                             ReceiverName = ExpeditionDetails.Unloading.Entity,
                             ReceiverContactName = ExpeditionDetails.Unloading.Entity,
                             ReceiverAddressStreet = ExpeditionDetails.Unloading.Address1,
@@ -184,6 +187,9 @@ namespace CytaRa.Provider.Vasp {
                     if (vasResponse != null && vasResponse.Exceptions != null) {
                         expeditionResponse.ReturnMessages.AddRange(vasResponse.Exceptions.Where(p => p.Language.ToLower() == CultureInfo.CurrentUICulture.TwoLetterISOLanguageName).Select(p => p.ExceptionMessage).ToArray());
                     }
+                } else {
+                    expeditionResponse = new ExpeditionResponse { Success = false };
+                    expeditionResponse.ReturnMessages.Add(AuthMessage);
                 }
             } catch (System.Exception ex) {
                 string message = "TRezelaController.Issue()" + Environment.NewLine

@@ -30,6 +30,9 @@ namespace CytaRa.Models.CTT
         private string authenticationID;
         private string customsDeclarationID;
 
+        [DisplayName("Endpoint para Expedição")]
+        public string EndpointShipment { get; set; } = "https://testexpress.cttcorreios.pt/SHIPMENT_PV/PROVIDERS/CorreEXPSHIPMENT.svc/basic";
+
         [DisplayName("ID Utilizador")]
         public string UserID
         {

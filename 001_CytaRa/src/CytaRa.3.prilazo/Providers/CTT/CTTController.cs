@@ -127,7 +127,7 @@ namespace CytaRa.Provider.CTT
                 };
 
                 BasicHttpBinding customBinding = new BasicHttpBinding { MaxReceivedMessageSize = 20000000 /* 20 mb*/ };
-                EndpointAddress ep = new EndpointAddress("https://testexpress.cttcorreios.pt/SHIPMENT_PV/PROVIDERS/CorreEXPSHIPMENT.svc/basic");
+                EndpointAddress ep = new EndpointAddress(authentication.EndpointShipment);
                 CTTShipmentProviderWSClient service = new CTTShipmentProviderWSClient(customBinding, ep);
 
                 if ((smartApp?.Debug ?? false))

@@ -31,9 +31,9 @@ namespace CytaRa.Models.UPS
         private string _clientID;
         private string _clientSecret;
         private string _shipperNumber;
-        private string _endPointShipment = "https://wwwcie.ups.com/ship/v1801/shipments";
-        private string _endPointShipmentAuth = "https://wwwcie.ups.com/security/v1/oauth/token";
-        private string _endPointShipmentRequest = "https://onlinetools.ups.com/security/v1/oauth/token";
+        private string _endPointShipment = "https://wwwcie.ups.com";
+        private string _endPointShipmentAuth = "/security/v1/oauth/token";
+        private string _endPointShipmentRequest = "/ship/v1801/shipments";
         private string _customsdeclarationID;
 
         [DisplayName("ID Cliente")]

@@ -57,6 +57,8 @@ namespace CytaRa.Provider.DPDRest
 
         private AuthResponse AuthToken { get => _authToken; set => _authToken = value; }
 
+        private string AuthMessage { get; set; }
+
         #region Authentication
 
         private async Task<bool> AuthenticateDPD(string username, string password, int clientID, string clientSecret, string url)
@@ -124,6 +126,7 @@ namespace CytaRa.Provider.DPDRest
                 else
                 {
                     _smartApp.Logger.Warn($"");
+                    AuthMessage = resultCarrier.Item3?.Message ?? resultCarrier.Item5;
                 }
             }
             catch (Exception ex)
@@ -153,7 +156,7 @@ namespace CytaRa.Provider.DPDRest
                 if (AuthToken == null)
                 {
                     _smartApp.Logger.Info($"");
-                    AuthenticateDPD(auth.Username, auth.Password, auth.ClientID, auth.ClientSecret, auth.Url + auth.UrlAuth).Wait();
+                    AuthenticateDPD(auth.Username, auth.Password, auth.ClientID, auth.ClientSecret, auth.UrlAuth).Wait();
                 }
 
                 if (AuthToken != null)
@@ -312,6 +315,8 @@ namespace CytaRa.Provider.DPDRest
                 else
                 {
                     _smartApp.Logger.Error($"");
+                    result = new ExpeditionResponse { Success = false };
+                    result.ReturnMessages.Add(AuthMessage);
                 }
             }
             catch (Exception ex)
@@ -390,7 +395,7 @@ namespace CytaRa.Provider.DPDRest
                                                     , ((DPDRestAuthentication)Authentication).Password
                                                     , ((DPDRestAuthentication)Authentication).ClientID
                                                     , ((DPDRestAuthentication)Authentication).ClientSecret
-                                                    , ((DPDRestAuthentication)Authentication).Url + ((DPDRestAuthentication)Authentication).UrlAuth
+                                                    , ((DPDRestAuthentication)Authentication).UrlAuth
                                                     );
 
             return AuthToken;

@@ -222,7 +222,7 @@ namespace CytaRa.Provider.TNT
 
                         if (!string.IsNullOrEmpty(responsePostShipment))
                         {
-                            if (responsePostShipment.Contains("<ShipmentResponseErrorParse"))
+                            if (responsePostShipment.Contains("<parse_error"))
                             {
                                 shipmentResponseErrorParseObject = XmlConverter.DeserializeXml<ShipmentResponseErrorParse>(responsePostShipment);
                             }
@@ -230,7 +230,7 @@ namespace CytaRa.Provider.TNT
                             {
                                 shipmentResponseErrorObject = XmlConverter.DeserializeXml<ShipmentResponseError>(responsePostShipment);
                             }
-                            if (responsePostShipment.Contains("<ShipmentResponse"))
+                            if (responsePostShipment.Contains("<CREATE>"))
                             {
                                 shipmentResponseObject = XmlConverter.DeserializeXml<ShipmentResponse>(responsePostShipment);
                             }

@@ -47,6 +47,7 @@ namespace CytaRa.Provider.ViaDireta
         public bool CanSendEmails => false;
 
         private ViaDiretaAuthResponse _viadiretaAuthToken;
+        private string AuthMessage { get; set; }
         private ViaDiretaAuthResponse ViadiretaAuthToken
         {
             get { return _viadiretaAuthToken; }
@@ -86,6 +87,7 @@ namespace CytaRa.Provider.ViaDireta
                     );
 
                 ViadiretaAuthToken = response;
+                AuthMessage = http_meta;
 
                 result = ViadiretaAuthToken != null && ViadiretaAuthToken.token_type.ToLower() == "bearer" && !string.IsNullOrEmpty(ViadiretaAuthToken.access_token);
 
@@ -130,7 +132,7 @@ namespace CytaRa.Provider.ViaDireta
                     string referencia = ((new string(string.Format("{0:D7}", new Random().Next(0, 999999999)).Take(26).ToArray())));
                     var viadiretaCreateShipment = new ViaDiretaCreateShipment
                     {
-                        NumConta = "ACCOUNT_NUMBER",
+                        NumConta = auth.Account,
                         NumServico = referencia,
                         DataServico = DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"),
                         Nome = new string(ExpeditionDetails.Unloading.Entity?.Take(120).ToArray()),
@@ -256,6 +258,11 @@ namespace CytaRa.Provider.ViaDireta
                         expeditionResponse.ReturnMessages.Add(track.Estado);
                     }
 
+                }
+                else
+                {
+                    expeditionResponse = new ExpeditionResponse { Success = false };
+                    expeditionResponse.ReturnMessages.Add(AuthMessage);
                 }
 
             }

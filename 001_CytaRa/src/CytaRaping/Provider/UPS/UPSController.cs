@@ -60,6 +60,8 @@ namespace CytaRa.Provider.UPS
         public bool CanSendEmails => false;
 
 
+        private string AuthMessage { get; set; }
+
         private UPSAuthResponse UPSAuthToken
         {
             get => uPSAuthToken;
@@ -92,9 +94,10 @@ namespace CytaRa.Provider.UPS
                 UPSAuthResponse response;
                 string CustomERRORMESSAGE, JSONERRORRESULT;
 
-                HTTPUtility.EXECUTE(endpoint, "", "POST", grant_type, additionalheaders, out response, out CustomERRORMESSAGE, out JSONERRORRESULT);
+                HTTPUtility.EXECUTE(endpoint, "", "POST", "grant_type=" + grant_type, additionalheaders, out response, out CustomERRORMESSAGE, out JSONERRORRESULT, "application/x-www-form-urlencoded");
 
                 UPSAuthToken = response;
+                AuthMessage = JSONERRORRESULT;
 
                 authToken = (UPSAuthToken != null) && (UPSAuthToken.TokenType.ToLower() == "bearer") && (!string.IsNullOrEmpty(UPSAuthToken.AccessToken));
             }
@@ -309,6 +312,11 @@ namespace CytaRa.Provider.UPS
 
                     if ((shipmentResponseError != null) && (shipmentResponseError?.Response?.Errors != null))
                         expeditionResponse.ReturnMessages.AddRange(shipmentResponseError.Response.Errors.Select(x => x.Message).ToList());
+                }
+                else
+                {
+                    expeditionResponse = new ExpeditionResponse() { Success = false };
+                    expeditionResponse.ReturnMessages.Add(AuthMessage);
                 }
             }
             catch (Exception e)

@@ -49,13 +49,13 @@ namespace CytaRa.Models.Torrestir
         }
 
         [DisplayName("UrlAuth")]
-        public string UrlAuth { get; set; } = "Shipment/createExpedition";
+        public string UrlAuth { get; set; } = "Auth/login";
 
         [DisplayName("UrlShipment")]
-        public string UrlShipment { get; set; } = "Manifest/createManifest";
+        public string UrlShipment { get; set; } = "Shipment/createExpedition";
 
         [DisplayName("UrlManifest")]
-        public string UrlManifest { get; set; } = "Auth/login";
+        public string UrlManifest { get; set; } = "Manifest/createManifest";
 
         [DisplayName("Conta")]
         public int Account
