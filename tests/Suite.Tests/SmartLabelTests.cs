@@ -99,7 +99,6 @@ namespace Suite.Tests
 
                 File.WriteAllText("api.keys", "[{\"owner\":\"Armazem\",\"key\":\"k2\"}]");
                 // the watcher reloads on its own thread without a lock: read only once it has had time to finish
-                for (int i = 0; i < 20 && !File.ReadAllText("api.keys").Contains("k2"); i++) Thread.Sleep(100);
                 Thread.Sleep(1500);
                 Assert.Equal("Armazem", repository.GetApiKey("k2").Result.Owner);
                 Assert.Null(repository.GetApiKey("k1").Result);
