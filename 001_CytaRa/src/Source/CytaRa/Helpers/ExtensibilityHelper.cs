@@ -76,7 +76,7 @@ namespace CytaRa.Helpers
             foreach (JProperty property in json.Descendants().OfType<JProperty>().ToList())
             {
                 string name = property.Name.ToLowerInvariant();
-                if ((name.Contains("password") || name.Contains("secret")) && property.Value.Type == JTokenType.String)
+                if ((name.Contains("password") || name.Contains("secret") || name == "authenticationid") && property.Value.Type == JTokenType.String)
                 {
                     property.Value = transform((string)property.Value);
                 }
@@ -84,7 +84,7 @@ namespace CytaRa.Helpers
             return json.ToObject<SettingsModel>();
         }
 
-        private byte[] Key => SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("CytaRa.Settings." + _smartApp?._appName));
+        private byte[] Key => SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("CytaRa.Settings.CytaRa"));
 
         private string Encrypt(string value)
         {

@@ -24,6 +24,7 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.CytaRaController
 
         private readonly ProviderHelper providerHelper;
         private readonly ShipHelper shipHelper;
+        private readonly ExtensibilityHelper extensibilityHelper;
 
         #endregion
 
@@ -33,12 +34,14 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.CytaRaController
         {
             providerHelper = new ProviderHelper(SmartFramework.Sage50c.Shared.SmartApp);
             shipHelper = new ShipHelper(SmartFramework.Sage50c.Shared.SmartApp);
+            extensibilityHelper = new ExtensibilityHelper(SmartFramework.Sage50c.Shared.SmartApp);
         }
 
         public CytaRaController(ISmartApp smartApp)
         {
             providerHelper = new ProviderHelper(smartApp);
             shipHelper = new ShipHelper(smartApp);
+            extensibilityHelper = new ExtensibilityHelper(smartApp);
         }
 
         #endregion
@@ -104,10 +107,10 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.CytaRaController
 
         {
             PerformExpeditionResult performExpeditionResult = null;
-            ProfileContainer container = null;
+            string container = null;
             try
             {
-                JObject jDatabase = JObject.Parse(providerHelper.ReadProfilesDataBase());
+                JObject jDatabase = JObject.FromObject(extensibilityHelper.DecryptSettings(JsonConvert.DeserializeObject<SettingsModel>(providerHelper.ReadProfilesDataBase())));
                 string idToFind = request.ProfileIDOrName;
                 JToken profileToken = jDatabase["Shipment"]?["Profiles"]
                                  .FirstOrDefault(p => (string)p["ID"] == idToFind || (string)p["Name"] == idToFind);
