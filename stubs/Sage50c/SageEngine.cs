@@ -27,5 +27,9 @@ namespace S50cBL22
         public _DSOFactory DSOCache { get; } = new DSOFactoryClass();
 
         public DataManager DataManager { get; }
+
+        public S50cCore22._GlobalSettings CoreGlobalSettings { get; } = new S50cCore22.GlobalSettingsClass();
+
+        public Folders Folders { get; } = new Folders();
     }
 }

@@ -73,6 +73,20 @@ namespace SmartFramework.Sage50c.EF
         public string DeviceLDNName { get; set; }
     }
 
+    /// <summary>A workstation of the company.</summary>
+    public class ConfWorkstationDiverse
+    {
+        public short WorkstationID { get; set; }
+        public string MachineID { get; set; }
+    }
+
+    /// <summary>A carrier of the company's documents (Sage's own carriers).</summary>
+    public class Carrier
+    {
+        public int CarrierID { get; set; }
+        public string Name { get; set; }
+    }
+
     /// <summary>A carrier (UX_SD_Ship_Provider); trackingLink holds the carrier's tracking address with a placeholder for the code.</summary>
     public class UX_SD_Ship_Provider
     {

@@ -1,5 +1,6 @@
-// Stand-in for SmartFramework's SmartLabel bridge (SmartFramework.Sage50c.Controllers.SmartLabelController): hands a label job to the SmartLabel.Win program.
+// Stand-in for SmartFramework's SmartLabel bridge (SmartFramework.Sage50c.Controllers.SmartLabelController): hands a label job to the SmartLabel.Win program and lists the layouts of its repository.
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -75,6 +76,28 @@ namespace SmartFramework.Sage50c.Controllers
                     if (!debug) File.Delete(dataFile);
                 }
             });
+        }
+
+        /// <summary>
+        /// The layouts of the app's project in SmartLabel's repository table (UX_SD_RepoItems) of the company: Value = the item ID,
+        /// Text = its name (UIName of the descriptor); first an empty line when addEmptyLine is set.
+        /// </summary>
+        public static DataTable GetAvailableLayouts(ISmartApp smartApp, int appID, bool addEmptyLine)
+        {
+            var layouts = new DataTable();
+            layouts.Columns.Add("Value", typeof(string));
+            layouts.Columns.Add("Text", typeof(string));
+            if (addEmptyLine) layouts.Rows.Add(string.Empty, string.Empty);
+            DataTable items = smartApp.SageControllers.Query.DynamicSqlQueryV2("IF EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'UX_SD_RepoItems') "
+                + "SELECT ItemID, Descriptor FROM UX_SD_RepoItems WHERE ProjectID = " + appID + " ORDER BY ItemID");
+            if (!items.Columns.Contains("ItemID")) return layouts;
+            foreach (DataRow item in items.Rows)
+            {
+                string descriptor = item["Descriptor"] as string ?? string.Empty;
+                int name = descriptor.IndexOf("UIName.0=", StringComparison.Ordinal);
+                layouts.Rows.Add(item["ItemID"], name < 0 ? item["ItemID"] : descriptor.Substring(name + 9).Split('\n', '\r', ';')[0]);
+            }
+            return layouts;
         }
 
         private static string Quote(string arg) => "\"" + (arg ?? string.Empty).Replace("\"", "\\\"") + "\"";

@@ -47,6 +47,13 @@ namespace SmartFramework.Sage50c.Utilities
                     });
         }
 
+        public List<UX_SD_Ship_Provider_Product> GetListOfProviderProducts(int providerID)
+        {
+            using (var db = new DatabaseConnection(_smartApp._connectionString))
+                return db.Read("SELECT id, providerID, code, desig FROM UX_SD_Ship_Provider_Product WHERE providerID = " + F.SQLValue(SqlDataTypes.Integer, providerID) + " ORDER BY id",
+                    r => new UX_SD_Ship_Provider_Product { id = Convert.ToInt32(r["id"]), providerID = Convert.ToInt32(r["providerID"]), code = r["code"] as string, desig = r["desig"] as string });
+        }
+
         public UX_SD_Ship_Provider_Product GetProviderProductByID(int productID)
         {
             using (var db = new DatabaseConnection(_smartApp._connectionString))
@@ -62,6 +69,13 @@ namespace SmartFramework.Sage50c.Utilities
         public PrinterUtility(ISmartApp smartApp)
         {
             _smartApp = smartApp;
+        }
+
+        /// <summary>The printers of all workstations, one per hardware ID.</summary>
+        public List<ConfWorkstationHardware> GetListOfPrinters()
+        {
+            using (var db = new DatabaseConnection(_smartApp._connectionString))
+                return db.ConfWorkstationHardwares.GroupBy(h => h.HardwareID).Select(g => g.First()).OrderBy(h => h.HardwareID).ToList();
         }
 
         /// <summary>The printer with that hardware ID on this workstation.</summary>

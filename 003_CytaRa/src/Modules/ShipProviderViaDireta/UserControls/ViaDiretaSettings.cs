@@ -5,13 +5,10 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using S50cBO22;
 using SmartFramework.Core.Extensions;
 using SmartFramework.Sage50c;
-using SmartFramework.Sage50c.EF.Logic;
 using SmartFramework.Sage50c.Utilities;
 using SmartFramework.Sage50c.Views.UserControls;
-using CytaRa.Forms.Base;
 using CytaRa.Helpers;
 using CytaRa.Interfaces;
 using CytaRa.Models.Viadireta;
@@ -247,6 +244,8 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     {
                         Password = password,
                         Username = username,
+                        EndpointShipment = ((ViaDiretaAuthentication)DataGridAuthentication.Rows[e.RowIndex].DataBoundItem).EndpointShipment,
+                        EndpointRequestToken = ((ViaDiretaAuthentication)DataGridAuthentication.Rows[e.RowIndex].DataBoundItem).EndpointRequestToken,
                         Account = accountList
                     },
                     Account = new ViaDiretaAccount()

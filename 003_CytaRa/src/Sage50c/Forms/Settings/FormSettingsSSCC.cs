@@ -1,7 +1,6 @@
 namespace CytaRa.Sage50c.Forms.Settings
 {
     using SmartFramework.Sage50c.Interfaces;
-    using CytaRa.Presenters;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -1,6 +1,5 @@
 namespace CytaRa.Sage50c.Forms.Settings.UserControls
 {
-    using SmartFramework.Sage50c.Core;
     using SmartFramework.Sage50c.Utilities;
     using SmartFramework.Sage50c.Views.UserControls;
     using CytaRa.Helpers;

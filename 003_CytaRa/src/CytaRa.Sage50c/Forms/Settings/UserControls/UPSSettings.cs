@@ -1,6 +1,5 @@
 using SmartFramework.Core.Extensions;
 using SmartFramework.Core.Models;
-using SmartFramework.Sage50c.Core;
 using SmartFramework.Sage50c.EF;
 using SmartFramework.Sage50c.Interfaces;
 using SmartFramework.Sage50c.Utilities;
@@ -14,7 +13,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static SmartFramework.Sage50c.Views.Utilities.CommonFormsMessageBox;
 
 namespace CytaRa.Sage50c.Forms.Settings.UserControls
 {

@@ -21,7 +21,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using static S50cSys22.S50cSysDefinitions;
 
 namespace CytaRa.Sage50c.Forms.Settings
 {
@@ -205,6 +204,7 @@ namespace CytaRa.Sage50c.Forms.Settings
                 double number;
 
                 errorProvider1.SetError(control, ((double.TryParse(valueString, out number) && number <= 0) ? ErrorTextNumberBiggerThanZero : String.Empty));
+                success = number > 0;
             }
 
             return success;
@@ -267,7 +267,7 @@ namespace CytaRa.Sage50c.Forms.Settings
 
                 App.Settings.Shipment.SeriesList = seriesList;
 
-                CompanySettings1.Save().CopyIfDifferent(App.Settings.Shipment.Company, null, null, false, true);
+                CompanySettings1.Save().CopyIfDifferent(App.Settings.Shipment.Company = App.Settings.Shipment.Company ?? new CompanyType(), null, null, false, true);
 
                 App.Settings.Shipment.DynamicColumns = DynamicColumnsSettings1.Save();
 
@@ -448,7 +448,7 @@ namespace CytaRa.Sage50c.Forms.Settings
         /// <param name="e"></param>
         private void TbNumDaysKeepLabels_TextChanged(object sender, EventArgs e)
         {
-            TextBox textBox = (TextBox)sender;
+            var textBox = (System.Windows.Forms.TextBox)sender;
             this.ValueIsValid(textBox, textBox.Text);
         }
 
@@ -482,6 +482,7 @@ namespace CytaRa.Sage50c.Forms.Settings
                     var selectedProviderEnum = (ShipType)val;
 
                     providerSettings = (ProviderSettings)selectedProfile.CarrierSettings;
+                    if (providerSettings != null) selectedProfile.Carrier = providerSettings.ShipType == selectedProviderEnum ? providerSettings.Save() : null;
                     var type = Assembly.GetExecutingAssembly()
                                 .GetTypes()
                                 .FirstOrDefault(t => t.IsClass && t.Name.ToLower() == $"{selectedProviderEnum.ToString().ToLower()}settings");
@@ -494,7 +495,7 @@ namespace CytaRa.Sage50c.Forms.Settings
 
                     if (providerSettings != null)
                     {
-                        if (selectedProfile.CarrierSettings == null)
+                        if (selectedProfile.CarrierSettings != providerSettings)
                         {
                             selectedProfile.CarrierSettings = providerSettings;
                         }

@@ -118,6 +118,9 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
             DataGridAccounts.DataTableSD = carrierSettings.Accounts.ToDataTable();
             DataGridAccounts.LoadData();
+            DataGridAccounts.DataGridView.Columns.Add(new DataGridViewButtonColumn { Name = _testButtonColumnName, Text = _testButtonColumnName, HeaderText = string.Empty, UseColumnTextForButtonValue = true });
+            DataGridAccounts.DataGridView.CellContentClick -= DataGridAccounts_CellContentClick;
+            DataGridAccounts.DataGridView.CellContentClick += DataGridAccounts_CellContentClick;
         }
         private void LoadSettingsInternal(CTTCarrierSettings carrierSettings)
         {
@@ -223,10 +226,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             var dgv = DataGridAccounts.DataGridView;
             if (e.ColumnIndex == dgv.Columns[_testButtonColumnName].Index && e.RowIndex >= 0)
             {
-                var authenticationID = DataGridAuthentication.Rows[e.RowIndex]
-                    .Cells["AuthenticationID"]?.Value?.ToString();
-                var userID = DataGridAuthentication.Rows[e.RowIndex]
-                    .Cells["UserID"]?.Value?.ToString();
+                var authentication = (CTTAuthentication)(DataGridAuthentication.CurrentRow ?? DataGridAuthentication.Rows[0]).DataBoundItem;
 
                 var clientID = dgv.Rows[e.RowIndex].Cells[fieldClientID]
                     ?.Value?.ToString();
@@ -236,11 +236,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 var cttController = new CTTController(SmartApp)
                 {
                     ShipType = ShipType,
-                    Authentication = new CTTAuthentication
-                    {
-                        AuthenticationID = authenticationID,
-                        UserID = userID,
-                    },
+                    Authentication = authentication,
                     Account = new CTTAccount
                     {
                         CarrierID = 1,
@@ -254,7 +250,8 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     }
                 };
 
-                cttController.TestConnection(Company);
+                var testResult = cttController.TestConnection(Company);
+                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(testResult?.Success == true ? Global.InfoConnectionCarrierOk : Global.InfoConnectionCarrierNotOk, VBA.VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
             }
         }
 

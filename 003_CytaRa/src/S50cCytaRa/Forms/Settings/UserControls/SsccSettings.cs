@@ -92,7 +92,8 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     {
                         if (!string.IsNullOrWhiteSpace(tbSSCC.Text))
                         {
-                            tbSSCCNext.Text = App.SmartSscc.GetNextSSCC(tbSSCC.Text);
+                            tbSSCCNext.Text = App.SmartSscc.GetSyncedNextSSCC(tbSSCC.Text);
+                            NudSSCCNumber.Value = int.Parse(tbSSCCNext.Text.Substring(1 + tbSSCC.Text.Length, 16 - tbSSCC.Text.Length));
                         }
                     }
                     catch (Exception ex)
@@ -155,7 +156,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     HeaderText = Global.ModelMono,
                     TypeColumn = SmartFramework.Sage50c.Views.UserControls.TypeColumn.Combobox,
                     DataTable = dtLabelLayouts,
-                    DefaultValue = dtLabelLayouts.Rows.Cast<DataRow>().FirstOrDefault(),
+                    DefaultValue = dtLabelLayouts.Rows.Cast<DataRow>().FirstOrDefault()?[fieldValueMember],
                     ValueMember = fieldValueMember,
                     DisplayMember = fieldDisplayMember
                 },
@@ -165,7 +166,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     HeaderText = Global.ModelMista,
                     TypeColumn = SmartFramework.Sage50c.Views.UserControls.TypeColumn.Combobox,
                     DataTable = dtLabelLayouts,
-                    DefaultValue = dtLabelLayouts.Rows.Cast<DataRow>().FirstOrDefault(),
+                    DefaultValue = dtLabelLayouts.Rows.Cast<DataRow>().FirstOrDefault()?[fieldValueMember],
                     ValueMember = fieldValueMember,
                     DisplayMember = fieldDisplayMember
                 }

@@ -275,7 +275,9 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     Authentication = new VaspAuthentication
                     {
                         Password = password,
-                        Username = username
+                        Username = username,
+                        EndpointShipment = ((VaspAuthentication)DataGridAuthentication.Rows[e.RowIndex].DataBoundItem).EndpointShipment,
+                        EndpointRequestToken = ((VaspAuthentication)DataGridAuthentication.Rows[e.RowIndex].DataBoundItem).EndpointRequestToken
                     },
                     Account = new VaspAccount
                     {

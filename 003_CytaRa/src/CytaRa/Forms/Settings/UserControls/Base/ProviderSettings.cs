@@ -15,7 +15,28 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls.Base
         #endregion
 
         #region constructors
-        protected ProviderSettings() => InitializeComponent();
+        protected ProviderSettings()
+        {
+            InitializeComponent();
+            BindingContext = new BindingContext();
+        }
+
+        /// <summary>Grids name their bound columns after the properties, as the controls look them up (Mono names them after DisplayName).</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is DataGridView grid)
+                grid.DataBindingComplete += (sender, args) =>
+                {
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        if (!string.IsNullOrEmpty(column.DataPropertyName) && column.Name != column.DataPropertyName)
+                        {
+                            string header = column.HeaderText;
+                            column.Name = column.DataPropertyName;
+                            column.HeaderText = header;
+                        }
+                };
+        }
 
         #endregion
 

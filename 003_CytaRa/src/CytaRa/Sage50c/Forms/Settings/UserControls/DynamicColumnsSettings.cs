@@ -71,9 +71,9 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         {
             SmartApp = smartApp;
             DynamicColumns = dynamicColumns;
-            TbVariables.Text = string.Join(" ", App.DynamicColumnsListVariables);
+            TbVariables.Text = string.Join(" ", App.DynamicColumnsListVariables.ConvertAll(v => v.Item1));
 
-            dataGridView1.DataSource = DynamicColumns;
+            dataGridView1.DataSource = new BindingSource(DynamicColumns, null);
 
             ConfigureDataGridView();
         }
@@ -101,7 +101,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 "declare @TransDocNumberVar int = @TransDocNumber;\r\n" +
                 "select top 1 left(PartyName,5) from SaleTransaction where TransDocument=@TransDocumentVar and TransSerial=@TransSerialVar and TransDocNumber=@TransDocNumberVar;";
 
-            string msg = $"{Global.InfoListVars}: {string.Join(" ", App.DynamicColumnsListVariables) }\r\n\n{Global.InfoExample}:\r\n\n{query}\r\n\n{Global.InfoQueryCopiedToClipboard}";
+            string msg = $"{Global.InfoListVars}: {string.Join(" ", App.DynamicColumnsListVariables.ConvertAll(v => v.Item1)) }\r\n\n{Global.InfoExample}:\r\n\n{query}\r\n\n{Global.InfoQueryCopiedToClipboard}";
             Clipboard.SetText(query);
             SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(msg, VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
         }

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using CytaRa.Helpers;
+using CytaRa.Sage50c.Forms.Settings;
+using S50cBL22;
+using SmartFramework.Sage50c;
+using SmartFramework.Sage50c.Interfaces;
+
+namespace CytaRa.Sage50c
+{
+    /// <summary>
+    /// The class Sage 50c loads: it starts the add-in on the open company and hands the host the add-in's configuration panels.
+    /// </summary>
+    public class Extender
+    {
+        public const string AppName = "CytaRa";
+
+        /// <summary>Title of the add-in's message boxes.</summary>
+        public static string MsgTitle => Localization.Global.ProductCytaRa;
+
+        public ISmartApp SmartApp { get; private set; }
+
+        public App App { get; private set; }
+
+        /// <summary>Starts the add-in on the company the host opened: the framework's app, the CytaRa tables and the add-in's state.</summary>
+        public void Initialize(SageEngine engine)
+        {
+            SmartApp = new SageSmartApp(engine, AppName);
+            Shared.SmartApp = SmartApp;
+            new SQL(SmartApp).CreateTables();
+            App = new App(SmartApp);
+        }
+
+        /// <summary>The panels the host shows in its configuration window: shipments and SSCC.</summary>
+        public List<IChildPanel> GetConfigurationPanels()
+        {
+            return new List<IChildPanel> { new FormSettingsShipment(SmartApp, App), new FormSettingsSSCC(SmartApp, App) };
+        }
+    }
+}
