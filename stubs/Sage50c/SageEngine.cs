@@ -16,6 +16,7 @@ namespace S50cBL22
         {
             ConnectionString = SageDatabase.ConnectionString(databasePath);
             DataManager = new DataManager(ConnectionString);
+            DSOCache = new DSOFactoryClass(DataManager);
             short.TryParse(Environment.GetEnvironmentVariable(WorkstationVariable), out short workstationID);
             SystemSettings.WorkstationInfo.WorkstationID = workstationID > 0 ? workstationID : (short)1;
         }
@@ -24,7 +25,7 @@ namespace S50cBL22
 
         public _SystemSettings SystemSettings { get; } = new SystemSettingsClass();
 
-        public _DSOFactory DSOCache { get; } = new DSOFactoryClass();
+        public _DSOFactory DSOCache { get; }
 
         public DataManager DataManager { get; }
 

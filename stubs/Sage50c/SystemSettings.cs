@@ -1,6 +1,7 @@
-// Stand-in for the Sage 50c system objects (S50cSys22): system settings, the workstation, and document transaction IDs.
+// Stand-in for the Sage 50c system objects (S50cSys22): system settings (workstation, base currency, company), and document transaction IDs.
 using System;
 using System.Globalization;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace S50cSys22
@@ -8,23 +9,64 @@ namespace S50cSys22
     public interface _ConfWorkstation
     {
         short WorkstationID { get; set; }
+        string PDFDestinationFolder { get; set; }
     }
 
     public class ConfWorkstationClass : _ConfWorkstation
     {
         public short WorkstationID { get; set; }
+
+        /// <summary>Where the workstation's documents are exported as PDF (default: sage50c-pdf in the temp folder).</summary>
+        public string PDFDestinationFolder { get; set; } = Path.Combine(Path.GetTempPath(), "sage50c-pdf");
     }
 
     public interface _SystemSettings
     {
         bool Offline { get; set; }
         _ConfWorkstation WorkstationInfo { get; }
+        CurrencyDefinition BaseCurrency { get; }
+        _Company Company { get; }
     }
 
     public class SystemSettingsClass : _SystemSettings
     {
         public bool Offline { get; set; }
         public _ConfWorkstation WorkstationInfo { get; set; } = new ConfWorkstationClass();
+        public CurrencyDefinition BaseCurrency { get; set; } = new CurrencyDefinition();
+        public _Company Company { get; set; } = new CompanyClass();
+    }
+
+    /// <summary>A currency of the company (the base currency is the euro).</summary>
+    public class CurrencyDefinition
+    {
+        public string CurrencyID { get; set; } = "EUR";
+    }
+
+    /// <summary>The company's identification, as the host set it.</summary>
+    public interface _Company
+    {
+        string Name { get; set; }
+        string Address { get; set; }
+        string Address2 { get; set; }
+        string PostalCode { get; set; }
+        string PostalCodeLocality { get; set; }
+        string FiscalNumber { get; set; }
+        string LogoPicturePath { get; set; }
+        string Email { get; set; }
+        string Telephone { get; set; }
+    }
+
+    public class CompanyClass : _Company
+    {
+        public string Name { get; set; }
+        public string Address { get; set; }
+        public string Address2 { get; set; }
+        public string PostalCode { get; set; }
+        public string PostalCodeLocality { get; set; }
+        public string FiscalNumber { get; set; }
+        public string LogoPicturePath { get; set; }
+        public string Email { get; set; }
+        public string Telephone { get; set; }
     }
 
     /// <summary>A document's ID, written "DOC SERIAL/NUMBER" (e.g. "FT A/12").</summary>

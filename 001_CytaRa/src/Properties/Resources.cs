@@ -120,7 +120,7 @@ namespace CytaRa.Properties
 }");
 
         /// <summary>
-        /// The CytaRa tables (carriers, their label file types, products and paper types) with the carriers' rows; parts are separated by "---".
+        /// The CytaRa tables (carriers, their label file types, products and paper types, the issued shipments' labels) with the carriers' rows; parts are separated by "---".
         /// trackingLink holds the carrier's tracking page with the placeholder its controller replaces by the tracking code.
         /// </summary>
         public static string cytaRa => @"IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'UX_SD_Ship_Provider')
@@ -151,6 +151,22 @@ CREATE TABLE UX_SD_Ship_Provider_PaperType (
     providerID INT NOT NULL,
     desig NVARCHAR(100) NOT NULL,
     PRIMARY KEY (id, providerID))
+---
+IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'UX_SD_Ship_Label')
+CREATE TABLE UX_SD_Ship_Label (
+    id INT IDENTITY(1,1) PRIMARY KEY,
+    providerID INT NOT NULL,
+    customerID FLOAT NOT NULL,
+    TransDocument NVARCHAR(50) NOT NULL,
+    TransSerial NVARCHAR(50) NOT NULL,
+    TransDocNumber FLOAT NOT NULL,
+    reference NVARCHAR(255) NULL,
+    expeditionID NVARCHAR(255) NULL,
+    trackingLink NVARCHAR(1000) NULL,
+    fileName NVARCHAR(500) NULL,
+    weight FLOAT NULL,
+    volumes FLOAT NULL,
+    createdAt DATETIME NULL)
 ---
 IF NOT EXISTS (SELECT * FROM UX_SD_Ship_Provider)
 INSERT INTO UX_SD_Ship_Provider (id, desig, trackingLink) VALUES

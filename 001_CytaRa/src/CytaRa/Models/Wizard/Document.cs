@@ -2,6 +2,7 @@ using S50cSys22;
 using S50cData22;
 using S50cDL22;
 using SmartFramework.Core;
+using DocumentTypeEnum = SmartFramework.Core.DocumentTypeEnum;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -91,8 +91,8 @@ namespace CytaRa.Models
                     {
                         dbContext.Database.Connection.Open();
 
-                        objCmd.CommandText = @"SELECT " + (columnsToSelect != null ? string.Join(", ", columnsToSelect) : "*") + @"
-                                               FROM UX_SD_Ship_SSCC 
+                        objCmd.CommandText = @"SELECT " + (columnsToSelect != null ? string.Join(", ", columnsToSelect) : "ssccLabel.*") + @"
+                                               FROM UX_SD_Ship_SSCC ssccLabel LEFT JOIN UX_SD_Ship_SSCC_Type ssccLabelType ON ssccLabelType.ID = ssccLabel.UX_SD_Ship_SSCC_Type_ID
                                                WHERE TransDocument = " + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, transDocument) +
                                               @" AND TransSerial = " + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, transSerial) +
                                               @" AND TransDocNumber = " + SQLFormatter.SQLNumber(transDocNumber) +
