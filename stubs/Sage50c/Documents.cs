@@ -310,7 +310,7 @@ CREATE TABLE IF NOT EXISTS SaleTransactionDetails (TransDocument NVARCHAR(10) NO
         {
             DataProvider provider = _factory.Provider;
             string id = provider.SQLFormatter.SQLValue(SqlDataTypes.String, itemID);
-            DataTable rows = provider.Query("SELECT i.ItemID, i.Description, m.GrossWeight, m.MeasureLength, m.MeasureWidth, m.MeasureDepth "
+            DataTable rows = provider.Query("SELECT i.ItemID, i.Description, IFNULL(m.GrossWeight, 0) GrossWeight, IFNULL(m.MeasureLength, 0) MeasureLength, IFNULL(m.MeasureWidth, 0) MeasureWidth, IFNULL(m.MeasureDepth, 0) MeasureDepth "
                 + "FROM Item i LEFT JOIN ItemMeasures m ON m.ItemID = i.ItemID WHERE i.ItemID = " + id);
             if (rows.Rows.Count == 0) return null;
             DataRow row = rows.Rows[0];
@@ -406,7 +406,7 @@ CREATE TABLE IF NOT EXISTS SaleTransactionDetails (TransDocument NVARCHAR(10) NO
         public _Carrier GetCarrier(int carrierID)
         {
             DataProvider provider = _factory.Provider;
-            DataTable rows = provider.Query("SELECT c.CarrierID, c.Name, f.SaleFreightChargeLimit, f.DefaultSaleFreightCharge FROM Carrier c "
+            DataTable rows = provider.Query("SELECT c.CarrierID, c.Name, IFNULL(f.SaleFreightChargeLimit, 0) SaleFreightChargeLimit, IFNULL(f.DefaultSaleFreightCharge, 0) DefaultSaleFreightCharge FROM Carrier c "
                 + "LEFT JOIN CarrierFreight f ON f.CarrierID = c.CarrierID WHERE c.CarrierID = " + provider.SQLFormatter.SQLValue(SqlDataTypes.Integer, carrierID));
             if (rows.Rows.Count == 0) return null;
             DataRow row = rows.Rows[0];

@@ -281,6 +281,7 @@ CREATE TABLE IF NOT EXISTS Item (ItemID NVARCHAR(50) NOT NULL PRIMARY KEY, Descr
         private static readonly Regex Tables = new Regex(@"\bINFORMATION_SCHEMA\.TABLES\b", RegexOptions.IgnoreCase);
         private static readonly Regex Columns = new Regex(@"\bINFORMATION_SCHEMA\.COLUMNS\b", RegexOptions.IgnoreCase);
         private static readonly Regex SysObjects = new Regex(@"\bsys\.(tables|indexes)\b", RegexOptions.IgnoreCase);
+        private static readonly Regex CastVarchar = new Regex(@"\bCAST\s*\(\s*([\w.\[\]]+)\s+AS\s+N?VARCHAR\s*(\(\s*\d+\s*\))?\s*\)", RegexOptions.IgnoreCase);
 
         /// <summary>Splits "IF &lt;condition&gt; &lt;statement&gt;" into a SQL condition and the statement; other text comes back whole.</summary>
         public static string SplitCondition(string sql, out string condition)
@@ -349,6 +350,7 @@ CREATE TABLE IF NOT EXISTS Item (ItemID NVARCHAR(50) NOT NULL PRIMARY KEY, Descr
             part = Identity.Replace(part, "INTEGER PRIMARY KEY AUTOINCREMENT");
             part = GetDate.Replace(part, "datetime('now','localtime')");
             part = IsNull.Replace(part, "IFNULL(");
+            part = CastVarchar.Replace(part, "(CASE WHEN typeof($1) = 'real' THEN printf('%g', $1) ELSE CAST($1 AS TEXT) END)"); // a float as T-SQL writes it: 2, not 2.0
             part = Dbo.Replace(part, string.Empty);
             part = Tables.Replace(part, "(SELECT name AS TABLE_NAME FROM sqlite_master WHERE type = 'table')");
             part = SysObjects.Replace(part, m => "(SELECT name FROM sqlite_master WHERE type = '" + (m.Groups[1].Value.ToLowerInvariant() == "tables" ? "table" : "index") + "')");

@@ -47,6 +47,7 @@ namespace CytaRa.Sage50c.Localization
         public static string InfoShipmentDocumentNotSelected => "Não foi selecionado nenhum documento.";
         public static string InfoShipmentProfileNotSelected => "Não foi selecionado nenhum perfil de expedição.";
         public static string InfoShipmentProfilePrinterNotFound => "Não foi encontrada a impressora do perfil de expedição.";
+        public static string InfoSsccLineNotSelected => "Não foi selecionada nenhuma linha.";
         public static string InfoStillLineToAdd => "Ainda há linhas por adicionar.";
         public static string InfoTotalQuantityDoesNotMatch => "A quantidade total não corresponde.";
     }

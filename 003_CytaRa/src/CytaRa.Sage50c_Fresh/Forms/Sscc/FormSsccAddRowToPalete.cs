@@ -98,7 +98,7 @@ namespace CytaRa.Sage50c.Forms.Sscc
             {
                 if (radioBox.Checked)
                 {
-                    result = (int)Math.Ceiling(result / _qtyBox);
+                    result = result * _qtyBox;
                 }
 
                 if (result > _maxQuantity)

@@ -181,8 +181,8 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
 
                                 if (itemTransactionDetailsFound.HasComponents)
                                 {
-                                    lineItemSubID = (short)(lineItemSubID + itemTransactionDetailsFound.ComponentList
-                                        .Cast<S50cBO22.ItemTransactionDetail>().Sum(s => s.LineItemSubID));
+                                    lineItemSubID = Math.Max(lineItemSubID, itemTransactionDetailsFound.ComponentList
+                                        .Cast<S50cBO22.ItemTransactionDetail>().Max(s => s.LineItemSubID));
                                 }
 
                                 itemTransactionDetailsComponent.ItemID = String.IsNullOrEmpty(itemToUse) ? itemTransactionDetailsComponent.ItemID : itemToUse;

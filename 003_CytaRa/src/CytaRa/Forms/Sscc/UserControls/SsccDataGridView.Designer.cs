@@ -29,7 +29,6 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SsccDataGridView));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.dataGridViewPalete = new SmartFramework.Sage50c.Views.Component.DataGridView(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewPalete)).BeginInit();
@@ -42,13 +41,13 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
             this.dataGridViewPalete.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridViewPalete.ChangeColumnTypesToCustom = false;
             this.dataGridViewPalete.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridViewPalete.ColumnsNotAvailable = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridViewPalete.ColumnsNotAvailable")));
-            this.dataGridViewPalete.ColumnsToBold = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridViewPalete.ColumnsToBold")));
-            this.dataGridViewPalete.ColumnsToHide = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridViewPalete.ColumnsToHide")));
-            this.dataGridViewPalete.ColumnsToValidateOnlyCurrency = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridViewPalete.ColumnsToValidateOnlyCurrency")));
-            this.dataGridViewPalete.ColumnsToValidateOnlyNumber = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridViewPalete.ColumnsToValidateOnlyNumber")));
-            this.dataGridViewPalete.ColumnsToValidateOnlyPercentage = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridViewPalete.ColumnsToValidateOnlyPercentage")));
-            this.dataGridViewPalete.CustomFormatInfo = ((System.Globalization.NumberFormatInfo)(resources.GetObject("dataGridViewPalete.CustomFormatInfo")));
+            this.dataGridViewPalete.ColumnsNotAvailable = new System.Collections.Generic.List<string>();
+            this.dataGridViewPalete.ColumnsToBold = new System.Collections.Generic.List<string>();
+            this.dataGridViewPalete.ColumnsToHide = new System.Collections.Generic.List<string>();
+            this.dataGridViewPalete.ColumnsToValidateOnlyCurrency = new System.Collections.Generic.List<string>();
+            this.dataGridViewPalete.ColumnsToValidateOnlyNumber = new System.Collections.Generic.List<string>();
+            this.dataGridViewPalete.ColumnsToValidateOnlyPercentage = new System.Collections.Generic.List<string>();
+            this.dataGridViewPalete.CustomFormatInfo = System.Globalization.NumberFormatInfo.CurrentInfo;
             this.dataGridViewPalete.DataGridViewColumnButtonEvents = null;
             this.dataGridViewPalete.DefaultDataGridViewConfiguration = null;
             this.dataGridViewPalete.DefaultDataGridViewConfigurationDetail = null;

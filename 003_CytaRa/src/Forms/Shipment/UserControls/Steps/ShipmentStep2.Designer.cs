@@ -42,12 +42,12 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             this.DgvClients.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.DgvClients.ChangeColumnTypesToCustom = false;
             this.DgvClients.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.DgvClients.ColumnsToBold = ((System.Collections.Generic.List<string>)(resources.GetObject("DgvClients.ColumnsToBold")));
-            this.DgvClients.ColumnsToHide = ((System.Collections.Generic.List<string>)(resources.GetObject("DgvClients.ColumnsToHide")));
-            this.DgvClients.ColumnsToValidateOnlyCurrency = ((System.Collections.Generic.List<string>)(resources.GetObject("DgvClients.ColumnsToValidateOnlyCurrency")));
-            this.DgvClients.ColumnsToValidateOnlyNumber = ((System.Collections.Generic.List<string>)(resources.GetObject("DgvClients.ColumnsToValidateOnlyNumber")));
-            this.DgvClients.ColumnsToValidateOnlyPercentage = ((System.Collections.Generic.List<string>)(resources.GetObject("DgvClients.ColumnsToValidateOnlyPercentage")));
-            this.DgvClients.CustomFormatInfo = ((System.Globalization.NumberFormatInfo)(resources.GetObject("DgvClients.CustomFormatInfo")));
+            this.DgvClients.ColumnsToBold = new System.Collections.Generic.List<string>();
+            this.DgvClients.ColumnsToHide = new System.Collections.Generic.List<string>();
+            this.DgvClients.ColumnsToValidateOnlyCurrency = new System.Collections.Generic.List<string>();
+            this.DgvClients.ColumnsToValidateOnlyNumber = new System.Collections.Generic.List<string>();
+            this.DgvClients.ColumnsToValidateOnlyPercentage = new System.Collections.Generic.List<string>();
+            this.DgvClients.CustomFormatInfo = System.Globalization.NumberFormatInfo.CurrentInfo;
             this.DgvClients.DefaultDataGridViewConfiguration = null;
             this.DgvClients.DefaultDataGridViewSettings = null;
             this.DgvClients.DefaultDataGridViewSettingsJSON = "";
@@ -72,7 +72,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             this.DgvClients.TabIndex = 0;
             this.DgvClients.TopLeftButtonBackColor = System.Drawing.Color.White;
             this.DgvClients.TopLeftButtonFlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.DgvClients.TopLeftButtonImage = ((System.Drawing.Image)(resources.GetObject("DgvClients.TopLeftButtonImage")));
+            this.DgvClients.TopLeftButtonImage = null;
             this.DgvClients.TopLeftButtonVisible = true;
             this.DgvClients.TopLeftButtonWidth = 33;
             this.DgvClients.WorkstationID = ((short)(0));

@@ -348,7 +348,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                                 decimal valueToSet = 0;
                                 feClient.Documents.ForEach(feDocument =>
                                 {
-                                    decimal valueToSetParsed = 0;
+                                    decimal valueToSetParsed = 0, documentValue = 0;
                                     feDocument.Details.ForEach(feDocumentDetail =>
                                     {
                                         string query = feDynamicQuery.Query;
@@ -371,6 +371,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                                                 if (decimal.TryParse(dataResult, out valueToSetParsed))
                                                 {
                                                     valueToSet += valueToSetParsed;
+                                                    documentValue += valueToSetParsed;
                                                     if (valueToSetParsed > 0)
                                                     {
                                                         ExtensibilityHelper.SetPropertyValue(feDocumentDetail, feDynamicQuery.ColumnName, valueToSetParsed);
@@ -386,7 +387,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
 
                                     if (valueToSet != 0)
                                     {
-                                        ExtensibilityHelper.SetPropertyValue(feDocument, feDynamicQuery.ColumnName, valueToSetParsed);
+                                        ExtensibilityHelper.SetPropertyValue(feDocument, feDynamicQuery.ColumnName, documentValue);
                                     }
 
                                 });

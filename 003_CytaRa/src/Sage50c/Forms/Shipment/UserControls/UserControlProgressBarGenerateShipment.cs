@@ -1,5 +1,4 @@
 using PdfSharp.Pdf;
-using SmartFramework.Core.Localization;
 using SmartFramework.Core.Models;
 using SmartFramework.Core.Utilities;
 using SmartFramework.Sage50c.Controllers.Sage;
@@ -179,11 +178,11 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
                         this.InvokeAction(() => { progressBarUserControl1.LabelStatusProcessMessage(Global.InfoSavingInfo); });
                         if (extensibilityHelper.SaveLabelToDatabase(expedition, shipmentResponse, feCustomer, expedition.Carrier.ShipType) && extensibilityHelper.SaveLabelToDisk(shipmentResponse, FolderLabels) && extensibilityHelper.SaveManifestToDisk(shipmentResponse, FolderLabels))
                         {
-                            feCustomer.GenaratedShipment = $"{FolderLabels}\\{shipmentResponse.FileName}";
+                            feCustomer.GenaratedShipment = System.IO.Path.Combine(FolderLabels, shipmentResponse.FileName);
                             feCustomer.GenaratedShipmentTrackingLink = shipmentResponse.TrackingID;
                             if (!string.IsNullOrEmpty(shipmentResponse.ManifestFileName))
                             {
-                                feCustomer.GeneratedManifest = $"{FolderLabels}\\{shipmentResponse.ManifestFileName}";
+                                feCustomer.GeneratedManifest = System.IO.Path.Combine(FolderLabels, shipmentResponse.ManifestFileName);
                             }
 
                             message = $"File generated with success: {feCustomer.GenaratedShipment}";

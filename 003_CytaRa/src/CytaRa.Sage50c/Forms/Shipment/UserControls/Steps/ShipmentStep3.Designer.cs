@@ -56,12 +56,12 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             this.DataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.DataGridView1.ChangeColumnTypesToCustom = false;
             this.DataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.DataGridView1.ColumnsToBold = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToBold")));
-            this.DataGridView1.ColumnsToHide = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToHide")));
-            this.DataGridView1.ColumnsToValidateOnlyCurrency = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToValidateOnlyCurrency")));
-            this.DataGridView1.ColumnsToValidateOnlyNumber = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToValidateOnlyNumber")));
-            this.DataGridView1.ColumnsToValidateOnlyPercentage = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToValidateOnlyPercentage")));
-            this.DataGridView1.CustomFormatInfo = ((System.Globalization.NumberFormatInfo)(resources.GetObject("dataGridView1.CustomFormatInfo")));
+            this.DataGridView1.ColumnsToBold = new System.Collections.Generic.List<string>();
+            this.DataGridView1.ColumnsToHide = new System.Collections.Generic.List<string>();
+            this.DataGridView1.ColumnsToValidateOnlyCurrency = new System.Collections.Generic.List<string>();
+            this.DataGridView1.ColumnsToValidateOnlyNumber = new System.Collections.Generic.List<string>();
+            this.DataGridView1.ColumnsToValidateOnlyPercentage = new System.Collections.Generic.List<string>();
+            this.DataGridView1.CustomFormatInfo = System.Globalization.NumberFormatInfo.CurrentInfo;
             this.DataGridView1.DataGridViewColumnButtonEvents = null;
             this.DataGridView1.DefaultDataGridViewConfiguration = null;
             this.DataGridView1.DefaultDataGridViewConfigurationDetail = null;
@@ -86,7 +86,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             this.DataGridView1.TabIndex = 0;
             this.DataGridView1.TopLeftButtonBackColor = System.Drawing.Color.White;
             this.DataGridView1.TopLeftButtonFlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.DataGridView1.TopLeftButtonImage = ((System.Drawing.Image)(resources.GetObject("dataGridView1.TopLeftButtonImage")));
+            this.DataGridView1.TopLeftButtonImage = null;
             this.DataGridView1.TopLeftButtonVisible = false;
             this.DataGridView1.TopLeftButtonWidth = 25;
             this.DataGridView1.WorkstationID = ((short)(0));

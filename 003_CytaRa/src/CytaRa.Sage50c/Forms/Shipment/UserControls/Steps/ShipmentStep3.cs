@@ -4,7 +4,6 @@ using SmartFramework.Sage50c.Interfaces;
 using SmartFramework.Sage50c.Models;
 using CytaRa.Helpers;
 using CytaRa.Interfaces;
-using CytaRa.Models.Carriers.HP.Model;
 using CytaRa.Models.Wizard;
 using CytaRa.Sage50c.Localization;
 using S50cBO22;

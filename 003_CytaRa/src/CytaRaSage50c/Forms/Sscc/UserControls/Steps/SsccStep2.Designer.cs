@@ -29,14 +29,13 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SsccStep2));
             this.panel1Body = new System.Windows.Forms.Panel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.dataGridView1 = new SmartFramework.Sage50c.Views.Component.DataGridView(this.components);
             this.panelAsdsad = new System.Windows.Forms.Panel();
             this.buttonAddPaletteAll = new System.Windows.Forms.Button();
             this.buttonAddPalette = new System.Windows.Forms.Button();
-            this.ssccDataGridViewPalete1 = new CytaRa.Sage50c.Forms.Sscc.UserControls.Steps.SsccDataGridView();
+            this.ssccDataGridViewPalete1 = new CytaRa.Sage50c.Forms.Sscc.UserControls.SsccDataGridView();
             this.panel3 = new System.Windows.Forms.Panel();
             this.buttonRemoveLinePaletteAll = new System.Windows.Forms.Button();
             this.buttonRemoveLinePalette = new System.Windows.Forms.Button();
@@ -87,12 +86,12 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView1.ChangeColumnTypesToCustom = false;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.ColumnsToBold = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToBold")));
-            this.dataGridView1.ColumnsToHide = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToHide")));
-            this.dataGridView1.ColumnsToValidateOnlyCurrency = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToValidateOnlyCurrency")));
-            this.dataGridView1.ColumnsToValidateOnlyNumber = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToValidateOnlyNumber")));
-            this.dataGridView1.ColumnsToValidateOnlyPercentage = ((System.Collections.Generic.List<string>)(resources.GetObject("dataGridView1.ColumnsToValidateOnlyPercentage")));
-            this.dataGridView1.CustomFormatInfo = ((System.Globalization.NumberFormatInfo)(resources.GetObject("dataGridView1.CustomFormatInfo")));
+            this.dataGridView1.ColumnsToBold = new System.Collections.Generic.List<string>();
+            this.dataGridView1.ColumnsToHide = new System.Collections.Generic.List<string>();
+            this.dataGridView1.ColumnsToValidateOnlyCurrency = new System.Collections.Generic.List<string>();
+            this.dataGridView1.ColumnsToValidateOnlyNumber = new System.Collections.Generic.List<string>();
+            this.dataGridView1.ColumnsToValidateOnlyPercentage = new System.Collections.Generic.List<string>();
+            this.dataGridView1.CustomFormatInfo = System.Globalization.NumberFormatInfo.CurrentInfo;
             this.dataGridView1.DefaultDataGridViewConfiguration = null;
             this.dataGridView1.DefaultDataGridViewSettings = null;
             this.dataGridView1.DefaultDataGridViewSettingsJSON = "";
@@ -161,9 +160,9 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.ssccDataGridViewPalete1.Size = new System.Drawing.Size(857, 194);
             this.ssccDataGridViewPalete1.TabIndex = 3;
             this.ssccDataGridViewPalete1.WorkstationID = 0;
-            this.ssccDataGridViewPalete1.UserDeletedRow += new CytaRa.Sage50c.Forms.Sscc.UserControls.Steps.SsccDataGridView.UserDeletedRowEventHandler(this.SsccDataGridViewPalete1_UserDeletedRow);
-            this.ssccDataGridViewPalete1.UserAddedRow += new CytaRa.Sage50c.Forms.Sscc.UserControls.Steps.SsccDataGridView.UserAddedRowEventHandler(this.SsccDataGridViewPalete1_UserAddedRow);
-            this.ssccDataGridViewPalete1.UserUpdatedCell += new CytaRa.Sage50c.Forms.Sscc.UserControls.Steps.SsccDataGridView.UserUpdatedCellEventHandler(this.SsccDataGridViewPalete1_UserUpdatedCell);
+            this.ssccDataGridViewPalete1.UserDeletedRow += new CytaRa.Sage50c.Forms.Sscc.UserControls.SsccDataGridView.UserDeletedRowEventHandler(this.SsccDataGridViewPalete1_UserDeletedRow);
+            this.ssccDataGridViewPalete1.UserAddedRow += new CytaRa.Sage50c.Forms.Sscc.UserControls.SsccDataGridView.UserAddedRowEventHandler(this.SsccDataGridViewPalete1_UserAddedRow);
+            this.ssccDataGridViewPalete1.UserUpdatedCell += new CytaRa.Sage50c.Forms.Sscc.UserControls.SsccDataGridView.UserUpdatedCellEventHandler(this.SsccDataGridViewPalete1_UserUpdatedCell);
             // 
             // panel3
             // 

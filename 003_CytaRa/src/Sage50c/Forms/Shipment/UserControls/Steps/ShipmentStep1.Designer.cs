@@ -34,13 +34,13 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             this.chooseDocumentToWorkUserControl1.Margin = new System.Windows.Forms.Padding(2);
             this.chooseDocumentToWorkUserControl1.MultiSelect = true;
             this.chooseDocumentToWorkUserControl1.Name = "chooseDocumentToWorkUserControl1";
-            this.chooseDocumentToWorkUserControl1.PartyIDs = ((System.Collections.Generic.List<double>)(resources.GetObject("chooseDocumentToWorkUserControl1.PartyIDs")));
+            this.chooseDocumentToWorkUserControl1.PartyIDs = new System.Collections.Generic.List<double>();
             this.chooseDocumentToWorkUserControl1.Size = new System.Drawing.Size(480, 355);
             this.chooseDocumentToWorkUserControl1.SmartApp = null;
             this.chooseDocumentToWorkUserControl1.TabIndex = 0;
-            this.chooseDocumentToWorkUserControl1.TransDocNumbers = ((System.Collections.Generic.List<double>)(resources.GetObject("chooseDocumentToWorkUserControl1.TransDocNumbers")));
+            this.chooseDocumentToWorkUserControl1.TransDocNumbers = new System.Collections.Generic.List<double>();
             this.chooseDocumentToWorkUserControl1.TransDocument = null;
-            this.chooseDocumentToWorkUserControl1.TransDocumentFilter = ((System.Collections.Generic.List<string>)(resources.GetObject("chooseDocumentToWorkUserControl1.TransDocumentFilter")));
+            this.chooseDocumentToWorkUserControl1.TransDocumentFilter = new System.Collections.Generic.List<string>();
             this.chooseDocumentToWorkUserControl1.TransSerial = null;
             this.chooseDocumentToWorkUserControl1.IsFinished += new SmartFramework.Sage50c.Views.UserControls.ChooseDocumentToWorkUserControlSingle.IsFinishedEventHandler(this.chooseDocumentToWorkUserControl1_IsFinished);
             // 

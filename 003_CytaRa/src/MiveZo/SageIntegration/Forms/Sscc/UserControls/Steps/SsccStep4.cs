@@ -26,6 +26,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
         private SsccDataGridView ssccDataGridViewPalete1;
         private GroupBox gbResult;
         private Button BPrint;
+        private readonly List<string> printErrors = new List<string>();
 
         public ISmartApp SmartApp { get; set; }
         public App App { get; set; }
@@ -116,6 +117,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
 
             short workstationID = SmartApp.Engine.SystemSettings.WorkstationInfo.WorkstationID;
             BPrint.Enabled = false;
+            printErrors.Clear();
             
             string layoutIdMono = App.Settings.Sscc.Accounts.Find(fod => fod.WorkstationID == workstationID)?.ModelMono;
             string layoutIdMista = App.Settings.Sscc.Accounts.Find(fod => fod.WorkstationID == workstationID)?.ModelMista;
@@ -156,7 +158,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             if (isPrintMade)
             {
                 SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(
-                    Global.InfoPrintWithSucess,
+                    printErrors.Count == 0 ? Global.InfoPrintWithSucess : string.Join("\n", printErrors.Distinct()),
                     VBA.VbMsgBoxStyle.vbExclamation,
                     SmartApp._appName
                 );
@@ -268,6 +270,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                     {
                         Print(result.Message);
                     }
+                    else printErrors.Add(string.IsNullOrEmpty(fileName) ? result?.Message : fileName);
                 }
             });
         }

@@ -166,13 +166,13 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                 palette = AddNewTab(tcPaletes);
             }
 
-            var selectedRowsToRemove = new List<DataGridViewRow>();
+            var selectedRowsToRemove = new List<DataRow>();
             ssccDataGridViewPaleteMono.DataGridView.SelectedRows.Cast<DataGridViewRow>().ToList()
             .ForEach(fe =>
             {
                 if (palette.AddDataRow(((DataRowView)fe.DataBoundItem).Row, LabelType.Mista, tcPaletes.TabPages.IndexOf(tcPaletes.SelectedTab) + 1))
                 {
-                    selectedRowsToRemove.Add(fe);
+                    selectedRowsToRemove.Add(((DataRowView)fe.DataBoundItem).Row);
 
                     int row = fe.Index;
                     if (row < ssccDataGridViewPaleteMono.DataGridView.Rows.Count - 1)
@@ -186,7 +186,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
 
             selectedRowsToRemove.ForEach(fe =>
             {
-                ssccDataGridViewPaleteMono.DataGridView.Rows.Remove(fe);
+                ((DataTable)ssccDataGridViewPaleteMono.DataGridView.DataSource).Rows.Remove(fe);
             });
         }
 

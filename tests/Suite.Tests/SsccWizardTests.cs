@@ -1,0 +1,131 @@
+using CytaRa.Models;
+using CytaRa.Sage50c;
+using CytaRa.Sage50c.Forms.Sscc;
+using CytaRa.Sage50c.Forms.Sscc.UserControls;
+using S50cBL22;
+using S50cBO22;
+using SmartFramework.Sage50c;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Suite.Tests
+{
+    /// <summary>The SSCC wizard, as the host starts it on a saved sales document, driven through its window.</summary>
+    public class SsccWizardTests
+    {
+        private const string Prefix = "5601234";
+        private readonly string _folder = Programs.TempFolder();
+        private readonly Extender _extender = new Extender();
+
+        public SsccWizardTests()
+        {
+            Environment.SetEnvironmentVariable("SAGE50C_MSGBOX", "0");
+            // xunit runs a shadow copy of the add-in: its user32 stand-in goes beside it
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libuser32.so"), Path.Combine(Path.GetDirectoryName(typeof(Extender).Assembly.Location), "libuser32.so"), true);
+            Environment.SetEnvironmentVariable("SMARTLABEL_WIN", Path.Combine(Programs.OutputOf("005_SmartLabelWin"), "SmartLabel.Win.exe"));
+            var engine = new SageEngine(Path.Combine(_folder, "company.db"));
+            engine.DSOCache.CustomerProvider.Save(new PartyClass { PartyID = 1, OrganizationName = "Cliente Exemplo, Lda", PostalCode = "1100-053 Lisboa", CountryID = "PT" });
+            foreach (var (id, box) in new[] { ("AGUA", 6), ("SUMO", 12) })
+            {
+                var item = new ItemClass { ItemID = id, Description = id };
+                item.POSIdentity.Add(new POSIdentityClass { UnitOfMeasure = "CX", Quantity = box });
+                engine.DSOCache.ItemProvider.Save(item);
+            }
+            var settings = new SettingsModel();
+            settings.Sscc.Authentications = new SsccAuthentication { SSCCPrefix = Prefix, Active = true, CustomerIDs = new List<double> { 1 }, TransDocs = new List<string> { "FT" } };
+            settings.Sscc.Accounts.Add(new SsccAccount { WorkstationID = 1, ModelMono = "mono.lbl", ModelMista = "mista.lbl" });
+            new SageSmartApp(engine, Extender.AppName).Settings.SetLocalSetttings(settings);
+            _extender.Initialize(engine);
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
+
+        private static void WaitFor(Func<bool> done, int tries = 250)
+        {
+            for (int i = 0; i < tries && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            Assert.True(done());
+        }
+
+        private static void Next(FormSsccWizard wizard)
+        {
+            Button next = Find<Button>(wizard, "BNext");
+            WaitFor(() => next.Enabled);
+            next.PerformClick();
+        }
+
+        /// <summary>Saves FT A with AGUA and SUMO lines; the wizard puts every line on a pallet, SUMO's on a mixed one when asked, and prints.</summary>
+        private (ItemTransaction Document, List<string> Messages) RunWizard(bool sumoMixed)
+        {
+            var document = new ItemTransactionClass { TransDocument = "FT", TransSerial = "A", PartyID = 1 };
+            document.Details.Add(new ItemTransactionDetailClass { ItemID = "AGUA", Quantity = 30, UnitPrice = 0.5, TaxIncludedPrice = 0.62 });
+            document.Details.Add(new ItemTransactionDetailClass { ItemID = "SUMO", Quantity = 24, UnitPrice = 1.2, TaxIncludedPrice = 1.48 });
+            _extender.SmartApp.Engine.DSOCache.ItemTransactionProvider.Save(document);
+            FormSsccWizard wizard = _extender.SsccDocumentSaved(document);
+            Next(wizard);
+
+            WaitFor(() => wizard.Step2.DataTable2?.Columns.Contains("Quant.") == true);
+            Find<Button>(wizard.Step2, "buttonAddPaletteAll").PerformClick();
+            Next(wizard);
+
+            SsccDataGridView mono = Find<SsccDataGridView>(wizard.Step3, "ssccDataGridViewPaleteMono");
+            WaitFor(() => mono.DataGridView.Rows.Count == 2);
+            if (sumoMixed)
+            {
+                Find<Button>(wizard.Step3, "bOpenPaleteMista").PerformClick();
+                mono.DataGridView.ClearSelection();
+                mono.DataGridView.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Refª"].Value == "SUMO").Selected = true;
+                Find<Button>(wizard.Step3, "buttonAddPalette").PerformClick();
+            }
+            Next(wizard);
+
+            WaitFor(() => wizard.CurrentStep == 3 && ((DataTable)Find<SsccDataGridView>(wizard.Step4, "ssccDataGridViewPalete1").DataGridView.DataSource).Rows.Count == 2);
+            var messages = ((S50cCore22.GlobalSettingsClass)_extender.SmartApp.Engine.CoreGlobalSettings).Messages;
+            int count = messages.Count;
+            Find<Button>(wizard.Step4, "BPrint").PerformClick();
+            WaitFor(() => messages.Count > count, 1500);
+            Next(wizard);
+            return (document, messages.Skip(count).ToList());
+        }
+
+        [Fact]
+        public void SavedInvoiceLinesGoOnPalletsThatGetTheNextSsccsInSageAndInTheDocument()
+        {
+            var sscc = new Sscc(_extender.SmartApp);
+            (ItemTransaction first, List<string> printed) = RunWizard(sumoMixed: true);
+            (ItemTransaction second, _) = RunWizard(sumoMixed: false);
+
+            Assert.Equal((1d, 2d), (first.TransDocNumber, second.TransDocNumber));
+            foreach (var (document, serials) in new[] { (first, new[] { 1, 2 }), (second, new[] { 3, 4 }) })
+            {
+                DataTable stored = sscc.Get_UX_SD_Ship_SSCC("FT", "A", document.TransDocNumber);
+                Assert.Equal(serials.Select(s => sscc.GenerateSSCC(Prefix, s)), stored.Rows.Cast<DataRow>().Select(r => (string)r["SSCC"]).OrderBy(s => s));
+                bool flag1 = true, flag2 = false;
+                ItemTransaction saved = _extender.SmartApp.Engine.DSOCache.ItemTransactionProvider.GetItemTransaction(S50cSys22.DocumentTypeEnum.dcTypeSale, "A", "FT",
+                    document.TransDocNumber, ref flag1, ref flag2);
+                Assert.Equal(stored.Rows.Cast<DataRow>().OrderBy(r => r["LineItemID"]).Select(r => $"{r["ItemID"]} {r["Quantity"]} SSCC - {r["SSCC"]}"),
+                    saved.Details.Cast<ItemTransactionDetail>().SelectMany(d => d.ComponentList.Cast<ItemTransactionDetail>()).Select(c => $"{c.ItemID} {c.Quantity} {c.Description}"));
+            }
+            Assert.Equal(new[] { "AGUA 1 30", "SUMO 2 24" }, sscc.Get_UX_SD_Ship_SSCC("FT", "A", 1).Rows.Cast<DataRow>().OrderBy(r => r["ItemID"])
+                .Select(r => $"{r["ItemID"]} {r["LabelType"]} {r["GS1-37"]}"));
+            Assert.Equal("4", _extender.SmartApp.SageControllers.Query.DynamicSqlQueryV2("SELECT SerialNumber FROM UX_SD_Ship_SSCC_SerialNumber").Rows[0][0].ToString());
+            Assert.NotEqual(CytaRa.Sage50c.Localization.Global.InfoPrintWithSucess, printed.Last());
+        }
+
+        [Fact]
+        public void PalletRowRefusesMoreBoxesThanTheLineHasLeft()
+        {
+            using (var form = new FormSsccAddRowToPalete(18, "CX", 6))
+            {
+                TextBox boxes = Find<TextBox>(form, "tbQuantity");
+                Assert.Equal(("3", 18d), (boxes.Text, form.Quantity));
+                boxes.Text = "9";
+                Assert.Equal(("3", 18d), (boxes.Text, form.Quantity));
+            }
+        }
+    }
+}
