@@ -73,12 +73,12 @@ namespace Suite.Tests
             Next(wizard);
 
             SsccDataGridView mono = Find<SsccDataGridView>(wizard.Step3, "ssccDataGridViewPaleteMono");
-            WaitFor(() => mono.DataGridView.Rows.Count == 2);
+            WaitFor(() => mono.DataGridView.Rows.Count == 2 && mono.DataGridView.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["Refª"].Value as string == "SUMO"));
             if (sumoMixed)
             {
                 Find<Button>(wizard.Step3, "bOpenPaleteMista").PerformClick();
                 mono.DataGridView.ClearSelection();
-                mono.DataGridView.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Refª"].Value == "SUMO").Selected = true;
+                mono.DataGridView.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Refª"].Value as string == "SUMO").Selected = true;
                 Find<Button>(wizard.Step3, "buttonAddPalette").PerformClick();
             }
             Next(wizard);
