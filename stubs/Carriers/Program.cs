@@ -146,7 +146,7 @@ namespace Carriers
             (text ?? string.Empty).Split('&').Where(p => p.Contains("=")).Select(p => p.Split(new[] { '=' }, 2))
                 .ToDictionary(p => WebUtility.UrlDecode(p[0]), p => WebUtility.UrlDecode(p[1]));
 
-        /// <summary>The label of a shipment in the format the request asked for (pdf, zpl, epl, gif, txt), made from its lines.</summary>
+        /// <summary>The label of a shipment in the format the request asked for (pdf, zpl or gif), made from its lines.</summary>
         public static byte[] Label(string format, params string[] lines)
         {
             lines = lines.Where(l => !string.IsNullOrEmpty(l)).ToArray();
@@ -154,9 +154,6 @@ namespace Carriers
             {
                 case "zpl":
                     return Encoding.ASCII.GetBytes("^XA" + string.Concat(lines.Select((l, i) => $"^FO40,{40 + i * 40}^A0N,30,30^FD{l}^FS")) + "^XZ");
-                case "epl":
-                case "txt":
-                    return Encoding.ASCII.GetBytes("N\n" + string.Concat(lines.Select((l, i) => $"A40,{40 + i * 40},0,3,1,1,N,\"{l}\"\n")) + "P1\n");
                 case "gif":
                     using (var bitmap = new Bitmap(400, 40 + lines.Length * 30))
                     using (var graphics = Graphics.FromImage(bitmap))

@@ -229,14 +229,11 @@ namespace Suite.Tests
         [Fact]
         public void CarrierConnectionTestsAnswerForGoodAndWrongCredentials()
         {
-            int port = new Random().Next(20000, 40000);
-            string url = "http://127.0.0.1:" + port + "/";
+            var server = new CarriersServer();
+            string url = server.Address;
             Environment.SetEnvironmentVariable("CYTARA_TORRESTIRURLDEV", url + "torrestir/");
-            var server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
-                "\"" + Path.Combine(Programs.OutputOf("stubs/Carriers"), "Carriers.exe") + "\" " + port + " " + CarriersServer.User + " " + CarriersServer.Password) { UseShellExecute = false, RedirectStandardOutput = true });
             try
             {
-                server.StandardOutput.ReadLine();
                 var panel = OpenPanel<FormSettingsShipment>(out Extender extender);
                 var messages = ((S50cCore22.GlobalSettingsClass)extender.SmartApp.Engine.CoreGlobalSettings).Messages;
                 Find<CheckBox>(panel, "cbActive").Checked = true;
@@ -289,7 +286,7 @@ namespace Suite.Tests
             }
             finally
             {
-                server.Kill();
+                server.Dispose();
             }
         }
     }

@@ -73,12 +73,14 @@ namespace Suite.Tests
             Next(wizard);
 
             SsccDataGridView mono = Find<SsccDataGridView>(wizard.Step3, "ssccDataGridViewPaleteMono");
-            WaitFor(() => mono.DataGridView.Rows.Count == 2 && mono.DataGridView.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["Refª"].Value as string == "SUMO"));
+            SsccDataGridView mixed = Find<SsccDataGridView>(wizard.Step3, "ssccDataGridView1");
+            WaitFor(() => mono.DataGridView.Rows.Count == 2 && mono.DataGridView.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["Refª"].Value as string == "SUMO")
+                && mixed.DataGridView.DataSource != null);
             if (sumoMixed)
             {
                 Find<Button>(wizard.Step3, "bOpenPaleteMista").PerformClick();
                 mono.DataGridView.ClearSelection();
-                mono.DataGridView.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Refª"].Value as string == "SUMO").Selected = true;
+                WaitFor(() => mono.DataGridView.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Refª"].Value as string == "SUMO").Select(r => r.Selected = true).Any());
                 Find<Button>(wizard.Step3, "buttonAddPalette").PerformClick();
             }
             Next(wizard);
