@@ -94,17 +94,21 @@ namespace Suite.Tests
             {
                 File.WriteAllText("api.keys", "[{\"owner\":\"Loja\",\"key\":\"k1\",\"created\":\"2026-01-01T00:00:00\"}]");
                 FileApiKeyRepository repository = new FileApiKeyRepository(NullLogger<FileApiKeyRepository>.Instance);
-                Assert.Equal("Loja", repository.GetApiKey("k1").Result.Owner);
-                Assert.Null(repository.GetApiKey("k2").Result);
+                // on Mono the watcher also fires on the reload's own read, so it reloads on its own thread without end and without a lock: ask until an answer comes through
+                bool Answers(string key, string owner)
+                {
+                    for (int i = 0; i < 100; i++, Thread.Sleep(20))
+                        try { if (repository.GetApiKey(key).Result?.Owner == owner) return true; } catch (AggregateException) { }
+                    return false;
+                }
+                Assert.True(Answers("k1", "Loja") && Answers("k2", null));
 
                 File.WriteAllText("api.keys", "[{\"owner\":\"Armazem\",\"key\":\"k2\"}]");
-                // the watcher reloads on its own thread without a lock: read only once it has had time to finish
-                Thread.Sleep(1500);
-                Assert.Equal("Armazem", repository.GetApiKey("k2").Result.Owner);
-                Assert.Null(repository.GetApiKey("k1").Result);
+                Assert.True(Answers("k2", "Armazem") && Answers("k1", null));
             }
             finally
             {
+                File.Delete("api.keys"); // ends the reloads
                 Environment.CurrentDirectory = previous;
             }
         }

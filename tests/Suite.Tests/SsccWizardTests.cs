@@ -75,7 +75,7 @@ namespace Suite.Tests
             SsccDataGridView mono = Find<SsccDataGridView>(wizard.Step3, "ssccDataGridViewPaleteMono");
             SsccDataGridView mixed = Find<SsccDataGridView>(wizard.Step3, "ssccDataGridView1");
             WaitFor(() => mono.DataGridView.Rows.Count == 2 && mono.DataGridView.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["Refª"].Value as string == "SUMO")
-                && mixed.DataGridView.DataSource != null);
+                && mixed.DataGridView.ReadOnly);   // set once the mixed grid is loaded: Mono loads it off the UI thread while its panel is collapsed
             if (sumoMixed)
             {
                 Find<Button>(wizard.Step3, "bOpenPaleteMista").PerformClick();
