@@ -76,7 +76,7 @@ namespace SmartFramework.Sage50c.Views.UserControls
     {
         public DataGridViewSD()
         {
-            DataGridView = new System.Windows.Forms.DataGridView
+            DataGridView = new TableGrid
             {
                 Dock = DockStyle.Fill,
                 AutoGenerateColumns = false,
@@ -107,6 +107,7 @@ namespace SmartFramework.Sage50c.Views.UserControls
                 {
                     gridColumn = new DataGridViewComboBoxColumn
                     {
+                        CellTemplate = new ListComboBoxCell(),
                         DataSource = WithValueType(column.DataTable, column.ValueMember, data.DataType),
                         ValueMember = column.ValueMember,
                         DisplayMember = column.DisplayMember
@@ -130,6 +131,26 @@ namespace SmartFramework.Sage50c.Views.UserControls
             DataGridView.DataSource = DataTableSD;
         }
 
+        /// <summary>The grid: a row the user starts by a click is added to the table at once, with its default values; the current
+        /// cell stays on the table's last row (Mono's own new row adds the row twice through the table's view and loses the current
+        /// row, so that Delete ends the program, and starts one whenever the current cell lands on the new row, as after a Delete).</summary>
+        private class TableGrid : System.Windows.Forms.DataGridView
+        {
+            protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+            {
+                if (!(DataSource is DataTable table))
+                {
+                    base.OnUserAddedRow(e);
+                    return;
+                }
+                int column = Math.Max(0, CurrentCellAddress.X);
+                if (MouseButtons != MouseButtons.None)
+                    table.Rows.Add(table.NewRow());
+                if (IsHandleCreated)
+                    BeginInvoke((Action)(() => CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[column] : null));
+            }
+        }
+
         /// <summary>The list with its value column of the grid's type, so that combo cells find their values.</summary>
         private static DataTable WithValueType(DataTable list, string valueMember, Type type)
         {
@@ -139,6 +160,33 @@ namespace SmartFramework.Sage50c.Views.UserControls
             copy.Columns[valueMember].DataType = type;
             foreach (DataRow row in list.Rows) copy.ImportRow(row);
             return copy;
+        }
+    }
+
+    /// <summary>A combo cell that shows its value's DisplayMember and stores the ValueMember of the item chosen
+    /// (Mono's own cell shows the raw value and parses the chosen text back as the value).</summary>
+    public class ListComboBoxCell : DataGridViewComboBoxCell
+    {
+        private DataGridViewComboBoxColumn Column => (DataGridViewComboBoxColumn)OwningColumn;
+
+        /// <summary>The wanted member of the list's item whose member shows the same text as the value; null when none does.</summary>
+        private object Lookup(string member, object value, string wanted) => Column?.DataSource is DataTable list && value != null
+            ? list.Rows.Cast<DataRow>().FirstOrDefault(row => Convert.ToString(row[member]) == Convert.ToString(value))?[wanted] : null;
+
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter,
+            TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            => Lookup(Column?.ValueMember, value, Column?.DisplayMember)?.ToString()
+                ?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            => Lookup(Column?.DisplayMember, formattedValue, Column?.ValueMember)
+                ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+
+        /// <summary>The editor opens on the cell's item (Mono's keeps the item chosen in the cell edited before).</summary>
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (DataGridView.EditingControl is System.Windows.Forms.ComboBox editor) editor.SelectedIndex = editor.FindStringExact(initialFormattedValue as string);
         }
     }
 

@@ -1,3 +1,8 @@
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using CytaRa.Models.Wizard;
+
 namespace CytaRa.Models
 {
     /// <summary>
@@ -5,7 +10,15 @@ namespace CytaRa.Models
     /// </summary>
     public class DynamicColumn
     {
-        public string ColumnName { get; set; }
+        private string columnName;
+
+        /// <summary>The wizard column the query fills: the one named, else the one the settings panel shows under HeaderText
+        /// (the shipment models' property of that DisplayName, or the SSCC grid's column of that name).</summary>
+        public string ColumnName
+        {
+            get => !string.IsNullOrEmpty(columnName) || HeaderText == null ? columnName : typeof(Customer).GetProperties().FirstOrDefault(p => p.GetCustomAttribute<DisplayNameAttribute>()?.DisplayName == HeaderText)?.Name ?? HeaderText;
+            set => columnName = value;
+        }
 
         public string HeaderText { get; set; }
 

@@ -2,6 +2,8 @@ using CytaRa.Models;
 using SmartFramework.Sage50c.Interfaces;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using CytaRa.Sage50c.Localization;
 using VBA;
@@ -52,6 +54,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
                     var newComboBoxColumn = new DataGridViewComboBoxColumn
                     {
+                        CellTemplate = new ColumnTypeCell(),
                         Name = columnName,
                         HeaderText = Global.InfoType,
                         DataPropertyName = columnName,
@@ -65,6 +68,19 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     break;
                 }
             }
+        }
+
+        /// <summary>The type's cell: shows the type's name and stores the type whose name is chosen (Mono's combo cell shows the
+        /// value itself and parses the chosen name back as the value).</summary>
+        private class ColumnTypeCell : DataGridViewComboBoxCell
+        {
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter,
+                TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+                => value is DynamicColumnType type ? EnumHelper.GetEnumLocalizedValues()[type]
+                    : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+                => EnumHelper.GetEnumLocalizedValues().FirstOrDefault(type => type.Value == formattedValue as string).Key;
         }
 
         public void LoadData(List<DynamicColumn> dynamicColumns, ISmartApp smartApp)
