@@ -61,7 +61,7 @@ namespace Carriers
                 return Json(401, new { response = new { errors = new[] { new { code = "250002", message = "Invalid Authentication Information." } } } });
             JToken shipment = JObject.Parse(request.Body)["ShipmentRequest"]["Shipment"];
             string number = $"1Z999AA1{Server.Next():D8}";
-            string format = Field(shipment["LabelSpecification"] ?? JObject.Parse(request.Body), "Code") ?? "GIF";
+            string format = Field(JObject.Parse(request.Body)["ShipmentRequest"]["LabelSpecification"], "Code") ?? "GIF";
             byte[] label = Server.Label(format, "UPS " + number, Field(shipment["ShipTo"], "Name"), Field(shipment["ShipTo"], "AddressLine"), Field(shipment["ShipTo"], "PostalCode") + " " + Field(shipment["ShipTo"], "City"));
             return Json(200, new
             {

@@ -12,6 +12,7 @@ namespace Carriers
     {
         private const string Envelope = "http://schemas.xmlsoap.org/soap/envelope/";
         private static readonly ConcurrentDictionary<string, XElement> TntUploads = new ConcurrentDictionary<string, XElement>();
+        private static readonly ConcurrentDictionary<string, string[]> NacexExpeditions = new ConcurrentDictionary<string, string[]>();
 
         private static string Value(XElement root, string name) =>
             root.Descendants().FirstOrDefault(e => e.Name.LocalName == name)?.Value;
@@ -59,7 +60,9 @@ namespace Carriers
             if (call.Name.LocalName == "getEtiqueta")
             {
                 string code = Value(call, "String_3");
-                string label = Convert.ToBase64String(Server.Label(Value(call, "String_4"), "NACEX " + code));
+                if (!NacexExpeditions.TryGetValue(code ?? string.Empty, out string[] lines))
+                    return Answer($"<ns0:Response {ns}><result>ERROR</result><result>Expedición desconocida: {X(code)}</result></ns0:Response>");
+                string label = Convert.ToBase64String(Server.Label(Value(call, "String_4"), lines));
                 return Answer($"<ns0:getEtiquetaResponse {ns}><result>{label}</result></ns0:getEtiquetaResponse>");
             }
 
@@ -70,6 +73,8 @@ namespace Carriers
             if (missing.Length > 0)
                 return Answer($"<ns0:Response {ns}><result>ERROR</result><result>Faltan datos: {string.Join(", ", missing)}</result></ns0:Response>");
             int number = Server.Next();
+            parameters.TryGetValue("ref_cli", out string reference);
+            NacexExpeditions[$"{number:D8}"] = new[] { $"NACEX {number:D8}", reference, parameters["nom_ent"], parameters["dir_ent"], parameters["cp_ent"] + " " + parameters["pob_ent"] };
             return Answer($"<ns0:putExpedicionResponse {ns}><result>{number:D8}</result><result>{parameters["del_cli"]}/{number:D8}</result></ns0:putExpedicionResponse>");
         }
 

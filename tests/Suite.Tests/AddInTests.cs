@@ -20,7 +20,7 @@ namespace Suite.Tests
     /// <summary>The add-in's settings panels, driven as the host drives them: Extender, the panel's Load, Validate and Save.</summary>
     public class AddInTests
     {
-        private const string Prefix = "10614141";
+        private const string Prefix = "106141410001";
         private readonly string _folder = Programs.TempFolder();
         private readonly string _db;
 
@@ -190,8 +190,8 @@ namespace Suite.Tests
             Raise(prefix, "OnLeave");
             WaitFor(() => next.Text.Length > 0);
             Assert.Equal(extender.App.SmartSscc.GenerateSSCC(Prefix, 1), next.Text);
-            Find<NumericUpDown>(panel, "NudSSCCNumber").Value = 42;
-            Assert.Equal(extender.App.SmartSscc.GenerateSSCC(Prefix, 42), next.Text);
+            Find<NumericUpDown>(panel, "NudSSCCNumber").Value = 12345;
+            Assert.Equal(extender.App.SmartSscc.GenerateSSCC(Prefix, 12345), next.Text);
             Check(Find<CheckBoxComboBox>(panel, "ComboBoxTransDoc"), "GR");
             Find<ItemSelectionSettingsUserControl>(panel, "itemSelectionSettingsUserControl1").SelectedIDs = new System.Collections.Generic.List<string> { "PAL" };
             AddAccounts(panel, "ModelMono", "mono.lbl");
@@ -200,13 +200,13 @@ namespace Suite.Tests
             Assert.True(panel.Validate(new ExtendedEventResult()));
             panel.Save();
             DataTable serial = extender.SmartApp.SageControllers.Query.DynamicSqlQueryV2("SELECT SerialNumber FROM UX_SD_Ship_SSCC_SerialNumber WHERE CompanyPrefix = '" + Prefix + "'");
-            Assert.Equal(41L, Convert.ToInt64(serial.Rows[0][0]));
+            Assert.Equal(12344L, Convert.ToInt64(serial.Rows[0][0]));
 
             panel = OpenPanel<FormSettingsSSCC>(out extender);
             next = Find<TextBox>(panel, "tbSSCCNext");
             WaitFor(() => next.Text.Length > 0);
-            Assert.Equal(extender.App.SmartSscc.GenerateSSCC(Prefix, 42), next.Text);
-            Assert.Equal(42, Find<NumericUpDown>(panel, "NudSSCCNumber").Value);
+            Assert.Equal(extender.App.SmartSscc.GenerateSSCC(Prefix, 12345), next.Text);
+            Assert.Equal(12345, Find<NumericUpDown>(panel, "NudSSCCNumber").Value);
             Assert.Equal("PAL", extender.App.Settings.Sscc.Authentications.ItemID);
             Assert.Equal(new[] { "GR" }, extender.App.Settings.Sscc.Authentications.TransDocs);
             Assert.Equal(new[] { "mono.lbl", "mono.lbl" }, Find<DataGridViewSD>(panel, "DataGridAccounts").DataTableSD.Rows.Cast<DataRow>().Select(r => r["ModelMono"]));
@@ -238,6 +238,8 @@ namespace Suite.Tests
                 var messages = ((S50cCore22.GlobalSettingsClass)extender.SmartApp.Engine.CoreGlobalSettings).Messages;
                 Find<CheckBox>(panel, "cbActive").Checked = true;
                 Find<TextBox>(panel, "TbPostalCode").Text = "1100-053";
+                foreach (var (box, text) in new[] { ("TbName", "ACME, Lda"), ("TbAddress", "Rua A 1"), ("TbPostalCodeLocality", "Lisboa"), ("TbCountryID", "PT"), ("TbTelephone", "210000000") })
+                    Find<TextBox>(panel, box).Text = text;
                 foreach (ShipType type in new[] { ShipType.VASP, ShipType.ViaDireta, ShipType.Torrestir, ShipType.CTT, ShipType.DHL })
                 {
                     Control carrier = AddProfile(panel, type);
@@ -248,6 +250,7 @@ namespace Suite.Tests
                         {
                             Find<TextBox>(carrier, "TbEndpointShipment").Text = url + "dhl/shipments";
                             Find<TextBox>(carrier, "TbUser").Text = CarriersServer.User;
+                            Find<TextBox>(carrier, "TbExportAccountNumber").Text = "123456789";
                             Find<TextBox>(carrier, "TbPassword").Text = password;
                             Find<Button>(carrier, "BTestConnection").PerformClick();
                         }
@@ -278,7 +281,7 @@ namespace Suite.Tests
                         WaitFor(() => messages.Count > before);
                         string message = messages.Last();
                         if (type == ShipType.DHL)
-                            Assert.StartsWith(password == CarriersServer.Password ? CytaRa.Sage50c.Localization.Global.InfoConnectionOk : CytaRa.Sage50c.Localization.Global.InfoConnectionOkNot, message);
+                            Assert.StartsWith(password == CarriersServer.Password ? CytaRa.Sage50c.Localization.Global.InfoConnectionOk : CytaRa.Sage50c.Localization.Global.InfoConnectionOkNot + Environment.NewLine + "Invalid Credentials", message);
                         else
                             Assert.True(password == CarriersServer.Password ? message == CytaRa.Sage50c.Localization.Global.InfoConnectionCarrierOk : message != CytaRa.Sage50c.Localization.Global.InfoConnectionCarrierOk, type + ": " + message);
                     }

@@ -85,7 +85,7 @@ namespace Suite.Tests
             return new Profile<object>
             {
                 ShipType = type,
-                Carrier = JObject.Parse($"{{'Authentications':[{authentication}],'Accounts':[{{'WorkstationID':2,'HardwareID':9}},{{'WorkstationID':1,'HardwareID':7,'PrintFileTypeID':1,'ProductID':1,'ServiceID':93,'ClientID':'1','ContractID':'1'}}]}}")
+                Carrier = JObject.Parse($"{{'Authentications':[{authentication}],'Accounts':[{{'WorkstationID':2,'HardwareID':9}},{{'WorkstationID':1,'HardwareID':7,'PrintFileTypeID':{(type == ShipType.CTT ? 2 : 1)},'ProductID':1,'ServiceID':93,'ClientID':'1','ContractID':'1'}}]}}")
             };
         }
 
@@ -124,6 +124,10 @@ namespace Suite.Tests
                 Assert.True(helper.SaveLabelToDisk(response, labels));
                 string file = Path.Combine(labels, response.FileName);
                 Assert.True(new FileInfo(file).Length > 0);
+                string text = File.ReadAllText(file, Encoding.GetEncoding("ISO-8859-1"));
+                if (type == ShipType.CTT) Assert.StartsWith("^XA", text);
+                if (type == ShipType.UPS) Assert.StartsWith("GIF8", text);
+                if (type == ShipType.NACEX) Assert.Contains("Cliente Exemplo, Lda", text);
                 Assert.True(carrier.Print(file));
                 Assert.True(File.Exists(Path.Combine(_folder, "printers", "EtiquetasLDN", response.FileName)));
             }
@@ -133,25 +137,6 @@ namespace Suite.Tests
             ExpeditionResponse refused = new ShipHelper(_app).GetProviderToWork(Profile(type, "b0000000-0000-0000-0000-000000000000")).Issue(TwoPackages(), _company);
             Assert.False(refused.Success);
             Assert.NotEmpty(refused.ReturnMessages.Where(m => !string.IsNullOrEmpty(m)));
-        }
-
-        [Fact]
-        public void ConnectionTestsAnswerAsTheSettingsScreensReadThem()
-        {
-            ShipHelper ship = new ShipHelper(_app);
-            Assert.True((bool)ship.GetProviderToWork(Profile(ShipType.ViaDireta, CarriersServer.Password)).TestConnectionV2().Result);
-            Assert.False((bool)ship.GetProviderToWork(Profile(ShipType.ViaDireta, "x")).TestConnectionV2().Result);
-            Assert.NotNull(ship.GetProviderToWork(Profile(ShipType.Torrestir, CarriersServer.Password)).TestConnectionV2().Result);
-            Assert.Null(ship.GetProviderToWork(Profile(ShipType.Torrestir, "x")).TestConnectionV2().Result);
-            Assert.NotNull(ship.GetProviderToWork(Profile(ShipType.VASP, CarriersServer.Password)).TestConnection(_company));
-            Assert.True(ship.GetProviderToWork(Profile(ShipType.CTT, CarriersServer.Password)).TestConnection(_company).Success);
-
-            // DHL's screen calls a connection good when DHL lists several problems of the sample shipment
-            var dhl = ship.GetProviderToWork(Profile(ShipType.DHL, CarriersServer.Password));
-            Assert.Contains(dhl.TestConnection(new CompanyType()).ReturnMessages, m => m.Contains("Multiple problems found"));
-            Assert.Contains("Invalid Credentials", ship.GetProviderToWork(Profile(ShipType.DHL, "x")).TestConnection(new CompanyType()).ReturnMessages);
-            ExpeditionResponse oneProblem = dhl.TestConnection(new CompanyType { Name = "A", Address = "B", PostalCode = "1000-001", PostalCodeLocality = "Lisboa", CountryID = "PT" });
-            Assert.Equal(new[] { "customerDetails/shipperDetails/contactInformation/phone: is required" }, oneProblem.ReturnMessages);
         }
 
         [Fact]

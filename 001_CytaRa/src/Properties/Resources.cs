@@ -182,7 +182,7 @@ INSERT INTO UX_SD_Ship_Provider (id, desig, trackingLink) VALUES
 ---
 IF NOT EXISTS (SELECT * FROM UX_SD_Ship_Provider_PrintFileType)
 INSERT INTO UX_SD_Ship_Provider_PrintFileType (id, providerID, desig, extension, isBase64) VALUES
-    (1, 1, 'PDF', 'pdf', 1), (2, 1, 'ZPL', 'zpl', 1),
+    (1, 1, 'PDF', 'pdf', 1), (2, 1, 'ZPL', 'zpl', 0),
     (1, 3, 'PDF', 'pdf', 1), (2, 3, 'EPL', 'epl', 1),
     (1, 4, 'GIF', 'gif', 1), (2, 4, 'PDF', 'pdf', 1),
     (1, 5, 'PDF', 'pdf', 1), (2, 5, 'ZPL', 'zpl', 1),

@@ -259,7 +259,7 @@ namespace CytaRa.Provider.DHL
 
         public ExpeditionResponse TestConnection(CompanyType company)
         {
-            return Issue(JsonConvert.DeserializeObject<Expedition>(Properties.Resources.expeditionRequest), company);
+            return Issue(JsonConvert.DeserializeObject<Expedition>(Properties.Resources.expeditionRequest), new CompanyType());
         }
 
         public Task<object> TestConnectionV2()

@@ -93,7 +93,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                         if (!string.IsNullOrWhiteSpace(tbSSCC.Text))
                         {
                             tbSSCCNext.Text = App.SmartSscc.GetSyncedNextSSCC(tbSSCC.Text);
-                            NudSSCCNumber.Value = int.Parse(tbSSCCNext.Text.Substring(1 + tbSSCC.Text.Length, 16 - tbSSCC.Text.Length));
+                            NudSSCCNumber.Value = int.Parse(tbSSCCNext.Text.Substring(tbSSCC.Text.Length, 17 - tbSSCC.Text.Length));
                         }
                     }
                     catch (Exception ex)
