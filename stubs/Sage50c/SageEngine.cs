@@ -1,5 +1,6 @@
 // Stand-in for the Sage 50c engine (S50cBL22) of one open company: its settings, data services and database.
 using System;
+using System.Data;
 using S50cData22;
 using S50cDL22;
 using S50cSys22;
@@ -19,6 +20,9 @@ namespace S50cBL22
             DSOCache = new DSOFactoryClass(DataManager);
             short.TryParse(Environment.GetEnvironmentVariable(WorkstationVariable), out short workstationID);
             SystemSettings.WorkstationInfo.WorkstationID = workstationID > 0 ? workstationID : (short)1;
+            foreach (DataRow company in DataManager.MainProvider.Query("SELECT * FROM Company LIMIT 1").Rows)
+                foreach (DataColumn column in company.Table.Columns)
+                    typeof(_Company).GetProperty(column.ColumnName).SetValue(SystemSettings.Company, company[column] as string);
         }
 
         public string ConnectionString { get; }
