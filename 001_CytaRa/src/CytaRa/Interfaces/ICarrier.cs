@@ -59,6 +59,10 @@ namespace CytaRa.Interfaces
         TNT = 8,
         DPDRest = 9,
         Torrestir = 10,
-        DPDNetherlands = 11, FedexBenelux = 12, Undefined = None, Nacex = NACEX, Vasp = VASP
+        DPDNetherlands = 11,
+        FedexBenelux = 12,
+        Undefined = None,
+        Nacex = NACEX,
+        Vasp = VASP
     }
 }

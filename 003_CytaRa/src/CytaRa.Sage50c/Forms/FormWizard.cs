@@ -14,8 +14,8 @@ namespace CytaRa.Sage50c.Forms
     {
         private readonly List<(Control Control, Action Load, Func<bool> Check)> _steps = new List<(Control, Action, Func<bool>)>();
         protected readonly Panel PBody = new Panel { Dock = DockStyle.Fill };
-        protected readonly Button BNext = new Button { Name = "BNext", Text = "Seguinte >", Width = 100 };
-        protected readonly Button BCancel = new Button { Name = "BCancel", Text = "Cancelar", Width = 100 };
+        protected readonly Button BNext = new Button { Name = "BNext", Text = Localization.Global.WizardNext, Width = 100 };
+        protected readonly Button BCancel = new Button { Name = "BCancel", Text = Localization.Global.WizardCancel, Width = 100 };
 
         public FormWizard()
         {
@@ -50,7 +50,7 @@ namespace CytaRa.Sage50c.Forms
         {
             CurrentStep = index;
             BNext.Enabled = false;
-            BNext.Text = index == _steps.Count - 1 ? "Concluir" : "Seguinte >";
+            BNext.Text = index == _steps.Count - 1 ? Localization.Global.WizardFinish : Localization.Global.WizardNext;
             PBody.Controls.Clear();
             _steps[index].Control.Dock = DockStyle.Fill;
             PBody.Controls.Add(_steps[index].Control);

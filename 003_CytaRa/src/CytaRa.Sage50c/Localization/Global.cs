@@ -50,5 +50,10 @@ namespace CytaRa.Sage50c.Localization
         public static string InfoSsccLineNotSelected => "Não foi selecionada nenhuma linha.";
         public static string InfoStillLineToAdd => "Ainda há linhas por adicionar.";
         public static string InfoTotalQuantityDoesNotMatch => "A quantidade total não corresponde.";
+
+        public static string WizardNext => "Seguinte >";
+        public static string WizardCancel => "Cancelar";
+        public static string WizardFinish => "Concluir";
+        public static string DocumentDetails => "Detalhes";
     }
 }

@@ -16,7 +16,7 @@ namespace CytaRa.Forms.Shipment.Forms
 
         public FormDocumentDetails()
         {
-            Text = "Detalhes";
+            Text = Sage50c.Localization.Global.DocumentDetails;
             ClientSize = new Size(900, 300);
             StartPosition = FormStartPosition.CenterParent;
             Controls.Add(dataGridView1);
