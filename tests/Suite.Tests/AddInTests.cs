@@ -70,6 +70,18 @@ namespace Suite.Tests
             }
         }
 
+        /// <summary>Picks the item shown as text in a grid's combo cell through its editor, as a click does, and returns what the cell shows.</summary>
+        private static object Pick(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            Assert.True(grid.BeginEdit(true));
+            var editor = (ComboBox)grid.EditingControl;
+            editor.SelectedIndex = editor.FindStringExact(text);
+            grid.NotifyCurrentCellDirty(true);
+            Assert.True(grid.EndEdit());
+            return grid.Rows[row].Cells[column].FormattedValue;
+        }
+
         private static void AddDynamicColumn(Control panel, string header)
         {
             var settings = Find<CytaRa.Sage50c.Forms.Settings.UserControls.DynamicColumnsSettings>(panel, "DynamicColumnsSettings1");
@@ -195,7 +207,13 @@ namespace Suite.Tests
             Check(Find<CheckBoxComboBox>(panel, "ComboBoxTransDoc"), "GR");
             Find<ItemSelectionSettingsUserControl>(panel, "itemSelectionSettingsUserControl1").SelectedIDs = new System.Collections.Generic.List<string> { "PAL" };
             AddAccounts(panel, "ModelMono", "mono.lbl");
+            DataGridViewSD accounts = Find<DataGridViewSD>(panel, "DataGridAccounts");
+            Assert.Equal("Mista", Pick(accounts.DataGridView, 0, "ModelMono", "Mista"));
+            Assert.Equal("mista.lbl", accounts.DataTableSD.Rows[0]["ModelMono"]);
             AddDynamicColumn(panel, "Lote");
+            var dynamicColumns = Find<CytaRa.Sage50c.Forms.Settings.UserControls.DynamicColumnsSettings>(panel, "DynamicColumnsSettings1");
+            dynamicColumns.LoadData(dynamicColumns.DynamicColumns, extender.SmartApp);
+            Assert.Equal("Sim/Não", Pick(Find<DataGridView>(dynamicColumns, "dataGridView1"), 0, "ColumnType", "Sim/Não"));
 
             Assert.True(panel.Validate(new ExtendedEventResult()));
             panel.Save();
@@ -209,8 +227,8 @@ namespace Suite.Tests
             Assert.Equal(12345, Find<NumericUpDown>(panel, "NudSSCCNumber").Value);
             Assert.Equal("PAL", extender.App.Settings.Sscc.Authentications.ItemID);
             Assert.Equal(new[] { "GR" }, extender.App.Settings.Sscc.Authentications.TransDocs);
-            Assert.Equal(new[] { "mono.lbl", "mono.lbl" }, Find<DataGridViewSD>(panel, "DataGridAccounts").DataTableSD.Rows.Cast<DataRow>().Select(r => r["ModelMono"]));
-            Assert.Equal("Lote", extender.App.Settings.Sscc.DynamicColumns.Single().HeaderText);
+            Assert.Equal(new[] { "mista.lbl", "mono.lbl" }, Find<DataGridViewSD>(panel, "DataGridAccounts").DataTableSD.Rows.Cast<DataRow>().Select(r => r["ModelMono"]));
+            Assert.Equal(("Lote", DynamicColumnType.Boolean), (extender.App.Settings.Sscc.DynamicColumns.Single().HeaderText, extender.App.Settings.Sscc.DynamicColumns.Single().ColumnType));
         }
 
         [Fact]

@@ -56,7 +56,7 @@ namespace Suite.Tests
                 ShipType = type, Name = type.ToString(),
                 Carrier = JObject.Parse($"{{'Authentications':[{authentication}],'Accounts':[{{'WorkstationID':1,'HardwareID':7,'PrintFileTypeID':1,'ServiceID':93}}]}}")
             });
-            settings.Shipment.DynamicColumns.Add(new DynamicColumn { ColumnName = "GrossWeightTotal", ColumnType = DynamicColumnType.SumBasic, Active = true,
+            settings.Shipment.DynamicColumns.Add(new DynamicColumn { HeaderText = "Peso Bruto Total", ColumnType = DynamicColumnType.SumBasic, Active = true,
                 Query = "SELECT GrossWeight * @Quantity FROM ItemMeasures WHERE ItemID = '@ItemID'" });
             var engine = new SageEngine(Path.Combine(_folder, "company.db"));
             new SageSmartApp(engine, Extender.AppName).Settings.SetLocalSetttings(settings);
