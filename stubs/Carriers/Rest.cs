@@ -120,7 +120,8 @@ namespace Carriers
                 return Json(200, new { statusCode = 400, exceptions = Exception("100", "Remetente e destinatário são obrigatórios.", "Sender and receiver are required.") });
             string number = $"VA{Server.Next():D10}";
             byte[] label = Server.Label("pdf", "VASP " + number, Field(service, "clientReference"), "De: " + Field(service, "senderName"),
-                "Para: " + Field(service, "receiverName"), Field(service, "receiverAddressStreet"), Field(service, "receiverAddressPostalCode") + " " + Field(service, "receiverAddressPostalCodePlace"));
+                "Para: " + Field(service, "receiverName"), Field(service, "receiverAddressStreet"), Field(service, "receiverAddressPostalCode") + " " + Field(service, "receiverAddressPostalCodePlace"),
+                "Peso: " + Field(service, "totalWeightOfVolumes"));
             return Json(200, new { statusCode = 200, labels = new[] { Convert.ToBase64String(label) }, service = new { clientBarCode = number, clientReference = Field(service, "clientReference") } });
         }
 
