@@ -151,6 +151,33 @@ namespace SmartFramework.Sage50c.Views.UserControls
             }
         }
 
+        /// <summary>A combo cell that shows its value's DisplayMember and stores the ValueMember of the item chosen
+        /// (Mono's own cell shows the raw value and parses the chosen text back as the value).</summary>
+        private class ListComboBoxCell : DataGridViewComboBoxCell
+        {
+            private DataGridViewComboBoxColumn Column => (DataGridViewComboBoxColumn)OwningColumn;
+
+            /// <summary>The wanted member of the list's item whose member shows the same text as the value; null when none does.</summary>
+            private object Lookup(string member, object value, string wanted) => Column?.DataSource is DataTable list && value != null
+                ? list.Rows.Cast<DataRow>().FirstOrDefault(row => Convert.ToString(row[member]) == Convert.ToString(value))?[wanted] : null;
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter,
+                TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+                => Lookup(Column?.ValueMember, value, Column?.DisplayMember)?.ToString()
+                    ?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+                => Lookup(Column?.DisplayMember, formattedValue, Column?.ValueMember)
+                    ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+
+            /// <summary>The editor opens on the cell's item (Mono's keeps the item chosen in the cell edited before).</summary>
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                if (DataGridView.EditingControl is System.Windows.Forms.ComboBox editor) editor.SelectedIndex = editor.FindStringExact(initialFormattedValue as string);
+            }
+        }
+
         /// <summary>The list with its value column of the grid's type, so that combo cells find their values.</summary>
         private static DataTable WithValueType(DataTable list, string valueMember, Type type)
         {
@@ -160,33 +187,6 @@ namespace SmartFramework.Sage50c.Views.UserControls
             copy.Columns[valueMember].DataType = type;
             foreach (DataRow row in list.Rows) copy.ImportRow(row);
             return copy;
-        }
-    }
-
-    /// <summary>A combo cell that shows its value's DisplayMember and stores the ValueMember of the item chosen
-    /// (Mono's own cell shows the raw value and parses the chosen text back as the value).</summary>
-    public class ListComboBoxCell : DataGridViewComboBoxCell
-    {
-        private DataGridViewComboBoxColumn Column => (DataGridViewComboBoxColumn)OwningColumn;
-
-        /// <summary>The wanted member of the list's item whose member shows the same text as the value; null when none does.</summary>
-        private object Lookup(string member, object value, string wanted) => Column?.DataSource is DataTable list && value != null
-            ? list.Rows.Cast<DataRow>().FirstOrDefault(row => Convert.ToString(row[member]) == Convert.ToString(value))?[wanted] : null;
-
-        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter,
-            TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
-            => Lookup(Column?.ValueMember, value, Column?.DisplayMember)?.ToString()
-                ?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
-
-        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
-            => Lookup(Column?.DisplayMember, formattedValue, Column?.ValueMember)
-                ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
-
-        /// <summary>The editor opens on the cell's item (Mono's keeps the item chosen in the cell edited before).</summary>
-        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
-        {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            if (DataGridView.EditingControl is System.Windows.Forms.ComboBox editor) editor.SelectedIndex = editor.FindStringExact(initialFormattedValue as string);
         }
     }
 
