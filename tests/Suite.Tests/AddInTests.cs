@@ -76,10 +76,45 @@ namespace Suite.Tests
             grid.CurrentCell = grid.Rows[row].Cells[column];
             Assert.True(grid.BeginEdit(true));
             var editor = (ComboBox)grid.EditingControl;
+            Assert.Equal(grid.Rows[row].Cells[column].FormattedValue, editor.Text);
             editor.SelectedIndex = editor.FindStringExact(text);
             grid.NotifyCurrentCellDirty(true);
             Assert.True(grid.EndEdit());
             return grid.Rows[row].Cells[column].FormattedValue;
+        }
+
+        /// <summary>Types the text into the grid's cell through its editor.</summary>
+        private static void Type(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            grid.NotifyCurrentCellDirty(true);
+            Assert.True(grid.EndEdit());
+        }
+
+        /// <summary>Enters the grid's new row at the column, as a click on it does; returns the row it became.</summary>
+        private static int EnterNewRow(DataGridView grid, string column)
+        {
+            int row = grid.NewRowIndex;
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            WaitFor(() => grid.CurrentCell.RowIndex == row && grid.NewRowIndex == row + 1);
+            return row;
+        }
+
+        /// <summary>Shows the panel in a window, as the host does, with its "Colunas dinâmicas" tab open; returns that tab's grid.</summary>
+        private static DataGridView ShowDynamicColumns(Form panel)
+        {
+            var host = new Form { ClientSize = new System.Drawing.Size(1100, 760) };
+            panel.TopLevel = false;
+            host.Controls.Add(panel);
+            panel.Show();
+            host.Show();
+            Control settings = Find<Control>(panel, "DynamicColumnsSettings1");
+            ((TabControl)settings.Parent.Parent).SelectedTab = (TabPage)settings.Parent;
+            DataGridView grid = Find<DataGridView>(settings, "dataGridView1");
+            WaitFor(() => grid.IsHandleCreated);
+            return grid;
         }
 
         private static void AddDynamicColumn(Control panel, string header)
@@ -196,6 +231,7 @@ namespace Suite.Tests
         public void SsccSettingsSetTheSerialAndAreReopened()
         {
             var panel = OpenPanel<FormSettingsSSCC>(out Extender extender);
+            DataGridView columns = ShowDynamicColumns(panel);
             Find<CheckBox>(panel, "cbActive").Checked = true;
             TextBox prefix = Find<TextBox>(panel, "tbSSCC"), next = Find<TextBox>(panel, "tbSSCCNext");
             prefix.Text = Prefix;
@@ -210,10 +246,12 @@ namespace Suite.Tests
             DataGridViewSD accounts = Find<DataGridViewSD>(panel, "DataGridAccounts");
             Assert.Equal("Mista", Pick(accounts.DataGridView, 0, "ModelMono", "Mista"));
             Assert.Equal("mista.lbl", accounts.DataTableSD.Rows[0]["ModelMono"]);
-            AddDynamicColumn(panel, "Lote");
-            var dynamicColumns = Find<CytaRa.Sage50c.Forms.Settings.UserControls.DynamicColumnsSettings>(panel, "DynamicColumnsSettings1");
-            dynamicColumns.LoadData(dynamicColumns.DynamicColumns, extender.SmartApp);
-            Assert.Equal("Sim/Não", Pick(Find<DataGridView>(dynamicColumns, "dataGridView1"), 0, "ColumnType", "Sim/Não"));
+            Assert.Equal(new[] { "Coluna", "Tipo", "Query", "Ativo" }, columns.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText));
+            Type(columns, EnterNewRow(columns, "HeaderText"), "HeaderText", "Lote");
+            Assert.Equal("Sim/Não", Pick(columns, 0, "ColumnType", "Sim/Não"));
+            EnterNewRow(columns, "ColumnType");
+            columns.CurrentCell = columns.Rows[0].Cells["Query"];
+            WaitFor(() => columns.Rows.Count == 2);
 
             Assert.True(panel.Validate(new ExtendedEventResult()));
             panel.Save();
@@ -221,6 +259,7 @@ namespace Suite.Tests
             Assert.Equal(12344L, Convert.ToInt64(serial.Rows[0][0]));
 
             panel = OpenPanel<FormSettingsSSCC>(out extender);
+            columns = ShowDynamicColumns(panel);
             next = Find<TextBox>(panel, "tbSSCCNext");
             WaitFor(() => next.Text.Length > 0);
             Assert.Equal(extender.App.SmartSscc.GenerateSSCC(Prefix, 12345), next.Text);
@@ -229,6 +268,12 @@ namespace Suite.Tests
             Assert.Equal(new[] { "GR" }, extender.App.Settings.Sscc.Authentications.TransDocs);
             Assert.Equal(new[] { "mista.lbl", "mono.lbl" }, Find<DataGridViewSD>(panel, "DataGridAccounts").DataTableSD.Rows.Cast<DataRow>().Select(r => r["ModelMono"]));
             Assert.Equal(("Lote", DynamicColumnType.Boolean), (extender.App.Settings.Sscc.DynamicColumns.Single().HeaderText, extender.App.Settings.Sscc.DynamicColumns.Single().ColumnType));
+
+            Assert.Equal("Contagem", Pick(columns, EnterNewRow(columns, "ColumnType"), "ColumnType", "Contagem"));
+            Type(columns, 1, "HeaderText", "Caixas");
+            Pick(columns, 0, "ColumnType", "Soma");
+            panel.Save();
+            Assert.Equal(new[] { ("Lote", DynamicColumnType.Sum), ("Caixas", DynamicColumnType.Count) }, extender.App.Settings.Sscc.DynamicColumns.Select(c => (c.HeaderText, c.ColumnType)));
         }
 
         [Fact]

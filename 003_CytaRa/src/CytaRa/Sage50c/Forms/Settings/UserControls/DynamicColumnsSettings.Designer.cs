@@ -31,7 +31,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.dataGridView1 = new ColumnsGrid();
             this.panel1 = new System.Windows.Forms.Panel();
             this.TbVariables = new SmartFramework.Sage50c.Views.Component.TextBox(this.components);
             this.label1 = new System.Windows.Forms.Label();

@@ -18,6 +18,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         public DynamicColumnsSettings()
         {
             InitializeComponent();
+            // Mono builds the grid's columns again when its tab is first shown: they get their headers again, the type after the column
+            dataGridView1.DataBindingComplete += (sender, e) =>
+            {
+                if (!dataGridView1.Columns["ColumnName"].Visible) return;
+                dataGridView1.Columns["ColumnType"].DisplayIndex = dataGridView1.Columns["HeaderText"].DisplayIndex;
+                ConfigureDataGridView();
+            };
         }
 
         private void PasteClipboardData()
@@ -81,6 +88,46 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
             public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
                 => EnumHelper.GetEnumLocalizedValues().FirstOrDefault(type => type.Value == formattedValue as string).Key;
+
+            /// <summary>The list opens on the cell's own type (Mono's opens on the type chosen in the cell edited before).</summary>
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                if (DataGridView.EditingControl is ComboBox editor) editor.SelectedIndex = editor.FindStringExact(initialFormattedValue as string);
+            }
+        }
+
+        /// <summary>The columns' grid: entering its new row adds one column, taken away again when another row is entered while it is untouched
+        /// (Mono's grid keeps every column its new row adds, and some clicks on that row end the host).</summary>
+        private class ColumnsGrid : DataGridView
+        {
+            private object added;
+
+            protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+            {
+                int column = Math.Max(0, CurrentCellAddress.X);
+                ((BindingSource)DataSource).Add(added = new DynamicColumn());
+                if (IsHandleCreated)
+                    BeginInvoke((Action)(() => CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[column] : null));
+            }
+
+            protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+            {
+                if (e.RowIndex >= 0 && Rows[e.RowIndex].DataBoundItem == added)
+                    added = null;
+                base.OnCellValueChanged(e);
+            }
+
+            protected override void OnRowEnter(DataGridViewCellEventArgs e)
+            {
+                object left = added;
+                if (left != null && Rows[e.RowIndex].DataBoundItem != left)
+                {
+                    added = null;
+                    BeginInvoke((Action)(() => ((BindingSource)DataSource).Remove(left)));
+                }
+                base.OnRowEnter(e);
+            }
         }
 
         public void LoadData(List<DynamicColumn> dynamicColumns, ISmartApp smartApp)
