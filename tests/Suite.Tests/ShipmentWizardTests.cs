@@ -68,7 +68,7 @@ namespace Suite.Tests
         private static ItemTransaction Save(Extender extender, string transDocument)
         {
             var document = new ItemTransactionClass { TransDocument = transDocument, TransSerial = "A", PartyID = 21 };
-            document.Details.Add(new ItemTransactionDetailClass { ItemID = "CAD1", Quantity = 4, UnitPrice = 35, TaxIncludedPrice = 43.05 });
+            document.Details.Add(new ItemTransactionDetailClass { ItemID = "CAD1", Quantity = 4.5, UnitPrice = 35, TaxIncludedPrice = 43.05 });
             document.Details.Add(new ItemTransactionDetailClass { ItemID = "MES1", Quantity = 1, UnitPrice = 180, TaxIncludedPrice = 221.4 });
             extender.SmartApp.Engine.DSOCache.ItemTransactionProvider.Save(document);
             return document;
@@ -95,13 +95,15 @@ namespace Suite.Tests
         {
             Extender extender = Start(ShipType.UPS, CarriersServer.Password);
             FormShipmentWizard wizard = extender.DocumentSaved(Save(extender, "FT"));
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-PT");
             Next(wizard);
 
             Customer customer = null;
             WaitFor(() => (customer = wizard.Step2.Clients?.SingleOrDefault()) != null);
-            Assert.Equal(("Cliente Exemplo, Lda", "4050-262", "Porto", 38d), (customer.OrganizationName, customer.PostCode, customer.District, customer.GrossWeightTotal));
-            Assert.Equal(new[] { 18d, 20d }, customer.Documents.Single().Details.Select(d => d.GrossWeightTotal));
-            Assert.Equal(38d, customer.Documents.Single().GrossWeightTotal);
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            Assert.Equal(("Cliente Exemplo, Lda", "4050-262", "Porto", 40.25), (customer.OrganizationName, customer.PostCode, customer.District, customer.GrossWeightTotal));
+            Assert.Equal(new[] { 20.25, 20d }, customer.Documents.Single().Details.Select(d => d.GrossWeightTotal));
+            Assert.Equal(40.25, customer.Documents.Single().GrossWeightTotal);
             Next(wizard);
 
             WaitFor(() => wizard.CurrentStep == 2);

@@ -30,15 +30,17 @@ namespace Suite.Tests
             Environment.SetEnvironmentVariable("SMARTLABEL_WIN", Path.Combine(Programs.OutputOf("005_SmartLabelWin"), "SmartLabel.Win.exe"));
             var engine = new SageEngine(Path.Combine(_folder, "company.db"));
             engine.DSOCache.CustomerProvider.Save(new PartyClass { PartyID = 1, OrganizationName = "Cliente Exemplo, Lda", PostalCode = "1100-053 Lisboa", CountryID = "PT" });
-            foreach (var (id, box) in new[] { ("AGUA", 6), ("SUMO", 12) })
+            foreach (var (id, box, weight) in new[] { ("AGUA", 6.1, 0.8), ("SUMO", 12, 1.25) })
             {
-                var item = new ItemClass { ItemID = id, Description = id };
+                var item = new ItemClass { ItemID = id, Description = id, GrossWeight = weight };
                 item.POSIdentity.Add(new POSIdentityClass { UnitOfMeasure = "CX", Quantity = box });
                 engine.DSOCache.ItemProvider.Save(item);
             }
             var settings = new SettingsModel();
             settings.Sscc.Authentications = new SsccAuthentication { SSCCPrefix = Prefix, Active = true, CustomerIDs = new List<double> { 1 }, TransDocs = new List<string> { "FT" } };
             settings.Sscc.Accounts.Add(new SsccAccount { WorkstationID = 1, ModelMono = "mono.lbl", ModelMista = "mista.lbl" });
+            foreach (var (column, query) in new[] { ("GS1-3300", "SELECT @Quantity * m.GrossWeight FROM ItemMeasures m WHERE m.ItemID = '@ItemID'"), ("GS1-15", "SELECT '2027-01-31'") })
+                settings.Sscc.DynamicColumns.Add(new DynamicColumn { ColumnName = column, HeaderText = column, ColumnType = DynamicColumnType.BasedSalesOrderQuantity, Query = query, Active = true });
             new SageSmartApp(engine, Extender.AppName).Settings.SetLocalSetttings(settings);
             _extender.Initialize(engine);
         }
@@ -62,7 +64,7 @@ namespace Suite.Tests
         private (ItemTransaction Document, List<string> Messages) RunWizard(bool sumoMixed)
         {
             var document = new ItemTransactionClass { TransDocument = "FT", TransSerial = "A", PartyID = 1 };
-            document.Details.Add(new ItemTransactionDetailClass { ItemID = "AGUA", Quantity = 30, UnitPrice = 0.5, TaxIncludedPrice = 0.62 });
+            document.Details.Add(new ItemTransactionDetailClass { ItemID = "AGUA", Quantity = 30.5, UnitPrice = 0.5, TaxIncludedPrice = 0.62 });
             document.Details.Add(new ItemTransactionDetailClass { ItemID = "SUMO", Quantity = 24, UnitPrice = 1.2, TaxIncludedPrice = 1.48 });
             _extender.SmartApp.Engine.DSOCache.ItemTransactionProvider.Save(document);
             FormSsccWizard wizard = _extender.SsccDocumentSaved(document);
@@ -98,8 +100,10 @@ namespace Suite.Tests
         public void SavedInvoiceLinesGoOnPalletsThatGetTheNextSsccsInSageAndInTheDocument()
         {
             var sscc = new Sscc(_extender.SmartApp);
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-PT");
             (ItemTransaction first, List<string> printed) = RunWizard(sumoMixed: true);
             (ItemTransaction second, _) = RunWizard(sumoMixed: false);
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
             Assert.Equal((1d, 2d), (first.TransDocNumber, second.TransDocNumber));
             foreach (var (document, serials) in new[] { (first, new[] { 1, 2 }), (second, new[] { 3, 4 }) })
@@ -112,8 +116,9 @@ namespace Suite.Tests
                 Assert.Equal(stored.Rows.Cast<DataRow>().OrderBy(r => r["LineItemID"]).Select(r => $"{r["ItemID"]} {r["Quantity"]} SSCC - {r["SSCC"]}"),
                     saved.Details.Cast<ItemTransactionDetail>().SelectMany(d => d.ComponentList.Cast<ItemTransactionDetail>()).Select(c => $"{c.ItemID} {c.Quantity} {c.Description}"));
             }
-            Assert.Equal(new[] { "AGUA 1 30", "SUMO 2 24" }, sscc.Get_UX_SD_Ship_SSCC("FT", "A", 1).Rows.Cast<DataRow>().OrderBy(r => r["ItemID"])
-                .Select(r => $"{r["ItemID"]} {r["LabelType"]} {r["GS1-37"]}"));
+            // the lines' weights and a date from the dynamic columns, run with the Portuguese culture
+            Assert.Equal(new[] { "AGUA 1 30.5 24,4 31/01/2027 00:00:00", "SUMO 2 24 30 31/01/2027 00:00:00" }, sscc.Get_UX_SD_Ship_SSCC("FT", "A", 1).Rows.Cast<DataRow>().OrderBy(r => r["ItemID"])
+                .Select(r => $"{r["ItemID"]} {r["LabelType"]} {r["GS1-37"]} {r["GS1-3300"]} {r["GS1-15"]}"));
             Assert.Equal("4", _extender.SmartApp.SageControllers.Query.DynamicSqlQueryV2("SELECT SerialNumber FROM UX_SD_Ship_SSCC_SerialNumber").Rows[0][0].ToString());
             Assert.NotEqual(CytaRa.Sage50c.Localization.Global.InfoPrintWithSucess, printed.Last());
         }

@@ -16,15 +16,15 @@ namespace CytaRa.Sage50c
     /// </summary>
     public class App
     {
-        /// <summary>The variables a dynamic column's query can use: "@Name" and the document line's field it stands for.</summary>
+        /// <summary>The variables a dynamic column's query can use: "@Name" (the shipment models' property of that name) and the SSCC pallet row's column that holds it.</summary>
         public static List<Tuple<string, string>> DynamicColumnsListVariables { get; } = new List<Tuple<string, string>>
         {
-            Tuple.Create("@TransDocument", "TransDocument"),
-            Tuple.Create("@TransSerial", "TransSerial"),
-            Tuple.Create("@TransDocNumber", "TransDocNumber"),
-            Tuple.Create("@ItemID", "ItemID"),
-            Tuple.Create("@LineItemID", "LineItemID"),
-            Tuple.Create("@Quantity", "Quantity"),
+            Tuple.Create("@TransDocument", "ColumnDetailTransDocument"),
+            Tuple.Create("@TransSerial", "ColumnDetailTransSerial"),
+            Tuple.Create("@TransDocNumber", "ColumnDetailTransDocumentNumber"),
+            Tuple.Create("@ItemID", "Refª"),
+            Tuple.Create("@LineItemID", "Linha"),
+            Tuple.Create("@Quantity", "Quant."),
         };
 
         public App(ISmartApp smartApp)

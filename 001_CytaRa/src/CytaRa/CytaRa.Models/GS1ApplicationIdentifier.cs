@@ -166,7 +166,7 @@ namespace CytaRa.Models
                     Type = !childs[2].InnerText.Trim().Contains("n") ? typeof(Decimal) : typeof(string),
                     OrderBy = order++
                 };
-                if (childs[2].InnerText.Trim().Contains("n6"))
+                if (childs[2].InnerText.Trim().Contains("n6") && childs[1].InnerText.Contains("date"))
                 {
                     gs1ApplicationIdentifier.Type = typeof(DateTime);
                     gs1ApplicationIdentifier.Format = _numberFormat;

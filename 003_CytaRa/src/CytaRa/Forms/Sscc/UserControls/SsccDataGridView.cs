@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -107,7 +108,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
                                   if (columnValue != null && columnValue != DBNull.Value)
                                   {
                                       var regexString = $@"(?<!\w){Regex.Escape(feDynamicColumnVarable.Item1)}(?!\w)";
-                                      query = Regex.Replace(query, regexString, columnValue.ToString());
+                                      query = Regex.Replace(query, regexString, Convert.ToString(columnValue, CultureInfo.InvariantCulture));
                                   }
                               });
 
@@ -140,7 +141,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
                                   if (columnValue != null && columnValue != DBNull.Value)
                                   {
                                       var regexString = $@"(?<!\w){Regex.Escape(feDynamicColumnVarable.Item1)}(?!\w)";
-                                      query = Regex.Replace(query, regexString, columnValue.ToString());
+                                      query = Regex.Replace(query, regexString, Convert.ToString(columnValue, CultureInfo.InvariantCulture));
                                   }
                               });
                               try
@@ -176,7 +177,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
 
                                   if (columnValue != null && columnValue != DBNull.Value)
                                   {
-                                      query = query.Replace($"{feDynamicColumnVarable}", columnValue.ToString());
+                                      query = query.Replace(feDynamicColumnVarable.Item1, Convert.ToString(columnValue, CultureInfo.InvariantCulture));
                                   }
                               });
 

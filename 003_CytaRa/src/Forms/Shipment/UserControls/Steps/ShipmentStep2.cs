@@ -255,7 +255,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
         
         private static string ToSqlValueText(object value)
         {
-            string text = value.ToString();
+            string text = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             return value is string ? text.Replace("'", "''") : text;
         }
 

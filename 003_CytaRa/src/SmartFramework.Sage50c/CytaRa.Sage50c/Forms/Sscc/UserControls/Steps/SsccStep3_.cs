@@ -122,6 +122,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             ssccDataGridViewPaleteMono.DataGridView.ColumnsNotAvailable = this.App.DataGridViewConfigurationSSCC.Columns.Where(w => !w.AvailableToSelect).Select(s => s.ColumnName).ToList();
 
             ssccDataGridView1.App = app;
+            ssccDataGridViewPaleteMono.SmartApp = ssccDataGridView1.SmartApp = smartApp;
             ssccDataGridView1.WorkstationID = ((S50cSys22._SystemSettings)this.SmartApp.Engine.SystemSettings).WorkstationInfo.WorkstationID;
             ssccDataGridView1.DataGridView.DefaultDataGridViewConfiguration = this.App.DataGridViewConfigurationSSCC;
             ssccDataGridView1.DataGridView.ColumnsNotAvailable = this.App.DataGridViewConfigurationSSCC.Columns.Where(w => !w.AvailableToSelect).Select(s => s.ColumnName).ToList();
