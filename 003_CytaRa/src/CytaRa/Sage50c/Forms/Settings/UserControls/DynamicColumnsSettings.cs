@@ -108,7 +108,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 int column = Math.Max(0, CurrentCellAddress.X);
                 ((BindingSource)DataSource).Add(added = new DynamicColumn());
                 if (IsHandleCreated)
-                    BeginInvoke((Action)(() => CurrentCell = NewRowIndex > 0 ? Rows[NewRowIndex - 1].Cells[column] : null));
+                    BeginInvoke((Action)(() => CurrentCell = Rows[NewRowIndex - 1].Cells[column]));
             }
 
             protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
