@@ -94,7 +94,7 @@ namespace Suite.Tests
             {
                 File.WriteAllText("api.keys", "[{\"owner\":\"Loja\",\"key\":\"k1\",\"created\":\"2026-01-01T00:00:00\"}]");
                 FileApiKeyRepository repository = new FileApiKeyRepository(NullLogger<FileApiKeyRepository>.Instance);
-                // on Mono the watcher also fires on the reload's own read, so it reloads on its own thread without end and without a lock: ask until an answer comes through
+                // on Mono the watcher also fires on the reload's own read, so it reloads on its own thread without end: ask until the new answer comes through
                 bool Answers(string key, string owner)
                 {
                     for (int i = 0; i < 100; i++, Thread.Sleep(20))
@@ -105,6 +105,7 @@ namespace Suite.Tests
 
                 File.WriteAllText("api.keys", "[{\"owner\":\"Armazem\",\"key\":\"k2\"}]");
                 Assert.True(Answers("k2", "Armazem") && Answers("k1", null));
+                Assert.All(Enumerable.Range(0, 3000), i => Assert.Equal("Armazem", repository.GetApiKey("k2").Result?.Owner)); // while it reloads
             }
             finally
             {
@@ -120,6 +121,7 @@ namespace Suite.Tests
             string cipher = CryptoUtility.Encrypt("licenca de teste", key);
             Assert.NotEqual("licenca de teste", cipher);
             Assert.Equal("licenca de teste", CryptoUtility.Decrypt(cipher, key));
+            Assert.Equal("licença à Zürich", CryptoUtility.Decrypt(CryptoUtility.Encrypt("licença à Zürich", key), key));
             Assert.ThrowsAny<Exception>(() => CryptoUtility.Decrypt(cipher, "fedcba9876543210fedcba9876543210"));
 
             Assert.Equal(LlProject.Card, Utilities.GetLayoutType("CRD"));

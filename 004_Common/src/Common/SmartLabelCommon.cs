@@ -31,7 +31,7 @@ namespace SmartLabelCommon
             functionDefinition.MinimalParameters = 1;
             functionDefinition.MaximumParameters = querys.Count();
 
-            if (!string.IsNullOrEmpty(querys[0].Parameter.ToString()))
+            if (querys.Count >= 1 && !string.IsNullOrEmpty(querys[0].Parameter.ToString()))
             {
                 functionDefinition.Parameter1 = new DesignerFunctionParameter(querys[0].Parameter.ToString())
                 {
@@ -215,19 +215,24 @@ namespace SmartLabelCommon
                 return;
             }
 
+            // the values go in as parameters @1..@3; a template that quotes them ('@1') takes the parameter itself
+            List<SqlParameter> parameters = new List<SqlParameter>();
             if (e.Parameter2 != null)
             {
-                query = query.Replace("@1", EscapeSqlValue(e.Parameter2));
+                query = query.Replace("'@1'", "@1");
+                parameters.Add(new SqlParameter("@1", e.Parameter2));
             }
 
             if (e.Parameter3 != null)
             {
-                query = query.Replace("@2", EscapeSqlValue(e.Parameter3));
+                query = query.Replace("'@2'", "@2");
+                parameters.Add(new SqlParameter("@2", e.Parameter3));
             }
 
             if (e.Parameter4 != null)
             {
-                query = query.Replace("@3", EscapeSqlValue(e.Parameter4));
+                query = query.Replace("'@3'", "@3");
+                parameters.Add(new SqlParameter("@3", e.Parameter4));
             }
 
             object result = null;
@@ -239,6 +244,7 @@ namespace SmartLabelCommon
                     connection.Open();
                     var command = connection.CreateCommand();
                     command.CommandText = query;
+                    command.Parameters.AddRange(parameters.ToArray());
                     result = command.ExecuteScalar();
                     connection.Close();
                 }

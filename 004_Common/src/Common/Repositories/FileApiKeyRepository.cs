@@ -16,7 +16,7 @@ namespace SmartLabel.Common.Repositories
 	public sealed class FileApiKeyRepository : IApiKeyRepository
 	{
         private const string FILE_NAME = "api.keys";
-        private readonly Dictionary<string, ApiKey> _keys;
+        private Dictionary<string, ApiKey> _keys;
         private readonly ILogger<FileApiKeyRepository> _logger;
         private readonly FileSystemWatcher _watcher;
 
@@ -49,14 +49,16 @@ namespace SmartLabel.Common.Repositories
 
 					List<ApiKey>? apiKeys = JsonSerializer.Deserialize<List<ApiKey>>(File.ReadAllText(filePath), jsonSerializerOptions);
 					
-					_keys.Clear();
+					// filled aside and then swapped in whole, so readers never see a half-loaded table and a bad file keeps the last one
+					Dictionary<string, ApiKey> keys = new Dictionary<string, ApiKey>();
 					if ( apiKeys != null && apiKeys.Any())
 					{
 						foreach (var item in apiKeys)
 						{
-							_keys.Add(item.Key, item);
+							keys[item.Key] = item;
 						}
                     }
+					_keys = keys;
 
 					result = true;
 
@@ -116,9 +118,10 @@ namespace SmartLabel.Common.Repositories
         public async Task<ApiKey?> GetApiKey(string apiKeyToken) => await Task.Run(() =>
         {
             ApiKey? apiKey = null;
-            if (_keys.ContainsKey(apiKeyToken))
+            Dictionary<string, ApiKey> keys = _keys;
+            if (keys.ContainsKey(apiKeyToken))
             {
-                apiKey = _keys[apiKeyToken];
+                apiKey = keys[apiKeyToken];
             }
             return apiKey;
         });

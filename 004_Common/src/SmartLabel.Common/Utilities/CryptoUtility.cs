@@ -10,17 +10,17 @@ namespace SmartLabel.Common.Utilities
         public static string GenericKey => "REPLACE_WITH_32_CHAR_SECRET_KEY!";
         public static string Encrypt(string plainText, string key)
         {
-            Aes aesAlg = Aes.Create();
+            using Aes aesAlg = Aes.Create();
 
             aesAlg.Mode = CipherMode.CBC;
             aesAlg.Key = Encoding.ASCII.GetBytes(key);
             aesAlg.IV = iv;
 
-            MemoryStream msEncrypt = new MemoryStream();
-            ICryptoTransform encryptor = aesAlg.CreateEncryptor();
-            CryptoStream csEncrypt = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write);
+            using MemoryStream msEncrypt = new MemoryStream();
+            using ICryptoTransform encryptor = aesAlg.CreateEncryptor();
+            using CryptoStream csEncrypt = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write);
 
-            byte[] data = Encoding.ASCII.GetBytes(plainText);
+            byte[] data = Encoding.UTF8.GetBytes(plainText);
 
             csEncrypt.Write(data, 0, data.Length);
             csEncrypt.FlushFinalBlock();
@@ -34,14 +34,14 @@ namespace SmartLabel.Common.Utilities
 
         public static string Decrypt(string cipherText, string key)
         {
-            Aes aesAlg = Aes.Create();
+            using Aes aesAlg = Aes.Create();
 
             aesAlg.Mode = CipherMode.CBC;
             aesAlg.Key = Encoding.ASCII.GetBytes(key);
             aesAlg.IV = iv;
 
             MemoryStream msDecrypt = new MemoryStream();
-            ICryptoTransform decryptor = aesAlg.CreateDecryptor();
+            using ICryptoTransform decryptor = aesAlg.CreateDecryptor();
             CryptoStream csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Write);
 
             string decryptedString = string.Empty;
@@ -54,7 +54,7 @@ namespace SmartLabel.Common.Utilities
                 csDecrypt.FlushFinalBlock();
                 byte[] decrypted = msDecrypt.ToArray();
 
-                decryptedString = Encoding.ASCII.GetString(decrypted, 0, decrypted.Length);
+                decryptedString = Encoding.UTF8.GetString(decrypted, 0, decrypted.Length);
             }
             finally
             {
