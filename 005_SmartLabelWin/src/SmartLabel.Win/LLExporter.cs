@@ -463,9 +463,11 @@ namespace SmartLabelWin
                 return;
             }
 
-            if (e.Parameter2 != null) query = query.Replace("@1", e.Parameter2.ToString());
-            if (e.Parameter3 != null) query = query.Replace("@2", e.Parameter3.ToString());
-            if (e.Parameter4 != null) query = query.Replace("@3", e.Parameter4.ToString());
+            // the values go in as parameters @1..@3; a template that quotes them ('@1') takes the parameter itself
+            List<SqlParameter> parameters = new List<SqlParameter>();
+            if (e.Parameter2 != null) { query = query.Replace("'@1'", "@1"); parameters.Add(new SqlParameter("@1", e.Parameter2)); }
+            if (e.Parameter3 != null) { query = query.Replace("'@2'", "@2"); parameters.Add(new SqlParameter("@2", e.Parameter3)); }
+            if (e.Parameter4 != null) { query = query.Replace("'@3'", "@3"); parameters.Add(new SqlParameter("@3", e.Parameter4)); }
 
             try
             {
@@ -475,6 +477,7 @@ namespace SmartLabelWin
                     using (SqlCommand cmd = cnn.CreateCommand())
                     {
                         cmd.CommandText = query;
+                        cmd.Parameters.AddRange(parameters.ToArray());
                         object obj = cmd.ExecuteScalar();
                         e.ResultValue = obj == null || obj is DBNull ? "" :
                                 obj is DateTime ? ((DateTime)obj).ToString("dd-MM-yyyy HH:mm", CultureInfo.CurrentCulture) :

@@ -41,6 +41,7 @@ namespace SmartLabel.Win.Repositories
                 {
                     MessageBox.Show("Can not open connection ! " + exception.Message);
                 }
+                throw;
             }
 
         }
@@ -67,6 +68,7 @@ namespace SmartLabel.Win.Repositories
                 if (Program.ShowMessageBoxes)
                 {
                     MessageBox.Show("Can not open connection ! " + exception.Message);
+                    throw;
                 }
                 else
                 {
@@ -247,6 +249,7 @@ namespace SmartLabel.Win.Repositories
             {
                 resultStream.Write(fileContent, 0, fileContent.Length);
             }
+            resultStream.Position = 0;
 
             return resultStream;
         }
