@@ -112,6 +112,10 @@ namespace Suite.Tests
             Assert.Equal((HttpStatusCode.NotFound, "Profile not found"), (status, (string)result["Message"]));
             (status, result) = Send("POST", "CytaRa/PerformExpedition", ExpeditionRequest("n1"));
             Assert.Equal((HttpStatusCode.NotFound, "Provider not found"), (status, (string)result["Message"]));
+            (status, result) = Send("POST", "CytaRa/PerformExpedition", "{'ProfileIDOrName':'v1'}");
+            Assert.Equal(HttpStatusCode.InternalServerError, status);
+            Assert.False((bool)result["Success"]);
+            Assert.NotEmpty((string)result["Message"]);
         }
 
         [Fact]

@@ -168,7 +168,7 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.CytaRaController
 
             catch (Exception ex)
             {
-                return Request.CreateResponse(HttpStatusCode.InternalServerError, container);
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, new PerformExpeditionResult { Success = false, Message = ex.Message });
             }
 
             return Request.CreateResponse(HttpStatusCode.OK, performExpeditionResult);

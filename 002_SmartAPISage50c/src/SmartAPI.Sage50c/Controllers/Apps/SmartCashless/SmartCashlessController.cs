@@ -65,7 +65,7 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.SmartCashless
             }
             catch (Exception ex)
             {
-                return Request.CreateResponse(HttpStatusCode.InternalServerError, container);
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, ex.Message);
             }
 
             return Request.CreateResponse(HttpStatusCode.OK, container);
@@ -199,7 +199,7 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.SmartCashless
 
             catch (Exception ex)
             {
-                return Request.CreateResponse(HttpStatusCode.InternalServerError, container);
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, new PerformTransactionResult { Success = false, Message = ex.Message });
             }
 
             return Request.CreateResponse(HttpStatusCode.OK, performTransactionResult);
@@ -255,7 +255,7 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.SmartCashless
 
             catch (Exception ex)
             {
-                return Request.CreateResponse(HttpStatusCode.InternalServerError, container);
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, new PerformTransactionResult { Success = false, Message = ex.Message });
             }
 
             return Request.CreateResponse(HttpStatusCode.OK, performTransactionResult);
