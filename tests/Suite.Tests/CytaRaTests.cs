@@ -67,12 +67,13 @@ namespace Suite.Tests
             DataTable rows = sscc.Get_UX_SD_Ship_SSCC("FT", "A", 1);
             Assert.Equal(2, rows.Rows.Count);
             DataRow updated = rows.Select("Guid = 'g1'").Single();
-            Assert.Equal(sscc.GenerateSSCC(Prefix, 3), updated["GS1-00"]);
+            Assert.Equal(sscc.GenerateSSCC(Prefix, 1), updated["GS1-00"]);
+            Assert.Equal(sscc.GenerateSSCC(Prefix, 1), updated["SSCC"]);
             Assert.Equal("PO-7", updated["CustomerPurchaseOrderNumber"]);
             Assert.Equal("12", updated["GS1-37"]);
             Assert.Equal(sscc.GenerateSSCC(Prefix, 2), rows.Select("Guid = 'g2'").Single()["SSCC"]);
             Assert.True(sscc.SerialNumberExists(Prefix));
-            Assert.Equal(sscc.GenerateSSCC(Prefix, 4), sscc.GetNextSSCC(Prefix));
+            Assert.Equal(sscc.GenerateSSCC(Prefix, 3), sscc.GetNextSSCC(Prefix));
 
             sscc.DeleteSSCC("FT", "A", 1, 1);
             Assert.Equal(0, sscc.Get_UX_SD_Ship_SSCC("FT", "A", 1).Rows.Count);

@@ -398,9 +398,9 @@ namespace CytaRa.Models
             int nextSerial = GetNextSerialNumber(companyPrefix) - 1;
             int nonSyncedSerial = GetNonSyncedNextSerialNumber(companyPrefix);
 
-            if (nonSyncedSerial > nextSerial)
+            if (nextSerial > nonSyncedSerial)
             {
-                int result = Update_UX_SD_Ship_SSCC_SerialNumber(companyPrefix, nonSyncedSerial);
+                int result = Update_UX_SD_Ship_SSCC_SerialNumber(companyPrefix, nextSerial);
             }
             return Math.Max(nextSerial, nonSyncedSerial) + 1;
         }
@@ -468,7 +468,7 @@ namespace CytaRa.Models
                                                  AND TransDocNumber = " + SQLFormatter.SQLNumber(transDocNumber) + @" 
                                                  AND LineItemID = " + SQLFormatter.SQLNumber(lineItemID) + @";";
 
-                            result = Convert.ToInt32(objCmd.ExecuteScalar());
+                            result = objCmd.ExecuteNonQuery();
 
                             dbTransaction.Commit();
                         }
@@ -509,8 +509,7 @@ namespace CytaRa.Models
                         {
                             objCmd.Transaction = dbTransaction;
 
-                            int lastSerialNumber = GetSyncedNextSerialNumber(label.CompanyPrefix);
-                            label.SSCC = label.GS1Fields[0].Value = GenerateSSCC(label.CompanyPrefix, lastSerialNumber);
+                            int lastSerialNumber = 0;
 
                             objCmd.CommandText = @"SELECT SortKey 
                                                FROM UX_SD_Ship_SSCC
@@ -522,6 +521,12 @@ namespace CytaRa.Models
                                               ;";
 
                             int exists = Convert.ToInt32(objCmd.ExecuteScalar());
+
+                            if (exists <= 0)
+                            {
+                                lastSerialNumber = GetSyncedNextSerialNumber(label.CompanyPrefix);
+                                label.SSCC = label.GS1Fields[0].Value = GenerateSSCC(label.CompanyPrefix, lastSerialNumber);
+                            }
 
                             var attrs = string.Join(", ", label.GS1Fields.Select(x => $"[{x.Name}]={SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, x.Value)}"));
 
@@ -633,7 +638,7 @@ namespace CytaRa.Models
                                 serialc = objCmd.ExecuteNonQuery();
                             }
 
-                            if (serialc >= 1)
+                            if (serialc >= 1 && lastSerialNumber > 0)
                             {
                                 serialc = Update_UX_SD_Ship_SSCC_SerialNumber(label.CompanyPrefix, lastSerialNumber);
                             }
