@@ -43,6 +43,8 @@ namespace Carriers
             if (!Server.HasToken(request))
                 return Json(401, new { status_code = 401, message = "Invalid or expired token" });
             JObject shipment = JObject.Parse(request.Body);
+            if (string.IsNullOrEmpty(Field(shipment["address"], "zip_code")))
+                return Json(200, new { status_code = 400, message = "O código postal do destinatário é obrigatório." });
             string number = $"09{Server.Next():D12}";
             byte[] label = Server.Label(Field(shipment, "pdf_response") == "True" ? "pdf" : "zpl", "DPD " + number, Field(shipment, "encomenda_referencia"),
                 Field(shipment["recipient"], "name"), Field(shipment["address"], "address"), Field(shipment["address"], "zip_code") + " " + Field(shipment["address"], "location"));
@@ -115,6 +117,8 @@ namespace Carriers
             };
             if (!Server.HasToken(request))
                 return Json(401, new { statusCode = 401, exceptions = Exception("401", "Token inválido ou expirado.", "Invalid or expired token.") });
+            if (!(request.Headers.Get("Content-Type") ?? string.Empty).StartsWith("application/json"))
+                return Json(415, new { statusCode = 415, exceptions = Exception("415", "O pedido deve ser JSON.", "The request must be JSON.") });
             JToken service = JObject.Parse(request.Body)["service"];
             if (string.IsNullOrEmpty(Field(service, "senderName")) || string.IsNullOrEmpty(Field(service, "receiverName")))
                 return Json(200, new { statusCode = 400, exceptions = Exception("100", "Remetente e destinatário são obrigatórios.", "Sender and receiver are required.") });

@@ -130,6 +130,17 @@ namespace Suite.Tests
                 if (type == ShipType.NACEX) Assert.Contains("Cliente Exemplo, Lda", text);
                 Assert.True(carrier.Print(file));
                 Assert.True(File.Exists(Path.Combine(_folder, "printers", "EtiquetasLDN", response.FileName)));
+                if (type == ShipType.DPDRest) Assert.False(carrier.Print(Path.Combine(labels, "missing.pdf")));
+            }
+            if (new[] { ShipType.CTT, ShipType.UPS, ShipType.ViaDireta, ShipType.VASP, ShipType.TNT }.Contains(type))
+                Assert.Same(response, carrier.OnIssue(response));
+            if (type == ShipType.TNT)
+                Assert.False(string.IsNullOrEmpty(response.SuccessCode));
+            if (type == ShipType.DPDRest)
+            {
+                Expedition noPostCode = TwoPackages();
+                noPostCode.Unloading.PostCode = null;
+                Assert.False(carrier.Issue(noPostCode, _company).Success);
             }
             if (type == ShipType.Torrestir)
                 Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(labels, response.ManifestFileName)));

@@ -21,6 +21,6 @@ namespace CytaRa.Models.DPDRest
         public int PaperID { get { return _PaperID; } set { _PaperID = value; } }
         public string ProductID { get { return _ProductID; } set { _ProductID = value; } }
         public int PrintFileTypeID { get { return _PrintFileTypeID; } set { _PrintFileTypeID = value; } }
-        public Bitmap Image { get { return new Bitmap(Properties.Resources.dpd); } }
+        public Bitmap Image { get { using (Bitmap image = Properties.Resources.dpd) { return new Bitmap(image); } } }
     }
 }

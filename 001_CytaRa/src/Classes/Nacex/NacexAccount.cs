@@ -19,6 +19,6 @@ namespace CytaRa.Models.Nacex
         public int HardwareID { get { return _HardwareID; } set { _HardwareID = value; } }
         public string ServiceID { get { return _ServiceID; } set { _ServiceID = value; } }
         public int PrintFileTypeID { get { return _PrintFileTypeID; } set { _PrintFileTypeID = value; } }
-        public Bitmap Image { get { return new Bitmap(Properties.Resources.ctt); } }
+        public Bitmap Image { get { using (Bitmap image = Properties.Resources.ctt) { return new Bitmap(image); } } }
     }
 }

@@ -162,7 +162,7 @@ namespace CytaRa.Provider.Vasp {
                     Dictionary<string, string> headers = new Dictionary<string, string>();
                     headers.Add("Authorization", "Bearer " + VaspAuthToken.access_token);
 
-                    SmartFramework.Sage50c.Utilities.HTTPUtility.EXECUTE(oAuthentication.EndpointShipment, "", "POST", body, headers, out ShipmentResponse vasResponse, out string Payload, out string Response, "application/x-www-form-urlencoded", 30000, SecurityProtocolType.SystemDefault);
+                    SmartFramework.Sage50c.Utilities.HTTPUtility.EXECUTE(oAuthentication.EndpointShipment, "", "POST", body, headers, out ShipmentResponse vasResponse, out string Payload, out string Response, "application/json", 30000, SecurityProtocolType.SystemDefault);
 
                     TransactionID transactionID = new TransactionIDClass();
                     object retObject = transactionID.FromString(ExpeditionDetails.Reference);
@@ -204,9 +204,11 @@ namespace CytaRa.Provider.Vasp {
         }
 
         public ExpeditionResponse OnIssue(ExpeditionResponse expeditionResponse) {
-            Process processStarted = Process.Start(expeditionResponse.URL);
+            if (!string.IsNullOrEmpty(expeditionResponse?.URL)) {
+                Process processStarted = Process.Start(expeditionResponse.URL);
+            }
             
-            return new ExpeditionResponse();
+            return expeditionResponse;
         }
 
         public bool Print(string fileName) {
@@ -224,14 +226,12 @@ namespace CytaRa.Provider.Vasp {
 
                     if (providerPrintFileType != null) {
                         if (providerPrintFileType.extension.ToLower() == "zpl") {
-                            var isPrinted = new SmartFramework.Sage50c.Printers.RawPrinter(_smartApp).Print(confWorkstationHardware.DeviceLDNName, fileName);
+                            success = new SmartFramework.Sage50c.Printers.RawPrinter(_smartApp).Print(confWorkstationHardware.DeviceLDNName, fileName);
                         } else {
-                            var isPrinted = new SmartFramework.Core.Printers.WindowsPrinter(_smartApp).Print(confWorkstationHardware.DeviceLDNName, fileName);
+                            success = new SmartFramework.Core.Printers.WindowsPrinter(_smartApp).Print(confWorkstationHardware.DeviceLDNName, fileName);
                         }
                     }
                 }
-
-                success = true;
             } catch (System.Exception ex) {
                 string message = "VaspController.Print()" + Environment.NewLine
                                                            + ex.Message + Environment.NewLine

@@ -72,6 +72,6 @@ namespace CytaRa.Models.CTT
 
         public int PrintFileTypeID { get; set; } = 1;
 
-        public Bitmap Image { get { return new Bitmap(Properties.Resources.ctt); } }
+        public Bitmap Image { get { using (Bitmap image = Properties.Resources.ctt) { return new Bitmap(image); } } }
     }
 }

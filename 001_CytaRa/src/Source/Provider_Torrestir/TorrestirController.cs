@@ -427,15 +427,14 @@ namespace CytaRa.Provider.Torrestir
                     {
                         if (printFileType.extension.ToLower() == lib.GlobalText(1401))
                         {
-                            new RawPrinter(_smartApp).Print(printer.DeviceLDNName, fileName);
+                            success = new RawPrinter(_smartApp).Print(printer.DeviceLDNName, fileName);
                         }
                         else
                         {
-                            var res = new WindowsPrinter(_smartApp).Print(printer.DeviceLDNName, fileName);
+                            success = new WindowsPrinter(_smartApp).Print(printer.DeviceLDNName, fileName);
                         }
                     }
                 }
-                success = true;
             }
             catch (Exception ex)
             {
@@ -467,7 +466,7 @@ namespace CytaRa.Provider.Torrestir
 
             bool IsAuthenticated = await GetMeASessionToken(shipAuth.Account, shipAuth.User, shipAuth.Password, shipAuth.Url + shipAuth.UrlAuth);
 
-            return AuthToken;
+            return IsAuthenticated ? AuthToken : null;
         }
 
         private static string HideSecrets(string text, params string[] secrets)

@@ -174,8 +174,11 @@ namespace CytaRa.Provider.CTT
 
         public ExpeditionResponse OnIssue(ExpeditionResponse expeditionResponse)
         {
-            Process.Start(JsonConvert.DeserializeObject<ExpeditionResponse>(expeditionResponse.ToString()).URL);
-            return new ExpeditionResponse();
+            if (!string.IsNullOrEmpty(expeditionResponse?.URL))
+            {
+                Process.Start(expeditionResponse.URL);
+            }
+            return expeditionResponse;
         }
 
         public bool Print(string fileName)
@@ -197,16 +200,14 @@ namespace CytaRa.Provider.CTT
                     {
                         if (printFileType.extension.ToLower() == "pdf")
                         {
-                            var rpa = new RawPrinter(smartApp).Print(printer.DeviceLDNName, fileName);
+                            result = new RawPrinter(smartApp).Print(printer.DeviceLDNName, fileName);
                         }
                         else
                         {
-                            var rpa = new WindowsPrinter(smartApp).Print(printer.DeviceLDNName, fileName);
+                            result = new WindowsPrinter(smartApp).Print(printer.DeviceLDNName, fileName);
                         }
                     }
                 }
-
-                result = true;
             }
             catch (Exception ex)
             {

@@ -236,8 +236,10 @@ namespace CytaRa.Models.Viadireta
         {
             get
             {
-                Image myImg = Properties.Resources.dpd;
-                return new Bitmap(myImg);
+                using (Image myImg = Properties.Resources.dpd)
+                {
+                    return new Bitmap(myImg);
+                }
             }
         }
     }

@@ -292,7 +292,7 @@ namespace CytaRa.Provider.DPDRest
 
                     result = new ExpeditionResponse()
                     {
-                        Success = shipmentResponse != null,
+                        Success = shipmentResponse != null && shipmentResponse.StatusCode == 200,
                         ProviderID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? shipProvider.trackingLink.Replace("@@TrackingCode@@", trackingCode) : null,
                         TrackingID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? shipProvider.trackingLink.Replace("@@TrackingCode@@", trackingCode) : null,
                         CreatedAt = DateTime.Now,
@@ -360,9 +360,6 @@ namespace CytaRa.Provider.DPDRest
                         }
                     }
                 }
-
-
-                result = true;
             }
             catch (Exception ex)
             {

@@ -82,7 +82,7 @@ namespace CytaRa.Provider.TNT
 
                 ShipUtility shipProcessor = new ShipUtility(this._smartApp);
 
-                filenamepath = Path.GetTempFileName() + ".xml";
+                filenamepath = Path.GetTempFileName();
 
                 // SHIPMENTBUILD
                 Shipment shipmentBuild = new Shipment();
@@ -216,7 +216,7 @@ namespace CytaRa.Provider.TNT
 
                 if (!string.IsNullOrEmpty(response))
                 {
-                    if (response.Contains("ok"))
+                    if (response.StartsWith("ok="))
                     {
                         string responsePostShipment = HTTPUtility.EXECUTE(TNTAuthentication.EndpointShipment, string.Empty, ContentType.xml, "CONFIRM=" + response.Replace("ok=", string.Empty), null, ref authenticationUsername, ref authenticationPassword, "POST", 999999999, SecurityProtocolType.SystemDefault);
 
@@ -264,8 +264,8 @@ namespace CytaRa.Provider.TNT
                 expeditionResponse = new ExpeditionResponse
                 {
                     Success = (shipmentResponseObject != null),
-                    SuccessCode = (shipmentResponseErrorObject != null) ? conNumber : string.Empty,
-                    ProviderID = (conNumber != null) ? uxShipProvider?.trackingLink.Replace("<ID>", conNumber) : null,
+                    SuccessCode = (shipmentResponseErrorObject == null) ? conNumber : string.Empty,
+                    ProviderID = conNumber,
                     TrackingID = (conNumber != null) ? uxShipProvider?.trackingLink.Replace("<ID>", conNumber) : null,
                     CreatedAt = DateTime.Now,
                     Doc = TransactionIDObject.TransDocument,
@@ -294,7 +294,7 @@ namespace CytaRa.Provider.TNT
 
                 errorMessage = "Error: " + ex.Message + "\nInner: " + (ex.InnerException != null ? ex.InnerException.Message : String.Empty) + "\nStack: " + ex.StackTrace + "\n";
 
-                this._smartApp.Logger.Error(errorMessage);
+                this._smartApp?.Logger.Error(errorMessage);
             }
             finally
             {
@@ -318,8 +318,11 @@ namespace CytaRa.Provider.TNT
 
         public ExpeditionResponse OnIssue(ExpeditionResponse expeditionResponse)
         {
-            Process.Start(JsonConvert.DeserializeObject<ExpeditionResponse>(expeditionResponse.ToString()).URL);
-            return new ExpeditionResponse();
+            if (!string.IsNullOrEmpty(expeditionResponse?.URL))
+            {
+                Process.Start(expeditionResponse.URL);
+            }
+            return expeditionResponse;
         }
 
         /// <summary>
@@ -354,20 +357,18 @@ namespace CytaRa.Provider.TNT
                             case "txt":
 
                                 // Print raw
-                                new RawPrinter(this._smartApp).Print(printer.DeviceLDNName, fileName);
+                                result = new RawPrinter(this._smartApp).Print(printer.DeviceLDNName, fileName);
                                 break;
 
                             default:
 
                                 // Windows standard print
-                                new WindowsPrinter(this._smartApp).Print(printer.DeviceLDNName, fileName);
+                                result = new WindowsPrinter(this._smartApp).Print(printer.DeviceLDNName, fileName);
                                 break;
 
                         }
                     }
                 }
-
-                result = true;
             }
             catch (Exception ex)
             {

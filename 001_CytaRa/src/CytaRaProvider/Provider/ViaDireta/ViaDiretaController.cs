@@ -123,6 +123,10 @@ namespace CytaRa.Provider.ViaDireta
                 if (ViadiretaAuthToken == null)
                 {
                     var authenticated = GetAccessToken(auth.Username, auth.Password, auth.EndpointRequestToken);
+                    if (!authenticated)
+                    {
+                        ViadiretaAuthToken = null;
+                    }
                 }
 
                 if (ViadiretaAuthToken != null)
@@ -278,8 +282,11 @@ namespace CytaRa.Provider.ViaDireta
 
         public ExpeditionResponse OnIssue(ExpeditionResponse expeditionResponse)
         {
-            System.Diagnostics.Process ps = System.Diagnostics.Process.Start(expeditionResponse.URL);
-            return new ExpeditionResponse();
+            if (!string.IsNullOrEmpty(expeditionResponse?.URL))
+            {
+                System.Diagnostics.Process ps = System.Diagnostics.Process.Start(expeditionResponse.URL);
+            }
+            return expeditionResponse;
         }
 
         public bool Print(string fileName)
@@ -309,17 +316,15 @@ namespace CytaRa.Provider.ViaDireta
                         {
                             case "epl":
                                 var rawPrinter = new RawPrinter(_app);
-                                rawPrinter.Print(confHardware.DeviceLDNName, fileName);
+                                result = rawPrinter.Print(confHardware.DeviceLDNName, fileName);
                                 break;
                             default:
                                 var printer = new WindowsPrinter(SmartApp: _app);
-                                printer.Print(confHardware.DeviceLDNName, fileName);
+                                result = printer.Print(confHardware.DeviceLDNName, fileName);
                                 break;
                         }
                     }
                 }
-
-                result = true;
             }
             catch (Exception e)
             {

@@ -298,7 +298,7 @@ namespace CytaRa.Provider.UPS
                     expeditionResponse = new ExpeditionResponse()
                     {
                         Success = (shipmentResponse != null),
-                        ProviderID = shipmentResponse?.ShipmentResponse?.Response?.ResponseStatus?.Code?.ToString() == "1" ? provider.trackingLink.Replace(ShipConstant.INFO_TRACKING, shipmentResponse?.ShipmentResponse?.ShipmentResults?.ShipmentIdentificationNumber) : null,
+                        ProviderID = shipmentResponse?.ShipmentResponse?.Response?.ResponseStatus?.Code?.ToString() == "1" ? shipmentResponse?.ShipmentResponse?.ShipmentResults?.ShipmentIdentificationNumber : null,
                         TrackingID = shipmentResponse?.ShipmentResponse?.Response?.ResponseStatus?.Code?.ToString() == "1" ? provider.trackingLink.Replace(ShipConstant.INFO_TRACKING, shipmentResponse?.ShipmentResponse?.ShipmentResults?.ShipmentIdentificationNumber) : null,
                         CreatedAt = DateTime.Now,
                         Doc = trans.TransDocument,
@@ -330,8 +330,11 @@ namespace CytaRa.Provider.UPS
 
         public ExpeditionResponse OnIssue(ExpeditionResponse expeditionResponse)
         {
-            Process.Start(expeditionResponse.URL);
-            return new ExpeditionResponse();
+            if (!string.IsNullOrEmpty(expeditionResponse?.URL))
+            {
+                Process.Start(expeditionResponse.URL);
+            }
+            return expeditionResponse;
         }
 
 
@@ -354,17 +357,16 @@ namespace CytaRa.Provider.UPS
                     if (printFileType.extension.ToLower() == "pdf")
                     {
                         var rawPrinter = new SmartFramework.Sage50c.Printers.RawPrinter(_smartApp);
-                        var printed = rawPrinter.Print(printer.DeviceLDNName, fileName);
+                        success = rawPrinter.Print(printer.DeviceLDNName, fileName);
                     }
                     else //print image
                     {
                         var windowsPrinter
 
                  = new SmartFramework.Core.Printers.WindowsPrinter(_smartApp);
-                        windowsPrinter.Print(printer.DeviceLDNName, fileName);
+                        success = windowsPrinter.Print(printer.DeviceLDNName, fileName);
                     }
                 }
-                success = true;
             }
             catch (Exception e)
             {

@@ -9,6 +9,6 @@ namespace CytaRa.Models.TNT {
         public int HardwareID { get; set; }
         public int PrintFileTypeID { get; set; } = 1;
 
-        public Bitmap Image { get { return new Bitmap(Properties.Resources.TNT); } }
+        public Bitmap Image { get { using (Bitmap image = Properties.Resources.TNT) { return new Bitmap(image); } } }
     }
 }

@@ -140,7 +140,10 @@ namespace CytaRa.Models.Torrestir
         {
             get
             {
-                return new Bitmap(fnc.dpd);
+                using (Bitmap image = fnc.dpd)
+                {
+                    return new Bitmap(image);
+                }
             }
         }
         #endregion

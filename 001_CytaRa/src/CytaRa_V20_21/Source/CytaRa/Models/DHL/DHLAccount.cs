@@ -19,6 +19,6 @@ namespace CytaRa.Models.DHL
         public int WorkstationID { get => _workstationID; set => _workstationID = value; }
         public int HardwareID { get => _hardwareID; set => _hardwareID = value; }
         public int PrintFileTypeID { get => _printFileTypeID; set => _printFileTypeID = value; }
-        public Bitmap Image { get { return new Bitmap(DHLCarrierResources.DHL); } }
+        public Bitmap Image { get { using (Bitmap image = DHLCarrierResources.DHL) { return new Bitmap(image); } } }
     }
 }
