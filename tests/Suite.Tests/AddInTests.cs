@@ -170,7 +170,14 @@ namespace Suite.Tests
             Find<TextBox>(panel, "TbName").Text = "ACME, Lda";
             Find<TextBox>(panel, "TbPostalCode").Text = "1100-053";
             ShipType[] carriers = { ShipType.CTT, ShipType.NACEX, ShipType.UPS, ShipType.VASP, ShipType.ViaDireta, ShipType.Torrestir, ShipType.DHL };
-            foreach (ShipType type in carriers) AddProfile(panel, type);
+            foreach (ShipType type in carriers)
+            {
+                Control carrier = AddProfile(panel, type);
+                if (type != ShipType.CTT) continue;
+                DataGridViewSD accounts = Find<DataGridViewSD>(carrier, "DataGridAccounts");
+                Assert.Single(accounts.DataGridView.Columns.Cast<DataGridViewColumn>(), c => c.HeaderText == CytaRa.Sage50c.Localization.Global.Printer);
+                accounts.DataTableSD.Rows[0]["ClientID"] = "0012345";
+            }
             AddProfile(panel, ShipType.UPS);
             Find<Button>(panel, "BPerfilDelete").PerformClick();
             AddDynamicColumn(panel, "Peso");
@@ -185,6 +192,7 @@ namespace Suite.Tests
             Assert.Equal("ACME, Lda", (string)shipment["Company"]["Name"]);
             Assert.Equal("Peso", (string)shipment["DynamicColumns"][0]["HeaderText"]);
             Assert.Equal(carriers.Select(c => (int)c), shipment["Profiles"].Select(p => (int)p["ShipType"]));
+            Assert.Equal("0012345", (string)shipment["Profiles"][0]["Carrier"]["Accounts"][0]["ClientID"]);
             foreach (JToken profile in shipment["Profiles"])
             {
                 Assert.Equal(new[] { 1, 2 }, profile["Carrier"]["Accounts"].Select(a => (int)a["WorkstationID"]));
@@ -216,6 +224,9 @@ namespace Suite.Tests
             folder.Text = _folder;
 
             days.Text = "abc";
+            Assert.False(panel.Validate(new ExtendedEventResult()));
+            Assert.Equal(SmartFramework.Core.Localization.Global.ErrorInvalidNumber, errors.GetError(days));
+            days.Text = 2.5.ToString();
             Assert.False(panel.Validate(new ExtendedEventResult()));
             Assert.Equal(SmartFramework.Core.Localization.Global.ErrorInvalidNumber, errors.GetError(days));
             days.Text = "0";

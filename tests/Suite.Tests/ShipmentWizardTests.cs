@@ -117,6 +117,30 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void LineOfAnItemGoneAndTheCarriersFreightAreTakenAndALabelNotSavedIsAnError()
+        {
+            Extender extender = Start(ShipType.UPS, CarriersServer.Password);
+            File.WriteAllText(Path.Combine(_folder, "labels"), "");   // the label folder can't be made
+            extender.SmartApp.Engine.DSOCache.CarrierProvider.Save(new S50cSys22.CarrierClass { CarrierID = 3, Name = "Norte", DefaultSaleFreightCharge = 7.5 });
+            var document = new ItemTransactionClass { TransDocument = "FT", TransSerial = "A", PartyID = 21, Carrier = new S50cSys22.CarrierClass { CarrierID = 3 } };
+            document.Details.Add(new ItemTransactionDetailClass { ItemID = "CAD1", Quantity = 2, UnitPrice = 35 });
+            document.Details.Add(new ItemTransactionDetailClass { ItemID = "GONE", Quantity = 1, UnitPrice = 10 });
+            extender.SmartApp.Engine.DSOCache.ItemTransactionProvider.Save(document);
+            FormShipmentWizard wizard = extender.DocumentSaved(document);
+            Next(wizard);
+
+            Customer customer = null;
+            WaitFor(() => (customer = wizard.Step2.Clients?.SingleOrDefault()) != null);
+            Assert.Equal((9d, 7.5), (customer.GrossWeightTotal, customer.CarrierPort));
+            Next(wizard);
+
+            WaitFor(() => wizard.CurrentStep == 2);
+            Assert.Equal(CytaRa.Sage50c.Localization.Global.ErrorSavingLabelToDisk, customer.Errors);
+            Assert.False(Find<Button>(wizard, "BPrint").Enabled);
+            wizard.Close();
+        }
+
+        [Fact]
         public void CarrierRefusalIsShownAndNothingPrintedAndOtherDocumentsOpenNoWizard()
         {
             Extender extender = Start(ShipType.CTT, "b0000000-0000-0000-0000-000000000000");

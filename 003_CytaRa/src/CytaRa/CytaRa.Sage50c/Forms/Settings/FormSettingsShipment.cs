@@ -194,7 +194,7 @@ namespace CytaRa.Sage50c.Forms.Settings
         /// <returns></returns>
         private bool ValueIsValid(Control control, string valueString)
         {
-            bool success = CurrencyUtility.ValueIsValid(valueString);
+            bool success = CurrencyUtility.ValueIsValid(valueString) && int.TryParse(valueString, out _);
 
             //Displays erro message
             errorProvider1.SetError(control, ((!success) ? ErrorTextInvalidNumber : String.Empty));
@@ -526,8 +526,9 @@ namespace CytaRa.Sage50c.Forms.Settings
                     GbProvider.Controls.Clear();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice("Erro: " + ex.Message, VBA.VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
             }
         }
 

@@ -87,12 +87,6 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 },
                 new DataGridViewSDColumn
                 {
-                Name = fieldHardwareID, HeaderText = Global.Printer,  TypeColumn = TypeColumn.Combo,
-                DataTable = printerList.ToDataTable(), DefaultValue = printerList.FirstOrDefault()?.HardwareID,
-                ValueMember = fieldHardwareID, DisplayMember = fieldDescription
-                },
-                new DataGridViewSDColumn
-                {
                 Name = fieldClientID, HeaderText = Global.ClientID,   TypeColumn = TypeColumn.TextBox,
                 DisplayMember = fieldDescription },
                 new DataGridViewSDColumn(){Name = fieldContractID, HeaderText = Global.ContractID,   TypeColumn = TypeColumn.TextBox,
@@ -160,8 +154,8 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 int.TryParse(fe[fieldCarrierID].ToString(), out int carrierID);
                 int.TryParse(fe[fieldWorkstationID].ToString(), out int workstationID);
                 int.TryParse(fe[fieldHardwareID].ToString(), out int hardwareID);
-                int.TryParse(fe[fieldClientID].ToString(), out int clientID);
-                int.TryParse(fe[fieldContractID].ToString(), out int contractID);
+                string clientID = fe[fieldClientID].ToString();
+                string contractID = fe[fieldContractID].ToString();
                 int.TryParse(fe[fieldDistributionChannelId].ToString(), out int distributionChannelId);
                 int.TryParse(fe[fieldProductID].ToString(), out int productID);
                 int.TryParse(fe[fieldPrintFileTypeID].ToString(), out int printFileTypeID);
@@ -169,8 +163,8 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 AccountList.Add(new CTTAccount()
                 {
                     CarrierID = carrierID, WorkstationID = workstationID,
-                    HardwareID = hardwareID, ClientID = clientID.ToString(),
-                    ContractID = contractID.ToString(),  DistributionChannelId = distributionChannelId,
+                    HardwareID = hardwareID, ClientID = clientID,
+                    ContractID = contractID,  DistributionChannelId = distributionChannelId,
                     ProductID = productID,  PrintFileTypeID = printFileTypeID
                 });
             });

@@ -196,10 +196,10 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                                 LineItemID = ((S50cBO22._ItemTransactionDetail)feClientDocumentDetail).LineItemID,
                                 LineItemSubID = ((S50cBO22._ItemTransactionDetail)feClientDocumentDetail).LineItemSubID,
                                 TaxIncludedPrice = ((S50cBO22._ItemTransactionDetail)feClientDocumentDetail).TaxIncludedPrice, //Pvps Included
-                                GrossWeightTotal = ((S50cBO22._Item)item).GrossWeight,
-                                MeasureLengthTotal = ((S50cBO22._Item)item).MeasureLength,
-                                MeasureWidthTotal = ((S50cBO22._Item)item).MeasureWidth,
-                                MeasureDepthTotal = ((S50cBO22._Item)item).MeasureDepth
+                                GrossWeightTotal = ((S50cBO22._Item)item)?.GrossWeight ?? 0,
+                                MeasureLengthTotal = ((S50cBO22._Item)item)?.MeasureLength ?? 0,
+                                MeasureWidthTotal = ((S50cBO22._Item)item)?.MeasureWidth ?? 0,
+                                MeasureDepthTotal = ((S50cBO22._Item)item)?.MeasureDepth ?? 0
                             });
                         });
 
@@ -241,7 +241,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                     client.NumDocuments = client.Documents.Count;
                     client.Total = client.Documents.Sum(s => s.Total);
                     client.TotalTaxAmount = client.Documents.Sum(s => s.TotalTaxAmount);
-                    client.CarrierPort = client.CarrierPort;
+                    client.CarrierPort = client.Documents.Sum(s => s.CarrierPort);
                     client.CustomerReference = string.Join(",", client.Documents.Select(s => string.Format("{0} {1}/{2}", s.TransDocument, s.TransSerial, s.TransDocNumber)));
                     clients.Add(client);
                 });
@@ -385,7 +385,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                                         }
                                     });
 
-                                    if (valueToSet != 0)
+                                    if (documentValue != 0)
                                     {
                                         ExtensibilityHelper.SetPropertyValue(feDocument, feDynamicQuery.ColumnName, documentValue);
                                     }
@@ -471,11 +471,12 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
         {
             if (e.RowIndex >= 0)
             {
+                string columnName = DgvClients[e.ColumnIndex, e.RowIndex].OwningColumn.Name;
+                Customer feClient = (Customer)DgvClients[e.ColumnIndex, e.RowIndex].OwningRow.DataBoundItem;
+                string cellValue = DgvClients.Rows[e.RowIndex].Cells[e.ColumnIndex].Value?.ToString();
                 await Task.Run(() =>
                 {
-                    string columnName = DgvClients[e.ColumnIndex, e.RowIndex].OwningColumn.Name;
-                    Customer feClient = (Customer)DgvClients[e.ColumnIndex, e.RowIndex].OwningRow.DataBoundItem;
-                    if (double.TryParse(DgvClients.Rows[e.RowIndex].Cells[e.ColumnIndex].Value?.ToString(), out double currentValueToDistribute))
+                    if (double.TryParse(cellValue, out double currentValueToDistribute))
                     {
                         currentValueToDistribute = (currentValueToDistribute / feClient.Documents.Count);
                         feClient.Documents.ForEach(fe =>
@@ -499,12 +500,12 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             {
                 var dgvDetail = DgvClients.CustomDataGridViewDetail;
 
+                var columnName = dgvDetail[e.ColumnIndex, e.RowIndex].OwningColumn.Name;
+                var document = (Document)dgvDetail[e.ColumnIndex, e.RowIndex].OwningRow.DataBoundItem;
+                var feClient = ((List<Customer>)(DgvClients.DataSource)).FirstOrDefault(fod => fod.CustomerID == document.CustomerID);
+                var currentValueToDistribute = dgvDetail.Rows.Cast<DataGridViewRow>().ToList().Sum(fe => Convert.ToDouble(fe.Cells[columnName].Value));
                 await Task.Run(() =>
                 {
-                    var columnName = dgvDetail[e.ColumnIndex, e.RowIndex].OwningColumn.Name;
-                    var document = (Document)dgvDetail[e.ColumnIndex, e.RowIndex].OwningRow.DataBoundItem;
-                    var feClient = ((List<Customer>)(DgvClients.DataSource)).FirstOrDefault(fod => fod.CustomerID == document.CustomerID);
-                    var currentValueToDistribute = dgvDetail.Rows.Cast<DataGridViewRow>().ToList().Sum(fe => Convert.ToDouble(fe.Cells[columnName].Value));
                     var prop = feClient.GetType().GetProperty(columnName);
 
                     if (prop != null)

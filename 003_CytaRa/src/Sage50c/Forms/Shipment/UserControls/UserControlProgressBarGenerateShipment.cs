@@ -74,11 +74,12 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
                 int currentItem = 1;
                 Customers.ToList().ForEach(feCustomer =>
                 {
+                    cancellationToken.ThrowIfCancellationRequested();
                     List<string> generatedDocuments = new List<string>();
                     this.InvokeAction(() =>
                     {
                         progressBarUserControl1.LabelStatusProcessMessage(
-                            string.Format("A processar item {0} de {1}.", currentItem, ProgressBarMaximum));
+                            string.Format("A processar item {0} de {1}.", currentItem, Customers.Count));
                     });
 
                     //Temos que imprimir a documentaçao associada à expedição, por forma a ser adicionada ao PDF da etiqueta
@@ -191,7 +192,10 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
                         }
                         else
                         {
+                            success = false;
                             message = Global.ErrorSavingLabelToDisk;
+                            successMessage.Add(message);
+                            feCustomer.Errors = message;
                         }
                     }
                     else

@@ -160,7 +160,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             {
                 ((List<Customer>)DataGridView1.DataSource).Where(w => Convert.ToBoolean(w.Select) && !string.IsNullOrEmpty(w.GenaratedShipment) && string.IsNullOrEmpty(w.Errors)).ToList().ForEach(fe =>
                 {
-                    res = new ShipHelper(SmartApp).PrintLabel(ProviderSelected.Account.HardwareID, fe.GenaratedShipment);
+                    res &= new ShipHelper(SmartApp).PrintLabel(ProviderSelected.Account.HardwareID, fe.GenaratedShipment);
                     if (!string.IsNullOrEmpty(fe.GeneratedManifest) && File.Exists(fe.GeneratedManifest))
                     {
                         Process.Start(fe.GeneratedManifest);

@@ -143,7 +143,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
         public List<DynamicColumn> Save()
         {
-            return DynamicColumns;
+            return DynamicColumns.Where(w => !string.IsNullOrEmpty(w.HeaderText) || !string.IsNullOrEmpty(w.Query)).ToList();
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

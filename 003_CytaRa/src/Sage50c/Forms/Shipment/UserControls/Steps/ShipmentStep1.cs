@@ -20,7 +20,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
         public void LoadDataAsync(ISmartApp smartApp, App app, DataTable dataTable1 , List<double> transDocNumbers, string transDoc, string transSerial, Profile<object> profile = null)
         {
             SmartApp = smartApp;
-            LoadProfiles(app);
+            LoadProfiles(app, profile);
 
             
             //Carregar Datatable com registos

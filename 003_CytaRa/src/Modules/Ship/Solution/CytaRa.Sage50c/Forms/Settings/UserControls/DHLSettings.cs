@@ -259,11 +259,18 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 }
             };
             await System.Threading.Tasks.Task.Run(() => {
-                var returnMessages = providerController.TestConnection(Company)?.ReturnMessages;
-                res = returnMessages?.FirstOrDefault(fod => fod.ToLower().Contains(fieldMultipleProblems)) != null;
+                try
+                {
+                    var returnMessages = providerController.TestConnection(Company)?.ReturnMessages;
+                    res = returnMessages?.FirstOrDefault(fod => fod.ToLower().Contains(fieldMultipleProblems)) != null;
 
-                if (!res)
-                    resMessages = string.Join("\n", returnMessages);
+                    if (!res)
+                        resMessages = string.Join("\n", returnMessages ?? new List<string>());
+                }
+                catch (Exception ex)
+                {
+                    resMessages = ex.Message;
+                }
             });
 
             BTestConnection.Text = previousMessage;
