@@ -26,7 +26,7 @@ namespace CytaRa.Sage50c.Forms.Sscc
             {
                 if (radioBox.Checked)
                 {
-                    return double.Parse(tbQuantity.Text) * _qtyBox;
+                    return double.TryParse(tbQuantity.Text, out var boxes) ? boxes * _qtyBox : 0;
                 }
 
                 if (!double.TryParse(tbQuantity.Text, out var value))
@@ -86,7 +86,7 @@ namespace CytaRa.Sage50c.Forms.Sscc
 
         private void BtnNext_Click(object sender, EventArgs e)
         {
-            Quantity = radioBox.Checked ? double.Parse(tbQuantity.Text) * _qtyBox : double.Parse(tbQuantity.Text);
+            Quantity = !double.TryParse(tbQuantity.Text, out var quantity) ? 0 : radioBox.Checked ? quantity * _qtyBox : quantity;
             Close();
             DialogResult = DialogResult.OK;
         }
@@ -141,6 +141,7 @@ namespace CytaRa.Sage50c.Forms.Sscc
 
         private void radioBox_Click(object sender, EventArgs e)
         {
+            TbQuantity_TextChanged(tbQuantity, e);
             tbQuantity.SelectAll();
             tbQuantity.Focus();
         }

@@ -96,7 +96,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
                 {
                     cancellationToken.ThrowIfCancellationRequested();
 
-                    InvokeAction(() => progressBarUserControl1.LabelStatusProcessMessage(string.Format("A processar item {0} de {1}.", currentItem, ProgressBarMaximum)));
+                    InvokeAction(() => progressBarUserControl1.LabelStatusProcessMessage(string.Format("A processar item {0} de {1}.", currentItem, DataTable.Rows.Count)));
 
                     //Prepare Label and Update on DB
                     InvokeAction(() =>

@@ -108,7 +108,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
                                   if (columnValue != null && columnValue != DBNull.Value)
                                   {
                                       var regexString = $@"(?<!\w){Regex.Escape(feDynamicColumnVarable.Item1)}(?!\w)";
-                                      query = Regex.Replace(query, regexString, Convert.ToString(columnValue, CultureInfo.InvariantCulture));
+                                      query = Regex.Replace(query, regexString, Convert.ToString(columnValue, CultureInfo.InvariantCulture).Replace("'", "''"));
                                   }
                               });
 
@@ -141,7 +141,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
                                   if (columnValue != null && columnValue != DBNull.Value)
                                   {
                                       var regexString = $@"(?<!\w){Regex.Escape(feDynamicColumnVarable.Item1)}(?!\w)";
-                                      query = Regex.Replace(query, regexString, Convert.ToString(columnValue, CultureInfo.InvariantCulture));
+                                      query = Regex.Replace(query, regexString, Convert.ToString(columnValue, CultureInfo.InvariantCulture).Replace("'", "''"));
                                   }
                               });
                               try
@@ -177,7 +177,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
 
                                   if (columnValue != null && columnValue != DBNull.Value)
                                   {
-                                      query = query.Replace(feDynamicColumnVarable.Item1, Convert.ToString(columnValue, CultureInfo.InvariantCulture));
+                                      query = query.Replace(feDynamicColumnVarable.Item1, Convert.ToString(columnValue, CultureInfo.InvariantCulture).Replace("'", "''"));
                                   }
                               });
 
@@ -198,7 +198,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
 
                                           if (itemQuantityToSet != 0)
                                           {
-                                              feDocumentDetail[feDynamicQuery.ColumnName] = valueToSetString;
+                                              feDocumentDetail[feDynamicQuery.ColumnName] = itemQuantityToSet;
                                           }
                                       }
                                   }
@@ -209,11 +209,11 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
                               }
                               if (itemsQuantityCountedByGroupByDocument != 0)
                               {
-                                  feDocumentDetail[feDynamicQuery.ColumnName] = valueToSetString;
+                                  feDocumentDetail[feDynamicQuery.ColumnName] = itemsQuantityCountedByGroupByDocument;
                               }
                               if (itemsQuantityCountedByGroupByDocument != 0)
                               {
-                                  feDocumentDetail[feDynamicQuery.ColumnName] = valueToSetString;
+                                  feDocumentDetail[feDynamicQuery.ColumnName] = itemsQuantityCountedByGroupByDocument;
                               }
                               break;
                           default:

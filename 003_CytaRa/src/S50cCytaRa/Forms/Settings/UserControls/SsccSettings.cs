@@ -224,7 +224,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 string modelMista = (fe[fieldModelMista].ToString());
                 AccountList.Add(new SsccAccount { WorkstationID = workstationID, HardwareID = printerID, ModelMono = modelMono, ModelMista = modelMista });
             });
-            if (LSSCCNumber.Visible && NudSSCCNumber.Visible)
+            if (LSSCCNumber.Visible && NudSSCCNumber.Visible && App.SmartSscc.ValidateCompanyPrefix(this.tbSSCC.Text))
                 try
                 {
                     App.SmartSscc.Update_UX_SD_Ship_SSCC_SerialNumber(this.tbSSCC.Text, (int)this.NudSSCCNumber.Value - 1);

@@ -216,7 +216,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.buttonRemoveLinePalette.Enabled = false;
             this.buttonRemoveLinePaletteAll.Enabled = false;
 
-            await Task.Run(() =>
+            await Task.Run(() => this.Invoke((MethodInvoker)(() =>
             {
                 foreach (var selectedRow in dataGridView1.SelectedRows.Cast<DataGridViewRow>().OrderBy(ob => ob.Index).ToList())
                 {
@@ -225,7 +225,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                         string packedUnitType = selectedRow.Cells["Unid. Mov."].Value?.ToString();
                         double packedQuantity = double.TryParse(selectedRow.Cells["Qtde/Mov"].Value.ToString(), out double doubleValue) ? doubleValue : 0;
 
-                        FormSsccAddRowToPalete formSsccAddToPalete = new FormSsccAddRowToPalete(quantity, packedUnitType, packedQuantity);
+                        using FormSsccAddRowToPalete formSsccAddToPalete = new FormSsccAddRowToPalete(quantity, packedUnitType, packedQuantity);
                         SetForegroundWindow(formSsccAddToPalete.Handle);
                         if (!showQuantityDialog || formSsccAddToPalete.ShowDialog() == DialogResult.OK)
                         {
@@ -271,11 +271,9 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                             canContinue = false;
                         }
 
-                        formSsccAddToPalete.Dispose();
-
                     }
                 }
-            });
+            })));
 
             if (canContinue)
             {

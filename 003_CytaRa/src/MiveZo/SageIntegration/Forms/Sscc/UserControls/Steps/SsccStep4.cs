@@ -145,13 +145,13 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
 
             if (!string.IsNullOrEmpty(layoutIdMono))
             {
-                await PreparePrintMono(workstationID);
+                try { await PreparePrintMono(workstationID); } catch (Exception ex) { printErrors.Add(ex.Message); }
                 isPrintMade = true;
             }
 
             if (!string.IsNullOrEmpty(layoutIdMista))
             {
-                await PreparePrintMista(workstationID);
+                try { await PreparePrintMista(workstationID); } catch (Exception ex) { printErrors.Add(ex.Message); }
                 isPrintMade = true;
             }
 
@@ -220,7 +220,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                 .Select(row => new
                 {
                     TypeID = Convert.ToInt32(row["UX_SD_Ship_SSCC_Type_ID"]),
-                    NumPalete = Convert.ToInt32(row["NumPalete"])
+                    NumPalete = row["NumPalete"] == DBNull.Value ? 1 : Convert.ToInt32(row["NumPalete"])
                 })
                 .GroupBy(row => new { row.TypeID, row.NumPalete });
 
@@ -228,7 +228,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             {
                 listOfLabels.Clear();
                 table.Rows.Cast<DataRow>()
-                    .Where(w => Convert.ToInt32(w["UX_SD_Ship_SSCC_Type_ID"]) == group.TypeID && Convert.ToInt32(w["NumPalete"]) == group.NumPalete)
+                    .Where(w => Convert.ToInt32(w["UX_SD_Ship_SSCC_Type_ID"]) == group.TypeID && (w["NumPalete"] == DBNull.Value ? 1 : Convert.ToInt32(w["NumPalete"])) == group.NumPalete)
                     .ToList()
                     .ForEach(fe =>
                     {
@@ -268,7 +268,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                     SmartLabelResponse result = App.SmartSscc.OpenSmartLabel(JsonConvert.SerializeObject(palete), layoutID, workToDo, out string fileName, SmartApp.Debug, App.Settings.Sscc.UseListLabelV2Parameters);
                     if (result?.Code == 0)
                     {
-                        Print(result.Message);
+                        if (!Print(result.Message)) printErrors.Add(result.Message);
                     }
                     else printErrors.Add(string.IsNullOrEmpty(fileName) ? result?.Message : fileName);
                 }

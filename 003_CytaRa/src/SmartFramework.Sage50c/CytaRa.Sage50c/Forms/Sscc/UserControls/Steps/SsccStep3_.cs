@@ -278,6 +278,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                             palette.DeleteDataRow(((DataRowView)fe2.DataBoundItem).Row);
                         });
                     tcPaletes.TabPages.Remove(fe);
+                    fe.Dispose();
                 });
         }
 
@@ -295,6 +296,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                             palette.DeleteDataRow(((DataRowView)fe.DataBoundItem).Row);
                         });
                     tcPaletes.TabPages.Remove(tabPage);
+                    tabPage.Dispose();
                 }
             }
         }
@@ -338,7 +340,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             bool returnValue = true;
 
             var allListPaletes = tcPaletes.TabPages.Cast<TabPage>().SelectMany(tp => tp.Controls.OfType<SsccDataGridView>()).ToList();
-            var dataTableMain = (DataTable)ssccDataGridViewPaleteMono.DataGridView.DataSource;
+            var dataTableMain = ((DataTable)ssccDataGridViewPaleteMono.DataGridView.DataSource).Copy();
 
             allListPaletes.ForEach(fe =>
             {
