@@ -215,7 +215,7 @@ namespace SmartLabelCommon
                 return;
             }
 
-            // the values go in as parameters @1..@3; a template that quotes them ('@1') takes the parameter itself
+            // os valores entram como parâmetros @1..@3; um modelo que os põe entre aspas ('@1') recebe o próprio parâmetro
             List<SqlParameter> parameters = new List<SqlParameter>();
             if (e.Parameter2 != null)
             {

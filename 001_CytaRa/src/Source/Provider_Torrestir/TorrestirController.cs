@@ -324,7 +324,7 @@ namespace CytaRa.Provider.Torrestir
                     expeditionResponse = new ExpeditionResponse()
                     {
                         Success = shipmentResponse != null,
-                        ProviderID = string.IsNullOrEmpty(truCode) ? null : provider?.trackingLink?.Replace(lib.GlobalText(1258), truCode),
+                        ProviderID = string.IsNullOrEmpty(truCode) ? null : truCode,
                         TrackingID = string.IsNullOrEmpty(truCode) ? null : provider?.trackingLink?.Replace(lib.GlobalText(1258), truCode),
                         CreatedAt = DateTime.Now,
                         Doc = _TransactionID.TransDocument,

@@ -293,7 +293,7 @@ namespace CytaRa.Provider.DPDRest
                     result = new ExpeditionResponse()
                     {
                         Success = shipmentResponse != null && shipmentResponse.StatusCode == 200,
-                        ProviderID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? shipProvider.trackingLink.Replace("@@TrackingCode@@", trackingCode) : null,
+                        ProviderID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? trackingCode : null,
                         TrackingID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? shipProvider.trackingLink.Replace("@@TrackingCode@@", trackingCode) : null,
                         CreatedAt = DateTime.Now,
                         Doc = transactionID.TransDocument,
