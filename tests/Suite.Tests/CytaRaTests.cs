@@ -144,7 +144,7 @@ namespace Suite.Tests
         [Fact]
         public void OpenSmartLabelHandsThePalletLabelToSmartLabelWin()
         {
-            Environment.SetEnvironmentVariable("SMARTLABEL_WIN", Path.Combine(Programs.OutputOf("005_SmartLabelWin"), "SmartLabel.Win.exe"));
+            Environment.SetEnvironmentVariable("SMARTLABEL_WIN", Path.Combine(Programs.OutputOf("SmartLabel.Win"), "SmartLabel.Win.exe"));
             Sscc sscc = new Sscc(_app);
             SmartLabelResponse response = sscc.OpenSmartLabel("{\"label\":[{\"GS1-00\":\"106141411234567897\"}]}", "palete", WorkToDo.Print, out string error);
             Assert.Equal(string.Empty, error);

@@ -5,7 +5,7 @@ namespace Suite.Tests
 {
     public class LlPrintWorkerTests
     {
-        private static readonly string Exe = Path.Combine(Programs.OutputOf("006_LlPrintWorker"), "LlPrintWorker.exe");
+        private static readonly string Exe = Path.Combine(Programs.OutputOf("LlPrintWorker"), "LlPrintWorker.exe");
 
         private static string WriteJob(string folder, string copies)
         {

@@ -19,7 +19,7 @@ namespace Suite.Tests
 {
     public class SmartLabelTests
     {
-        private static readonly string Exe = Path.Combine(Programs.OutputOf("005_SmartLabelWin"), "SmartLabel.Win.exe");
+        private static readonly string Exe = Path.Combine(Programs.OutputOf("SmartLabel.Win"), "SmartLabel.Win.exe");
 
         [Fact]
         public void SmartLabelWinStopsAtItsLicenceCheck()

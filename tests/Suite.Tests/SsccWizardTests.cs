@@ -29,7 +29,7 @@ namespace Suite.Tests
             string user32 = Path.Combine(Path.GetDirectoryName(typeof(Extender).Assembly.Location), "libuser32.so");
             if (!File.Exists(user32))
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libuser32.so"), user32);
-            Environment.SetEnvironmentVariable("SMARTLABEL_WIN", Path.Combine(Programs.OutputOf("005_SmartLabelWin"), "SmartLabel.Win.exe"));
+            Environment.SetEnvironmentVariable("SMARTLABEL_WIN", Path.Combine(Programs.OutputOf("SmartLabel.Win"), "SmartLabel.Win.exe"));
             var engine = new SageEngine(Path.Combine(_folder, "company.db"));
             engine.DSOCache.CustomerProvider.Save(new PartyClass { PartyID = 1, OrganizationName = "Cliente Exemplo, Lda", PostalCode = "1100-053 Lisboa", CountryID = "PT" });
             foreach (var (id, box, weight) in new[] { ("AGUA", 6.1, 0.8), ("SUMO", 12, 1.25), ("D'OURO", 12, 1.25) })
