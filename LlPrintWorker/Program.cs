@@ -80,7 +80,7 @@ internal static class Program
                 LlProject.LL_PROJECT_LIST,
                 layoutPath,
                 LlPrintMode.LL_PRINT_EXPORT,
-                unchecked((LlBoxType)(-1)),
+                LlBoxType.LL_BOXTYPE_NONE,
                 IntPtr.Zero,
                 String.Empty);
             report.Core.LlPrintSetOptionString(LlPrintOptionString.LL_PRNOPTSTR_EXPORT, "PDF");
