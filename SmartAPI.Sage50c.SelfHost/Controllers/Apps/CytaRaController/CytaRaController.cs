@@ -107,7 +107,6 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.CytaRaController
 
         {
             PerformExpeditionResult performExpeditionResult = null;
-            string container = null;
             try
             {
                 JObject jDatabase = JObject.FromObject(extensibilityHelper.DecryptSettings(JsonConvert.DeserializeObject<SettingsModel>(providerHelper.ReadProfilesDataBase())));

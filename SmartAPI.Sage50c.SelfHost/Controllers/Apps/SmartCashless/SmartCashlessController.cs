@@ -168,7 +168,6 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.SmartCashless
         public HttpResponseMessage PerformTransaction([FromBody] PerformTransactionRequest request)
         {
             PerformTransactionResult performTransactionResult = null;
-            ProfileContainer container = null;
 
             // Perform transaction
             try
@@ -213,7 +212,6 @@ namespace SmartAPI.Sage50c.SelfHost.Controllers.Apps.SmartCashless
                                           string Printer = "")
         {
             PerformTransactionResult performTransactionResult = null;
-            ProfileContainer container = null;
 
             // Perform Period
             try
