@@ -21,7 +21,7 @@ namespace SmartLabelCommon
         public string Jiasdijasndksa => "REPLACE_WITH_KEY";
 
 
-        public void AddFunctions(string functionName, string functionType, string description, string groupName, List<global::SmartLabelCommon.Models.FunctionModel> querys)
+        public void AddFunctions(string functionName, string functionType, string description, string groupName, List<global::SmartLabelCommon.Models.FunctionModel> parameters)
         {
             DesignerFunction functionDefinition = new DesignerFunction();
             functionDefinition.FunctionName = functionName;
@@ -29,48 +29,48 @@ namespace SmartLabelCommon
             functionDefinition.GroupName = groupName;
 
             functionDefinition.MinimalParameters = 1;
-            functionDefinition.MaximumParameters = querys.Count();
+            functionDefinition.MaximumParameters = parameters.Count();
 
-            if (querys.Count >= 1 && !string.IsNullOrEmpty(querys[0].Parameter.ToString()))
+            if (parameters.Count >= 1 && !string.IsNullOrEmpty(parameters[0].Parameter.ToString()))
             {
-                functionDefinition.Parameter1 = new DesignerFunctionParameter(querys[0].Parameter.ToString())
+                functionDefinition.Parameter1 = new DesignerFunctionParameter(parameters[0].Parameter.ToString())
                 {
-                    Type = querys[0].ParameType
+                    Type = parameters[0].ParameType
                 };
             }
-            if (querys.Count >= 2 && !string.IsNullOrEmpty(querys[1].Parameter.ToString()))
+            if (parameters.Count >= 2 && !string.IsNullOrEmpty(parameters[1].Parameter.ToString()))
             {
-                functionDefinition.Parameter2 = new DesignerFunctionParameter(querys[1].Parameter.ToString())
+                functionDefinition.Parameter2 = new DesignerFunctionParameter(parameters[1].Parameter.ToString())
                 {
-                    Type = querys[1].ParameType
-                };
-            }
-
-            if (querys.Count >= 3 && !string.IsNullOrEmpty(querys[2].Parameter.ToString()))
-            {
-                functionDefinition.Parameter3 = new DesignerFunctionParameter(querys[2].Parameter.ToString())
-                {
-                    Type = querys[2].ParameType
+                    Type = parameters[1].ParameType
                 };
             }
 
-            if (querys.Count >= 4 && !string.IsNullOrEmpty(querys[3].Parameter.ToString()))
+            if (parameters.Count >= 3 && !string.IsNullOrEmpty(parameters[2].Parameter.ToString()))
             {
-                functionDefinition.Parameter4 = new DesignerFunctionParameter(querys[3].Parameter.ToString())
+                functionDefinition.Parameter3 = new DesignerFunctionParameter(parameters[2].Parameter.ToString())
                 {
-                    Type = querys[3].ParameType
+                    Type = parameters[2].ParameType
+                };
+            }
+
+            if (parameters.Count >= 4 && !string.IsNullOrEmpty(parameters[3].Parameter.ToString()))
+            {
+                functionDefinition.Parameter4 = new DesignerFunctionParameter(parameters[3].Parameter.ToString())
+                {
+                    Type = parameters[3].ParameType
                 };
             }
 
             functionDefinition.ResultType = LlParamType.String;
 
-            AddFucntionType(ref functionDefinition, functionType);
+            AddFunctionType(ref functionDefinition, functionType);
 
 
             _listLabel.DesignerFunctions.Add(functionDefinition);
         }
 
-        public void AddFucntionType(ref DesignerFunction designerFunction, string functionType)
+        public void AddFunctionType(ref DesignerFunction designerFunction, string functionType)
         {
 
 
@@ -144,7 +144,7 @@ namespace SmartLabelCommon
             _listLabel.AutoDefineField += new AutoDefineElementHandler(LL_AutoDefineField);
         }
 
-        public void AddFuncionsToLL(string jsonProperties)
+        public void AddFunctionsToLL(string jsonProperties)
         {
             if (string.IsNullOrEmpty(jsonProperties))
                 return;

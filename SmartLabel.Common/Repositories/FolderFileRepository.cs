@@ -34,7 +34,7 @@ namespace SmartLabel.Common.Repositories
                     ?? new List<FolderRepositoryIndexItem>()
                 : new List<FolderRepositoryIndexItem>();
         }
-        #region Interface ImplementationS
+        #region Interface Implementations
         public bool ContainsItem(string id)
         {
             lock (_sync)

@@ -133,7 +133,7 @@ namespace Suite.Tests
         public void DesignerFunctionsComeFromTheirJsonDefinition()
         {
             SmartLabelCommon.SmartLabelCommon common = new SmartLabelCommon.SmartLabelCommon { SqlFunctionEnabled = false };
-            common.AddFuncionsToLL("[{\"FunctionName\":\"Query\",\"FunctionType\":\"SQL\",\"Description\":\"d\",\"GroupName\":\"g\",\"Functions\":[{\"Parameter\":\"sql\",\"ParameType\":\"String\"},{\"Parameter\":\"p1\",\"ParameType\":\"All\"}]},"
+            common.AddFunctionsToLL("[{\"FunctionName\":\"Query\",\"FunctionType\":\"SQL\",\"Description\":\"d\",\"GroupName\":\"g\",\"Functions\":[{\"Parameter\":\"sql\",\"ParameType\":\"String\"},{\"Parameter\":\"p1\",\"ParameType\":\"All\"}]},"
                 + "{\"FunctionName\":\"Outra\",\"FunctionType\":\"Text\",\"Functions\":[{\"Parameter\":\"x\"}]}]");
 
             DesignerFunction query = common._listLabel.DesignerFunctions[0];
