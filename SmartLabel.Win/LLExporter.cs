@@ -24,7 +24,7 @@ namespace SmartLabelWin
         public LlProject _layoutType = LlProject.Label;
         public string _layoutExtension = "lbl";
         private string _licensingInfo = string.Empty;
-        private string _jsonFunctionSQL = "[{ \"FunctionName\":\"SQL Function\", \"FunctionType\":\"SQL\", \"Description\":\"SQL Function\", \"GroupName\":\"SQL Function\", \"Functions\":[{\"Parameter\":\"teste\",\"ParameType\":\"All\"}] }]";
+        private string _jsonFunctionSQL = TestSqlFunctionDefinition;
 
         // Deserialization definitions, based on: https://www.combit.net/markets3/portal/en/4335/52022/custom-functions-intro.html
         private class FunctionDefinition
@@ -443,7 +443,7 @@ namespace SmartLabelWin
 
             if (Program.IsFolderMode)
             {
-                e.ResultValue = "#SQL Function not supported#";
+                e.ResultValue = global::SmartLabelCommon.SmartLabelCommon.SqlFunctionNotSupported;
                 return;
             }
 

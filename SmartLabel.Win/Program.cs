@@ -11,7 +11,7 @@ namespace SmartLabelWin
         public static bool IsFolderMode { get; set; }
         public static string RepositoryFolder { get; set; } = string.Empty;
         public static bool ShowMessageBoxes { get; set; }
-        public static int ProjectName { get; set; }
+        public static int ProjectID { get; set; }
         public static string JsonToSave { get; set; } = string.Empty;
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace SmartLabelWin
             RepositoryFolder = Option("folder") ?? string.Empty;
             IsFolderMode = Option("folder") != null;
             ConnectionString = Option("connection") ?? string.Empty;
-            ProjectName = int.Parse(Option("project") ?? "0");
+            ProjectID = int.Parse(Option("project") ?? "0");
             ShowMessageBoxes = args.Contains("messages");
 
             SmartLabelResponse response;

@@ -36,7 +36,7 @@ namespace SmartLabel.Win.Helpers
             repItemDescriptor.SetUIName(0, name);
             descriptor = repItemDescriptor.SerializeToString();
 
-            if (GetCurrentRepository() as FolderFileRepository is FolderFileRepository)
+            if (GetCurrentRepository() is FolderFileRepository)
             {
                 ((FolderFileRepository)GetCurrentRepository()).SetItemMetadata(itemId, descriptor);
             }

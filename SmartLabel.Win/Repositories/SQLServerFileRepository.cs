@@ -26,9 +26,9 @@ namespace SmartLabel.Win.Repositories
         private const string _insertSetMetadataOnly = "INSERT INTO UX_SD_RepoItems (ItemID,  Type,  Descriptor,  TimestampUTC, ProjectID, JsonToSave) VALUES (@ItemID, @Type, @Descriptor, @LastModificationUTC, @ProjectID, @JsonToSave)";
         private const string _insertWithoutMetadataOnly = "INSERT INTO UX_SD_RepoItems (ItemID,  Type,  Descriptor,  TimestampUTC,  FileContent, ProjectID, JsonToSave) VALUES  (@ItemID, @Type, @Descriptor, @LastModificationUTC, @FileContent, @ProjectID, @JsonToSave)";
 
-        public SQLServerFileRepository(string connetionString)
+        public SQLServerFileRepository(string connectionString)
         {
-            cnn = new SqlConnection(connetionString);
+            cnn = new SqlConnection(connectionString);
             try
             {
                 cnn.Open();
@@ -101,7 +101,7 @@ namespace SmartLabel.Win.Repositories
             SqlDataReader? dataReader = RunSqlCommand(_containsItemByID, parameters);
 
             while (dataReader.Read())
-            { result = (int)Convert.ToInt32(dataReader.GetValue(0)); }
+            { result = Convert.ToInt32(dataReader.GetValue(0)); }
 
             dataReader.Close();
             CloseSqlConnection();
@@ -144,7 +144,7 @@ namespace SmartLabel.Win.Repositories
             parameters.Add(new SQLParameter { Key = "@Descriptor", Value = repositoryItem.Descriptor, DbType = System.Data.SqlDbType.VarChar });
             parameters.Add(new SQLParameter { Key = "@LastModificationUTC", Value = repositoryItem.LastModificationUTC.ToBinary(), DbType = System.Data.SqlDbType.BigInt });
             parameters.Add(new SQLParameter { Key = "@FileContent", Value = fileContent, DbType = System.Data.SqlDbType.VarBinary });
-            parameters.Add(new SQLParameter { Key = "@ProjectID", Value = Program.ProjectName, DbType = System.Data.SqlDbType.Int });
+            parameters.Add(new SQLParameter { Key = "@ProjectID", Value = Program.ProjectID, DbType = System.Data.SqlDbType.Int });
             parameters.Add(new SQLParameter { Key = "@JsonToSave", Value = Program.JsonToSave, DbType = System.Data.SqlDbType.VarChar });
 
             RunSqlCommand(commandString, parameters).Close();
@@ -174,10 +174,10 @@ namespace SmartLabel.Win.Repositories
                 while (dataReader.Read())
                 {
                     result.Add(new RepositoryItem(
-                    (string)dataReader.GetString(0),
-                    (string)dataReader.GetString(2),
-                    (string)dataReader.GetString(1),
-                    DateTime.FromBinary((long)dataReader.GetInt64(3))));
+                    dataReader.GetString(0),
+                    dataReader.GetString(2),
+                    dataReader.GetString(1),
+                    DateTime.FromBinary(dataReader.GetInt64(3))));
                 }
             }
 
