@@ -1,4 +1,3 @@
-using fnc = CytaRa.Properties.Resources;
 using CytaRa.Interfaces;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -39,11 +38,11 @@ namespace CytaRa.Models.Torrestir
             {
                 if (Sandbox)
                 {
-                    return fnc.torrestirUrlDev;
+                    return Properties.Resources.torrestirUrlDev;
                 }
                 else
                 {
-                    return fnc.torrestirUrlProd;
+                    return Properties.Resources.torrestirUrlProd;
                 }
             }
         }
@@ -140,7 +139,7 @@ namespace CytaRa.Models.Torrestir
         {
             get
             {
-                using (Bitmap image = fnc.dpd)
+                using (Bitmap image = Properties.Resources.dpd)
                 {
                     return new Bitmap(image);
                 }

@@ -68,39 +68,39 @@ namespace CytaRa.Provider.Torrestir
             bool isAuthenticated = false;
             try
             {
-                _smartApp.Logger.Info(lib.GlobalText(39739));
-                _smartApp.Logger.Info(lib.GlobalText(3532) + url);
-                string passwordState = string.IsNullOrEmpty(password) ? lib.GlobalText(8294) : lib.GlobalText(8277);
-                _smartApp.Logger.Info(string.Format(lib.GlobalText(39844), account));
-                _smartApp.Logger.Info(lib.GlobalText(39869) + username);
-                _smartApp.Logger.Info(lib.GlobalText(39882) + passwordState);
-                _smartApp.Logger.Info(lib.GlobalText(39903));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(39739));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(3532) + url);
+                string passwordState = string.IsNullOrEmpty(password) ? TorrestirTexts.GlobalText(8294) : TorrestirTexts.GlobalText(8277);
+                _smartApp.Logger.Info(string.Format(TorrestirTexts.GlobalText(39844), account));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(39869) + username);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(39882) + passwordState);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(39903));
 
-                string endpointAuthFull = $"{lib.GlobalText(39972)}{Uri.EscapeDataString(account.ToString())}{lib.GlobalText(39989)}{Uri.EscapeDataString(username)}{lib.GlobalText(633)}{Uri.EscapeDataString(password)}";
-                string debugEndpointAuthFull = $"{lib.GlobalText(39972)}{Uri.EscapeDataString(account.ToString())}{lib.GlobalText(39989)}{Uri.EscapeDataString(username)}{lib.GlobalText(633)}{passwordState}";
+                string endpointAuthFull = $"{TorrestirTexts.GlobalText(39972)}{Uri.EscapeDataString(account.ToString())}{TorrestirTexts.GlobalText(39989)}{Uri.EscapeDataString(username)}{TorrestirTexts.GlobalText(633)}{Uri.EscapeDataString(password)}";
+                string debugEndpointAuthFull = $"{TorrestirTexts.GlobalText(39972)}{Uri.EscapeDataString(account.ToString())}{TorrestirTexts.GlobalText(39989)}{Uri.EscapeDataString(username)}{TorrestirTexts.GlobalText(633)}{passwordState}";
 
-                _smartApp.Logger.Info(lib.GlobalText(40002) + debugEndpointAuthFull);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(40002) + debugEndpointAuthFull);
 
                 var sw = Stopwatch.StartNew();
-                _smartApp.Logger.Info(lib.GlobalText(40067));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(40067));
                 var result = await HTTPUtility.EXECUTEAsync<AuthResponse, AuthResponse>(
                     url,
                     endpointAuthFull,
-                    lib.GlobalText(40172),
+                    TorrestirTexts.GlobalText(40172),
                     null, null, string.Empty, string.Empty, 12000, SecurityProtocolType.SystemDefault, string.Empty);
 
                 sw.Stop();
-                _smartApp.Logger.Info(string.Format(lib.GlobalText(40179), sw.ElapsedMilliseconds));
+                _smartApp.Logger.Info(string.Format(TorrestirTexts.GlobalText(40179), sw.ElapsedMilliseconds));
 
-                _smartApp.Logger.Info(string.Format(lib.GlobalText(40246), result.Item1));
+                _smartApp.Logger.Info(string.Format(TorrestirTexts.GlobalText(40246), result.Item1));
                 if (result.Item2 != null) {
-                    _smartApp.Logger.Info(lib.GlobalText(40305) + result.Item2.Message);
-                    _smartApp.Logger.Info(lib.GlobalText(40356) + (string.IsNullOrEmpty(result.Item2.AuthRoleValue) ? lib.GlobalText(9944) : lib.GlobalText(40405)));
-                    _smartApp.Logger.Info(lib.GlobalText(40426) + (string.IsNullOrEmpty(result.Item2.Token) ? lib.GlobalText(9944) : lib.GlobalText(40405)));
-                    _smartApp.Logger.Info(lib.GlobalText(40459) + HideSecrets(JsonConvert.SerializeObject(result.Item2, Formatting.Indented), result.Item2.Token, result.Item2.AuthRoleValue));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(40305) + result.Item2.Message);
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(40356) + (string.IsNullOrEmpty(result.Item2.AuthRoleValue) ? TorrestirTexts.GlobalText(9944) : TorrestirTexts.GlobalText(40405)));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(40426) + (string.IsNullOrEmpty(result.Item2.Token) ? TorrestirTexts.GlobalText(9944) : TorrestirTexts.GlobalText(40405)));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(40459) + HideSecrets(JsonConvert.SerializeObject(result.Item2, Formatting.Indented), result.Item2.Token, result.Item2.AuthRoleValue));
                 }
                 else
-                    _smartApp.Logger.Warn(lib.GlobalText(40504));
+                    _smartApp.Logger.Warn(TorrestirTexts.GlobalText(40504));
 
                 if (result.Item1 &&
                         !string.IsNullOrEmpty(result.Item2?.AuthRoleValue) &&!string.IsNullOrEmpty(result.Item2?.Token))
@@ -109,39 +109,39 @@ namespace CytaRa.Provider.Torrestir
                     AuthToken = result.Item2;
 
 
-                    _smartApp.Logger.Info(lib.GlobalText(40549));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(40549));
                 }
                 else
                 {
-                    _smartApp.Logger.Warn(lib.GlobalText(40699));
-                    _smartApp.Logger.Warn(string.Format(lib.GlobalText(40839), result.Item1,
-                        string.IsNullOrEmpty(result.Item2?.AuthRoleValue) ? lib.GlobalText(3817) : lib.GlobalText(40405),
-                        string.IsNullOrEmpty(result.Item2?.Token) ? lib.GlobalText(3817) : lib.GlobalText(40405)));
+                    _smartApp.Logger.Warn(TorrestirTexts.GlobalText(40699));
+                    _smartApp.Logger.Warn(string.Format(TorrestirTexts.GlobalText(40839), result.Item1,
+                        string.IsNullOrEmpty(result.Item2?.AuthRoleValue) ? TorrestirTexts.GlobalText(3817) : TorrestirTexts.GlobalText(40405),
+                        string.IsNullOrEmpty(result.Item2?.Token) ? TorrestirTexts.GlobalText(3817) : TorrestirTexts.GlobalText(40405)));
                 }
 
-                _smartApp.Logger.Info(lib.GlobalText(40924));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(40924));
             }
             catch (Exception ex)
             {
-                _smartApp.Logger.Error(lib.GlobalText(41025));
-                _smartApp.Logger.Error(lib.GlobalText(10740) + ex.GetType().Name);
-                _smartApp.Logger.Error(lib.GlobalText(10773) + ex.Message);
-                _smartApp.Logger.Error(lib.GlobalText(10812) + ex.StackTrace);
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(41025));
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10740) + ex.GetType().Name);
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10773) + ex.Message);
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10812) + ex.StackTrace);
                 if (ex.InnerException != null)
                 {
-                    _smartApp.Logger.Error(lib.GlobalText(41138) + ex.InnerException.Message);
+                    _smartApp.Logger.Error(TorrestirTexts.GlobalText(41138) + ex.InnerException.Message);
                 }
-                _smartApp.Logger.Error(lib.GlobalText(41171));
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(41171));
             }
 
             return isAuthenticated;
         }
 
-        private void Manifest(TorrestirAuthentication tAuth, string trd, string truck, ExpeditionResponse expeditionResponse)
+        private void Manifest(TorrestirAuthentication tAuth, string customerReference, string trackingNumber, ExpeditionResponse expeditionResponse)
         {
             try
             {
-                _smartApp.Logger.Info(lib.GlobalText(7175));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(7175));
 
                 ManifestRequest _ManifestRequest = new ManifestRequest()
                 {
@@ -149,31 +149,31 @@ namespace CytaRa.Provider.Torrestir
                     SessionCode = AuthToken.Token,
                     User = tAuth.User,
                     SenderCode = tAuth.SenderCode, 
-                    ManifestDetails = new List<ManifestDetail>() { new ManifestDetail() { CustomerReference = trd, TrackingNumber = truck } }
+                    ManifestDetails = new List<ManifestDetail>() { new ManifestDetail() { CustomerReference = customerReference, TrackingNumber = trackingNumber } }
                 };
 
                 string endpointManifestString = JsonConvert.SerializeObject(_ManifestRequest, Formatting.Indented);
 
-                _smartApp.Logger.Info(lib.GlobalText(7282) + HideSecrets(endpointManifestString, AuthToken.Token));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(7282) + HideSecrets(endpointManifestString, AuthToken.Token));
 
-                Dictionary<string, string> headers = new Dictionary<string, string>() { { lib.GlobalText(1002), lib.GlobalText(1029) + AuthToken.AuthRoleValue } };
+                Dictionary<string, string> headers = new Dictionary<string, string>() { { TorrestirTexts.GlobalText(1002), TorrestirTexts.GlobalText(1029) + AuthToken.AuthRoleValue } };
 
-                var isSuccessManifesting = HTTPUtility.EXECUTE<ManifestResponse, ShipmentResponseError>(tAuth.Url + tAuth.UrlManifest, string.Empty, lib.GlobalText(695), endpointManifestString, headers, out ManifestResponse manifestResponse, out ShipmentResponseError shipmentResponseError, out string exception, out string exceptionMessage, lib.GlobalText(1127), 300000000, SecurityProtocolType.SystemDefault);
+                var isSuccessManifesting = HTTPUtility.EXECUTE<ManifestResponse, ShipmentResponseError>(tAuth.Url + tAuth.UrlManifest, string.Empty, TorrestirTexts.GlobalText(695), endpointManifestString, headers, out ManifestResponse manifestResponse, out ShipmentResponseError shipmentResponseError, out string exception, out string exceptionMessage, TorrestirTexts.GlobalText(1127), 300000000, SecurityProtocolType.SystemDefault);
 
-                _smartApp.Logger.Info(lib.GlobalText(7329) + JsonConvert.SerializeObject(manifestResponse, Formatting.Indented));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(7329) + JsonConvert.SerializeObject(manifestResponse, Formatting.Indented));
 
                 if (manifestResponse != null
                     && !string.IsNullOrEmpty(manifestResponse.ManifestB64))
                 {
                     expeditionResponse.ManifestFileContent = manifestResponse.ManifestB64;
-                    expeditionResponse.ManifestFileName = $"{lib.GlobalText(7366)}{truck}{lib.GlobalText(7385)}";
-                    _smartApp.Logger.Info(lib.GlobalText(7394) + expeditionResponse.ManifestFileName + lib.GlobalText(7536));
+                    expeditionResponse.ManifestFileName = $"{TorrestirTexts.GlobalText(7366)}{trackingNumber}{TorrestirTexts.GlobalText(7385)}";
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(7394) + expeditionResponse.ManifestFileName + TorrestirTexts.GlobalText(7536));
                 }
                 else
                 {
-                    var errorMessage = shipmentResponseError?.ErrorMessage ?? exceptionMessage ?? lib.GlobalText(7541);
-                    _smartApp.Logger.Warn(lib.GlobalText(7606) + errorMessage);
-                    expeditionResponse.ReturnMessages.Add(lib.GlobalText(7663) + errorMessage);
+                    var errorMessage = shipmentResponseError?.ErrorMessage ?? exceptionMessage ?? TorrestirTexts.GlobalText(7541);
+                    _smartApp.Logger.Warn(TorrestirTexts.GlobalText(7606) + errorMessage);
+                    expeditionResponse.ReturnMessages.Add(TorrestirTexts.GlobalText(7663) + errorMessage);
                 }
 
 
@@ -181,12 +181,12 @@ namespace CytaRa.Provider.Torrestir
             }
             catch (Exception ex)
             {
-                _smartApp.Logger.Error(lib.GlobalText(7696) + ex.Message);
-                expeditionResponse.ReturnMessages.Add(lib.GlobalText(7749) + ex.Message);
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(7696) + ex.Message);
+                expeditionResponse.ReturnMessages.Add(TorrestirTexts.GlobalText(7749) + ex.Message);
 
             }
 
-            _smartApp.Logger.Info(lib.GlobalText(7802));
+            _smartApp.Logger.Info(TorrestirTexts.GlobalText(7802));
         }
 
         public ExpeditionResponse Issue(Expedition ExpeditionDetails, CompanyType company)
@@ -194,60 +194,60 @@ namespace CytaRa.Provider.Torrestir
             ExpeditionResponse expeditionResponse = null;
             try
             {
-                _smartApp.Logger.Info(lib.GlobalText(7905));
-                _smartApp.Logger.Info(lib.GlobalText(8010) + ExpeditionDetails?.Reference);
-                _smartApp.Logger.Info(lib.GlobalText(8055) + company?.Name);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(7905));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8010) + ExpeditionDetails?.Reference);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8055) + company?.Name);
                 var tAuth = (TorrestirAuthentication)Authentication;
                 var tAccount = (TorrestirAccount)Account;
 
                 var _ShipUtility = new ShipUtility(_smartApp);
-                _smartApp.Logger.Info(lib.GlobalText(8074) + tAuth.User);
-                _smartApp.Logger.Info(string.Format(lib.GlobalText(8139), tAuth.Account));
-                _smartApp.Logger.Info(lib.GlobalText(8218) + (string.IsNullOrEmpty(tAuth.Password) ? lib.GlobalText(8294) : lib.GlobalText(8277)));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8074) + tAuth.User);
+                _smartApp.Logger.Info(string.Format(TorrestirTexts.GlobalText(8139), tAuth.Account));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8218) + (string.IsNullOrEmpty(tAuth.Password) ? TorrestirTexts.GlobalText(8294) : TorrestirTexts.GlobalText(8277)));
 
-                _smartApp.Logger.Info(lib.GlobalText(8309) + tAuth.Url);
-                _smartApp.Logger.Info(lib.GlobalText(8358) + tAuth.UrlAuth);
-                _smartApp.Logger.Info(lib.GlobalText(8415) + tAuth.UrlShipment);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8309) + tAuth.Url);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8358) + tAuth.UrlAuth);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8415) + tAuth.UrlShipment);
 
                 if (AuthToken == null)
                 {
-                    _smartApp.Logger.Info(lib.GlobalText(8480));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(8480));
                     string endPointFullUrl = tAuth.Url + tAuth.UrlAuth;
-                    _smartApp.Logger.Info(lib.GlobalText(8575) + endPointFullUrl);
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(8575) + endPointFullUrl);
                     GetMeASessionToken(tAuth.Account, tAuth.User, tAuth.Password, endPointFullUrl).Wait();
-                    _smartApp.Logger.Info(lib.GlobalText(8638));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(8638));
                 }
                 else
                 {
-                    _smartApp.Logger.Info(lib.GlobalText(8699));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(8699));
                 }
 
                 if (AuthToken != null)
                 {
-                    _smartApp.Logger.Info(lib.GlobalText(8800));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(8800));
                     Shipment _Shipment = new Shipment()
                     {
                         CustomerAccount = tAuth.Account,
                         SenderName = company.Name,
                         SenderAddress = company.Address,
-                        SenderPostalCode = company.PostalCode?.Replace(lib.GlobalText(2039), string.Empty),
+                        SenderPostalCode = company.PostalCode?.Replace(TorrestirTexts.GlobalText(2039), string.Empty),
                         SenderPostalCodeName = company.PostalCodeLocality,
                         SenderCountryName = company.CountryID,
-                        SenderFiscalNumber = Regex.IsMatch(company.FiscalNumber, lib.GlobalText(8917)) ? company.FiscalNumber : company.CountryID + company.FiscalNumber,
+                        SenderFiscalNumber = Regex.IsMatch(company.FiscalNumber, TorrestirTexts.GlobalText(8917)) ? company.FiscalNumber : company.CountryID + company.FiscalNumber,
                         SenderPhone = string.Empty,
                         SenderEmail = company.Email,
 
                         AddresseeName = ExpeditionDetails.Unloading?.Entity?.ToString()?.Substring(0, Math.Min(23, ExpeditionDetails.Unloading?.Entity?.ToString()?.Length ?? 0)),
-                        AddresseeAddress = ExpeditionDetails.Unloading?.Address1 + (string.IsNullOrEmpty(ExpeditionDetails.Unloading?.Address2) ? string.Empty : string.Concat(lib.GlobalText(1859), ExpeditionDetails.Unloading?.Address2)),
-                        AddresseePostalCode = ExpeditionDetails.Unloading?.PostCode?.Replace(lib.GlobalText(2039), string.Empty),
+                        AddresseeAddress = ExpeditionDetails.Unloading?.Address1 + (string.IsNullOrEmpty(ExpeditionDetails.Unloading?.Address2) ? string.Empty : string.Concat(TorrestirTexts.GlobalText(1859), ExpeditionDetails.Unloading?.Address2)),
+                        AddresseePostalCode = ExpeditionDetails.Unloading?.PostCode?.Replace(TorrestirTexts.GlobalText(2039), string.Empty),
                         AddresseePostalCodeName = string.IsNullOrEmpty(ExpeditionDetails.Unloading?.District) ? ExpeditionDetails.Unloading?.County : ExpeditionDetails.Unloading?.District,
                         AddresseeCountryName = ExpeditionDetails.Unloading?.Country,
                         AddresseePhone = ExpeditionDetails.Unloading?.PhoneNumber,
                         AddresseeEmail = ExpeditionDetails.Unloading?.Email,
 
                         ReceiverName = ExpeditionDetails.Unloading?.Entity?.ToString()?.Substring(0, Math.Min(23, ExpeditionDetails.Unloading?.Entity?.ToString()?.Length ?? 0)),
-                        ReceiverAddress = ExpeditionDetails.Unloading?.Address1 + (string.IsNullOrEmpty(ExpeditionDetails.Unloading?.Address2) ? string.Empty : string.Concat(lib.GlobalText(1859), ExpeditionDetails.Unloading?.Address2)),
-                        ReceiverPostalCode = ExpeditionDetails.Unloading?.PostCode?.Replace(lib.GlobalText(2039), string.Empty),
+                        ReceiverAddress = ExpeditionDetails.Unloading?.Address1 + (string.IsNullOrEmpty(ExpeditionDetails.Unloading?.Address2) ? string.Empty : string.Concat(TorrestirTexts.GlobalText(1859), ExpeditionDetails.Unloading?.Address2)),
+                        ReceiverPostalCode = ExpeditionDetails.Unloading?.PostCode?.Replace(TorrestirTexts.GlobalText(2039), string.Empty),
                         ReceiverPostalCodeName = string.IsNullOrEmpty(ExpeditionDetails.Unloading?.District) ? ExpeditionDetails.Unloading?.County : ExpeditionDetails.Unloading?.District,
                         ReceiverCountryName = ExpeditionDetails.Unloading?.Country,
                         ReceiverPhone = ExpeditionDetails.Unloading?.PhoneNumber,
@@ -265,7 +265,7 @@ namespace CytaRa.Provider.Torrestir
                         _Shipment.AtCUD = ExpeditionDetails.Package.ATDocCodeID;
                     }
 
-                _smartApp.Logger.Info(lib.GlobalText(8942));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(8942));
 
                     var settings = new JsonSerializerSettings
                     {
@@ -276,47 +276,47 @@ namespace CytaRa.Provider.Torrestir
 
                     string endpointShipmentString = JsonConvert.SerializeObject(_Shipment, Formatting.Indented, settings);
 
-                _smartApp.Logger.Info(lib.GlobalText(9072) + HideSecrets(endpointShipmentString, AuthToken.Token));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9072) + HideSecrets(endpointShipmentString, AuthToken.Token));
                     
-                    var headers = new Dictionary<string, string>() { { lib.GlobalText(1002), string.Concat(lib.GlobalText(1029), AuthToken.AuthRoleValue) } };
+                    var headers = new Dictionary<string, string>() { { TorrestirTexts.GlobalText(1002), string.Concat(TorrestirTexts.GlobalText(1029), AuthToken.AuthRoleValue) } };
 
                     string url = tAuth.Url + tAuth.UrlShipment;
-                    string method = lib.GlobalText(695);
-                    string contentType = lib.GlobalText(1127);
+                    string method = TorrestirTexts.GlobalText(695);
+                    string contentType = TorrestirTexts.GlobalText(1127);
                     int timeOut = 300000000;
 
-                _smartApp.Logger.Info(lib.GlobalText(9119));
-                _smartApp.Logger.Info($"{lib.GlobalText(6368)}{url}");
-                _smartApp.Logger.Info($"{lib.GlobalText(6379)}{method}");
-                _smartApp.Logger.Info($"{lib.GlobalText(6396)}{contentType}");
-                _smartApp.Logger.Info(string.Format(lib.GlobalText(6425), timeOut));
-                _smartApp.Logger.Info(lib.GlobalText(9212));
-                _smartApp.Logger.Info($"{lib.GlobalText(9299)}{HideSecrets(JsonConvert.SerializeObject(headers, Formatting.Indented), AuthToken.AuthRoleValue)}");
-                _smartApp.Logger.Info($"{lib.GlobalText(9328)}{HideSecrets(endpointShipmentString, AuthToken.Token)}");
-                _smartApp.Logger.Info(lib.GlobalText(9357));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9119));
+                _smartApp.Logger.Info($"{TorrestirTexts.GlobalText(6368)}{url}");
+                _smartApp.Logger.Info($"{TorrestirTexts.GlobalText(6379)}{method}");
+                _smartApp.Logger.Info($"{TorrestirTexts.GlobalText(6396)}{contentType}");
+                _smartApp.Logger.Info(string.Format(TorrestirTexts.GlobalText(6425), timeOut));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9212));
+                _smartApp.Logger.Info($"{TorrestirTexts.GlobalText(9299)}{HideSecrets(JsonConvert.SerializeObject(headers, Formatting.Indented), AuthToken.AuthRoleValue)}");
+                _smartApp.Logger.Info($"{TorrestirTexts.GlobalText(9328)}{HideSecrets(endpointShipmentString, AuthToken.Token)}");
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9357));
 
                 Stopwatch sw = Stopwatch.StartNew();
                     var isSuccessShipping = HTTPUtility.EXECUTE<ShipmentResponse, ShipmentResponseError>(url, string.Empty, method, endpointShipmentString, headers, out ShipmentResponse shipmentResponse, out ShipmentResponseError shipmentResponseError, out string exception, out string exceptionMessage, contentType, timeOut, SecurityProtocolType.SystemDefault);
                     sw.Stop();
 
-                    _smartApp.Logger.Info(lib.GlobalText(9426));
-                _smartApp.Logger.Info(string.Format(lib.GlobalText(9521), sw.ElapsedMilliseconds));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(9426));
+                _smartApp.Logger.Info(string.Format(TorrestirTexts.GlobalText(9521), sw.ElapsedMilliseconds));
 
-                _smartApp.Logger.Info(lib.GlobalText(9574) + (shipmentResponse != null ? lib.GlobalText(9622) : lib.GlobalText(9611)));
-                _smartApp.Logger.Info(lib.GlobalText(9631) + shipmentResponse?.Message);
-                _smartApp.Logger.Info(lib.GlobalText(9684) + JsonConvert.SerializeObject(shipmentResponse, Formatting.Indented));
-                _smartApp.Logger.Info(lib.GlobalText(9721) + JsonConvert.SerializeObject(shipmentResponseError, Formatting.Indented));
-                _smartApp.Logger.Info(lib.GlobalText(3722) + exception);
-                _smartApp.Logger.Info(lib.GlobalText(3745) + exceptionMessage);
-                    _smartApp.Logger.Info(lib.GlobalText(9768));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9574) + (shipmentResponse != null ? TorrestirTexts.GlobalText(9622) : TorrestirTexts.GlobalText(9611)));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9631) + shipmentResponse?.Message);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9684) + JsonConvert.SerializeObject(shipmentResponse, Formatting.Indented));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(9721) + JsonConvert.SerializeObject(shipmentResponseError, Formatting.Indented));
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(3722) + exception);
+                _smartApp.Logger.Info(TorrestirTexts.GlobalText(3745) + exceptionMessage);
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(9768));
 
 
 
                     var _TransactionID = new TransactionIDClass();
                     _TransactionID.FromString(ExpeditionDetails.Reference);
 
-                    string truCode = shipmentResponse != null ? shipmentResponse.TrackingNumber : string.Empty;
-                    _smartApp.Logger.Info(lib.GlobalText(9871) + (string.IsNullOrEmpty(truCode) ? lib.GlobalText(9944) : truCode));
+                    string trackingCode = shipmentResponse != null ? shipmentResponse.TrackingNumber : string.Empty;
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(9871) + (string.IsNullOrEmpty(trackingCode) ? TorrestirTexts.GlobalText(9944) : trackingCode));
 
                     var provider = _ShipUtility.GetProviderByID((int)ShipType);
                     var printFileType = _ShipUtility.GetProviderPrintFileTypeByID(tAccount.PrintFileTypeID, (int)ShipType);
@@ -324,71 +324,71 @@ namespace CytaRa.Provider.Torrestir
                     expeditionResponse = new ExpeditionResponse()
                     {
                         Success = shipmentResponse != null,
-                        ProviderID = string.IsNullOrEmpty(truCode) ? null : truCode,
-                        TrackingID = string.IsNullOrEmpty(truCode) ? null : provider?.trackingLink?.Replace(lib.GlobalText(1258), truCode),
+                        ProviderID = string.IsNullOrEmpty(trackingCode) ? null : trackingCode,
+                        TrackingID = string.IsNullOrEmpty(trackingCode) ? null : provider?.trackingLink?.Replace(TorrestirTexts.GlobalText(1258), trackingCode),
                         CreatedAt = DateTime.Now,
                         Doc = _TransactionID.TransDocument,
                         DocSerial = _TransactionID.TransSerial,
                         DocNumber = (int)_TransactionID.TransDocNumber,
-                        FileName = string.Format(lib.GlobalText(1291), _TransactionID.TransDocument, _TransactionID.TransSerial, _TransactionID.TransDocNumber, truCode, printFileType?.extension),
+                        FileName = string.Format(TorrestirTexts.GlobalText(1291), _TransactionID.TransDocument, _TransactionID.TransSerial, _TransactionID.TransDocNumber, trackingCode, printFileType?.extension),
                         FileNameExtension = printFileType?.extension,
                         IsBase64 = printFileType?.isBase64 ?? false,
                         FileContent = shipmentResponse?.Labelb64
                     };
 
 
-                    _smartApp.Logger.Info(lib.GlobalText(9965));
-                    _smartApp.Logger.Info(lib.GlobalText(10074) + JsonConvert.SerializeObject(expeditionResponse, Formatting.Indented));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(9965));
+                    _smartApp.Logger.Info(TorrestirTexts.GlobalText(10074) + JsonConvert.SerializeObject(expeditionResponse, Formatting.Indented));
 
                     if (shipmentResponseError != null)
                     {
                         if (shipmentResponseError.ErrorMessage != null)
                         {
-                            _smartApp.Logger.Warn(string.Format(lib.GlobalText(10129), shipmentResponseError.ErrorCode, shipmentResponseError.ErrorMessage));
+                            _smartApp.Logger.Warn(string.Format(TorrestirTexts.GlobalText(10129), shipmentResponseError.ErrorCode, shipmentResponseError.ErrorMessage));
                             expeditionResponse.ReturnMessages.Add(shipmentResponseError.ErrorMessage);
                         }
                         if (shipmentResponseError.Errors != null)
                         {
                             if (shipmentResponseError.Errors?.Count > 0)
                             {
-                                string allErrors = string.Join(lib.GlobalText(10246), shipmentResponseError.Errors.SelectMany(s => s.Value));
-                                _smartApp.Logger.Warn(string.Format(lib.GlobalText(10251), shipmentResponseError.Errors.Count, allErrors));
+                                string allErrors = string.Join(TorrestirTexts.GlobalText(10246), shipmentResponseError.Errors.SelectMany(s => s.Value));
+                                _smartApp.Logger.Warn(string.Format(TorrestirTexts.GlobalText(10251), shipmentResponseError.Errors.Count, allErrors));
                                 expeditionResponse.ReturnMessages.Add(allErrors);
                             }
                         }
                     }
 
-                    if (shipmentResponse != null && !string.IsNullOrEmpty(truCode))
+                    if (shipmentResponse != null && !string.IsNullOrEmpty(trackingCode))
                     {
-                        Manifest(tAuth, _Shipment.CustomerReference, truCode, expeditionResponse);
+                        Manifest(tAuth, _Shipment.CustomerReference, trackingCode, expeditionResponse);
                     }
                 }
                 else
                 {
-                    _smartApp.Logger.Error(lib.GlobalText(10378));
+                    _smartApp.Logger.Error(TorrestirTexts.GlobalText(10378));
                     if (expeditionResponse == null)
                     {
                         expeditionResponse = new ExpeditionResponse
                         {
                             Success = false
                         };
-                        expeditionResponse.ReturnMessages.Add(lib.GlobalText(10544));
+                        expeditionResponse.ReturnMessages.Add(TorrestirTexts.GlobalText(10544));
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                _smartApp.Logger.Error(lib.GlobalText(10627));
-                _smartApp.Logger.Error(lib.GlobalText(10740) + ex.GetType().Name);
-                _smartApp.Logger.Error(lib.GlobalText(10773) + ex.Message);
-                _smartApp.Logger.Error(lib.GlobalText(10812) + ex.StackTrace);
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10627));
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10740) + ex.GetType().Name);
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10773) + ex.Message);
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10812) + ex.StackTrace);
                 if (ex.InnerException != null)
                 {
-                    _smartApp.Logger.Error(lib.GlobalText(10857) + ex.InnerException.GetType().Name);
-                    _smartApp.Logger.Error(lib.GlobalText(10900) + ex.InnerException.Message);
+                    _smartApp.Logger.Error(TorrestirTexts.GlobalText(10857) + ex.InnerException.GetType().Name);
+                    _smartApp.Logger.Error(TorrestirTexts.GlobalText(10900) + ex.InnerException.Message);
                 }
-                _smartApp.Logger.Error(lib.GlobalText(10949));
+                _smartApp.Logger.Error(TorrestirTexts.GlobalText(10949));
                 if (expeditionResponse == null)
                 {
                     expeditionResponse = new ExpeditionResponse()
@@ -396,11 +396,11 @@ namespace CytaRa.Provider.Torrestir
                         Success = false
                     };
                 }
-                expeditionResponse.ReturnMessages.Add(lib.GlobalText(11070) + ex.Message);
+                expeditionResponse.ReturnMessages.Add(TorrestirTexts.GlobalText(11070) + ex.Message);
             }
 
-            _smartApp.Logger.Info(lib.GlobalText(11111));
-            _smartApp.Logger.Info(string.Format(lib.GlobalText(11212), expeditionResponse?.Success, expeditionResponse?.ReturnMessages?.Count > 0 ? string.Join(lib.GlobalText(3826), expeditionResponse.ReturnMessages) : lib.GlobalText(11297)));
+            _smartApp.Logger.Info(TorrestirTexts.GlobalText(11111));
+            _smartApp.Logger.Info(string.Format(TorrestirTexts.GlobalText(11212), expeditionResponse?.Success, expeditionResponse?.ReturnMessages?.Count > 0 ? string.Join(TorrestirTexts.GlobalText(3826), expeditionResponse.ReturnMessages) : TorrestirTexts.GlobalText(11297)));
             return expeditionResponse;
         }
 
@@ -425,7 +425,7 @@ namespace CytaRa.Provider.Torrestir
                     var printFileType = list.Where(w => w.id == tAccount.PrintFileTypeID).FirstOrDefault();
                     if (printFileType != null)
                     {
-                        if (printFileType.extension.ToLower() == lib.GlobalText(1401))
+                        if (printFileType.extension.ToLower() == TorrestirTexts.GlobalText(1401))
                         {
                             success = new RawPrinter(_smartApp).Print(printer.DeviceLDNName, fileName);
                         }
@@ -438,9 +438,9 @@ namespace CytaRa.Provider.Torrestir
             }
             catch (Exception ex)
             {
-                string message = lib.GlobalText(11306) + ex.Message + lib.GlobalText(869) +
+                string message = TorrestirTexts.GlobalText(11306) + ex.Message + TorrestirTexts.GlobalText(869) +
                                  (ex.InnerException != null ? ex.InnerException.Message : string.Empty) +
-                                 lib.GlobalText(906) + ex.StackTrace + lib.GlobalText(935);
+                                 TorrestirTexts.GlobalText(906) + ex.StackTrace + TorrestirTexts.GlobalText(935);
                 _smartApp.Logger.Error(ex);
             }
 
@@ -462,7 +462,7 @@ namespace CytaRa.Provider.Torrestir
 
         public async Task<object> TestConnectionV2()
         {
-            var shipAuth = ((TorrestirAuthentication)Authentication);
+            var shipAuth = (TorrestirAuthentication)Authentication;
 
             bool IsAuthenticated = await GetMeASessionToken(shipAuth.Account, shipAuth.User, shipAuth.Password, shipAuth.Url + shipAuth.UrlAuth);
 

@@ -5,7 +5,7 @@ namespace CytaRa.Provider.Torrestir
     /// <summary>
     /// String table of the Torrestir controller: the texts it logs and the constant parts of its requests, by position in the table.
     /// </summary>
-    internal static class lib
+    internal static class TorrestirTexts
     {
         private static readonly Dictionary<int, string> _texts = new Dictionary<int, string>
         {
