@@ -155,7 +155,7 @@ namespace CytaRa.Models
 
         public void UpdateSSCC(Label label)
         {
-            int result = _Update_UX_SD_Ship_SSCC(label);
+            _Update_UX_SD_Ship_SSCC(label);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace CytaRa.Models
         /// <param name="lineItemID">Line item ID.</param>
         public void DeleteSSCC(string transDocument, string transSerial, double transDocNumber, double lineItemID)
         {
-            int recordsAffected = _Delete_UX_SD_Ship_SSCC(transDocument, transSerial, transDocNumber, lineItemID);
+            _Delete_UX_SD_Ship_SSCC(transDocument, transSerial, transDocNumber, lineItemID);
         }
 
         /// <summary>
@@ -244,11 +244,9 @@ namespace CytaRa.Models
         /// <returns>True if it only contains digits, false otherwise</returns>
         private bool _ValidateCompanyPrefix(String companyPrefix)
         {
-            String data = companyPrefix;
-
-            for (var i = 0; i < data.Length; i++)
+            for (var i = 0; i < companyPrefix.Length; i++)
             {
-                if (Char.IsDigit(data[i]) == false) return false;
+                if (Char.IsDigit(companyPrefix[i]) == false) return false;
             }
             return true;
         }
@@ -400,7 +398,7 @@ namespace CytaRa.Models
 
             if (nextSerial > nonSyncedSerial)
             {
-                int result = Update_UX_SD_Ship_SSCC_SerialNumber(companyPrefix, nextSerial);
+                Update_UX_SD_Ship_SSCC_SerialNumber(companyPrefix, nextSerial);
             }
             return Math.Max(nextSerial, nonSyncedSerial) + 1;
         }
@@ -496,7 +494,7 @@ namespace CytaRa.Models
         /// <returns>Number of records affected</returns>
         private int _Update_UX_SD_Ship_SSCC(Label label)
         {
-            int serialc = 0;
+            int recordsAffected = 0;
             var SQLFormatter = _smartApp.Engine.DataManager.MainProvider.SQLFormatter;
             using (DatabaseConnection dbContext = new DatabaseConnection(_smartApp._connectionString))
             {
@@ -568,7 +566,7 @@ namespace CytaRa.Models
                                                   AND Guid = " + SQLFormatter.SQLValue(S50cData22.SqlDataTypes.String, label.Guid) + @" 
                                                 ";
 
-                                serialc = objCmd.ExecuteNonQuery();
+                                recordsAffected = objCmd.ExecuteNonQuery();
                             }
                             else
                             {
@@ -635,12 +633,12 @@ namespace CytaRa.Models
                                                    , GETDATE()
                                                          )";
 
-                                serialc = objCmd.ExecuteNonQuery();
+                                recordsAffected = objCmd.ExecuteNonQuery();
                             }
 
-                            if (serialc >= 1 && lastSerialNumber > 0)
+                            if (recordsAffected >= 1 && lastSerialNumber > 0)
                             {
-                                serialc = Update_UX_SD_Ship_SSCC_SerialNumber(label.CompanyPrefix, lastSerialNumber);
+                                recordsAffected = Update_UX_SD_Ship_SSCC_SerialNumber(label.CompanyPrefix, lastSerialNumber);
                             }
 
                             dbTransaction.Commit();
@@ -659,7 +657,7 @@ namespace CytaRa.Models
                 }
             }
 
-            return serialc;
+            return recordsAffected;
         }
         #endregion
 
