@@ -157,11 +157,11 @@ namespace CytaRa.Models.Viadireta
 
     public class ViaDiretaAccount : ICarrierAccount
     {
-        private int _protocolID;
+        private int _carrierID;
 
         private int _workstationID;
 
-        private int _printerID;
+        private int _hardwareID;
 
         private int _paperID;
 
@@ -171,12 +171,12 @@ namespace CytaRa.Models.Viadireta
         {
             get
             {
-                return _protocolID;
+                return _carrierID;
             }
 
             set
             {
-                _protocolID = value;
+                _carrierID = value;
             }
         }
 
@@ -197,12 +197,12 @@ namespace CytaRa.Models.Viadireta
         {
             get
             {
-                return _printerID;
+                return _hardwareID;
             }
 
             set
             {
-                _printerID = value;
+                _hardwareID = value;
             }
         }
 

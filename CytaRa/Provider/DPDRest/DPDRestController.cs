@@ -294,7 +294,7 @@ namespace CytaRa.Provider.DPDRest
                     {
                         Success = shipmentResponse != null && shipmentResponse.StatusCode == 200,
                         ProviderID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? trackingCode : null,
-                        TrackingID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? shipProvider.trackingLink.Replace("@@TrackingCode@@", trackingCode) : null,
+                        TrackingID = shipmentResponse == null ? null : shipmentResponse.StatusCode == 200 ? shipProvider.trackingLink.Replace(ShipConstant.INFO_TRACKING, trackingCode) : null,
                         CreatedAt = DateTime.Now,
                         Doc = transactionID.TransDocument,
                         DocSerial = transactionID.TransSerial,
@@ -363,7 +363,6 @@ namespace CytaRa.Provider.DPDRest
             }
             catch (Exception ex)
             {
-                string logMessage = $"{"Erro >> Message: "}{ex.Message} >> InnerException: {(ex.InnerException != null ? ex.InnerException.Message : string.Empty)} >> StackTrace: {ex.StackTrace}";
                 _smartApp.Logger.Error(ex);
             }
             return result;
@@ -388,7 +387,7 @@ namespace CytaRa.Provider.DPDRest
 
         public async Task<object> TestConnectionV2()
         {
-            bool authenticationResult = await AuthenticateDPD(((DPDRestAuthentication)Authentication).Username
+            await AuthenticateDPD(((DPDRestAuthentication)Authentication).Username
                                                     , ((DPDRestAuthentication)Authentication).Password
                                                     , ((DPDRestAuthentication)Authentication).ClientID
                                                     , ((DPDRestAuthentication)Authentication).ClientSecret

@@ -92,12 +92,12 @@ namespace CytaRa.Provider.UPS
                 };
 
                 UPSAuthResponse response;
-                string CustomERRORMESSAGE, JSONERRORRESULT;
+                string responseText, errorMessage;
 
-                HTTPUtility.EXECUTE(endpoint, "", "POST", "grant_type=" + grant_type, additionalheaders, out response, out CustomERRORMESSAGE, out JSONERRORRESULT, "application/x-www-form-urlencoded");
+                HTTPUtility.EXECUTE(endpoint, "", "POST", "grant_type=" + grant_type, additionalheaders, out response, out responseText, out errorMessage, "application/x-www-form-urlencoded");
 
                 UPSAuthToken = response;
-                AuthMessage = JSONERRORRESULT;
+                AuthMessage = errorMessage;
 
                 authToken = (UPSAuthToken != null) && (UPSAuthToken.TokenType.ToLower() == "bearer") && (!string.IsNullOrEmpty(UPSAuthToken.AccessToken));
             }
@@ -280,10 +280,10 @@ namespace CytaRa.Provider.UPS
 
                     ShipmentResponseModel shipmentResponse;
                     ShipmentResponseError shipmentResponseError;
-                    string CustomERRORMESSAGE, JSONERRORRESULT;
+                    string exception, exceptionMessage;
 
 
-                    HTTPUtility.EXECUTE(authentication.EndpointShipment + authentication.EndpointShipmentRequest, "", "POST", jsonShipRequest, additionalheaders, out shipmentResponse, out shipmentResponseError, out CustomERRORMESSAGE, out JSONERRORRESULT);
+                    HTTPUtility.EXECUTE(authentication.EndpointShipment + authentication.EndpointShipmentRequest, "", "POST", jsonShipRequest, additionalheaders, out shipmentResponse, out shipmentResponseError, out exception, out exceptionMessage);
 
 
                     TransactionID trans = new TransactionIDClass();

@@ -157,15 +157,13 @@ namespace CytaRa.Provider.Vasp {
                         }
                     }, Newtonsoft.Json.Formatting.Indented, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore, ContractResolver = new IgnoreDateTimePropertiesResolver() });
 
-                    string body = json;
-
                     Dictionary<string, string> headers = new Dictionary<string, string>();
                     headers.Add("Authorization", "Bearer " + VaspAuthToken.access_token);
 
-                    SmartFramework.Sage50c.Utilities.HTTPUtility.EXECUTE(oAuthentication.EndpointShipment, "", "POST", body, headers, out ShipmentResponse vasResponse, out string Payload, out string Response, "application/json", 30000, SecurityProtocolType.SystemDefault);
+                    SmartFramework.Sage50c.Utilities.HTTPUtility.EXECUTE(oAuthentication.EndpointShipment, "", "POST", json, headers, out ShipmentResponse vasResponse, out string Payload, out string Response, "application/json", 30000, SecurityProtocolType.SystemDefault);
 
                     TransactionID transactionID = new TransactionIDClass();
-                    object retObject = transactionID.FromString(ExpeditionDetails.Reference);
+                    transactionID.FromString(ExpeditionDetails.Reference);
 
                     SmartFramework.Sage50c.EF.UX_SD_Ship_Provider provider = shipUtility.GetProviderByID((int)ShipType);
                     SmartFramework.Sage50c.EF.UX_SD_Ship_Provider_PrintFileType printType = shipUtility.GetProviderPrintFileTypeByID(oAccount.PrintFileTypeID, (int)ShipType);
@@ -205,7 +203,7 @@ namespace CytaRa.Provider.Vasp {
 
         public ExpeditionResponse OnIssue(ExpeditionResponse expeditionResponse) {
             if (!string.IsNullOrEmpty(expeditionResponse?.URL)) {
-                Process processStarted = Process.Start(expeditionResponse.URL);
+                Process.Start(expeditionResponse.URL);
             }
             
             return expeditionResponse;

@@ -80,14 +80,14 @@ namespace CytaRa.Provider.ViaDireta
                     null,
                     out ViaDiretaAuthResponse response,
                     out string responseout,
-                    out string http_meta,
+                    out string errorMessage,
                     "application/x-www-form-urlencoded",
                     30000,
                     SecurityProtocol
                     );
 
                 ViadiretaAuthToken = response;
-                AuthMessage = http_meta;
+                AuthMessage = errorMessage;
 
                 result = ViadiretaAuthToken != null && ViadiretaAuthToken.token_type.ToLower() == "bearer" && !string.IsNullOrEmpty(ViadiretaAuthToken.access_token);
 
@@ -133,7 +133,7 @@ namespace CytaRa.Provider.ViaDireta
                 {
 
 
-                    string referencia = ((new string(string.Format("{0:D7}", new Random().Next(0, 999999999)).Take(26).ToArray())));
+                    string referencia = new string(string.Format("{0:D7}", new Random().Next(0, 999999999)).Take(26).ToArray());
                     var viadiretaCreateShipment = new ViaDiretaCreateShipment
                     {
                         NumConta = auth.Account,
@@ -175,7 +175,7 @@ namespace CytaRa.Provider.ViaDireta
                         httpHeaders,
                         out _,
                         out string responseout,
-                        out string http_meta,
+                        out string errorMessage,
                         "application/json",
                         30000,
                         System.Net.SecurityProtocolType.SystemDefault
@@ -186,7 +186,7 @@ namespace CytaRa.Provider.ViaDireta
                     string fileContent = string.Empty;
 
 
-                    if (string.IsNullOrEmpty(http_meta))
+                    if (string.IsNullOrEmpty(errorMessage))
                     {
                         string responseoutDetails = null, http_metaDetails = null, errorDetails = null;
                         result = HTTPUtility.GET(auth.EndpointShipment, "get/Detalhe/" + referencia + "/C/" + auth.Account,
@@ -252,9 +252,9 @@ namespace CytaRa.Provider.ViaDireta
                     };
 
 
-                    if (!string.IsNullOrEmpty(http_meta))
+                    if (!string.IsNullOrEmpty(errorMessage))
                     {
-                        expeditionResponse.ReturnMessages.Add(track != null ? track.Estado : http_meta);
+                        expeditionResponse.ReturnMessages.Add(track != null ? track.Estado : errorMessage);
                     }
 
                     if (track != null)
@@ -284,7 +284,7 @@ namespace CytaRa.Provider.ViaDireta
         {
             if (!string.IsNullOrEmpty(expeditionResponse?.URL))
             {
-                System.Diagnostics.Process ps = System.Diagnostics.Process.Start(expeditionResponse.URL);
+                System.Diagnostics.Process.Start(expeditionResponse.URL);
             }
             return expeditionResponse;
         }
