@@ -126,9 +126,9 @@ namespace CytaRa.Provider.CTT
                     }
                 };
 
-                BasicHttpBinding customBinding = new BasicHttpBinding { MaxReceivedMessageSize = 20000000 /* 20 mb*/ };
+                BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = 20000000 /* 20 mb*/ };
                 EndpointAddress ep = new EndpointAddress(authentication.EndpointShipment);
-                CTTShipmentProviderWSClient service = new CTTShipmentProviderWSClient(customBinding, ep);
+                CTTShipmentProviderWSClient service = new CTTShipmentProviderWSClient(binding, ep);
 
                 if ((smartApp?.Debug ?? false))
                     smartApp.Logger.Debug("Request:" + JsonConvert.SerializeObject(input.DeliveryNote));

@@ -309,10 +309,10 @@ namespace CytaRa.Provider.ViaDireta
 
                 if (fileTypeList != null)
                 {
-                    var fileExtension = fileTypeList.Where(o => o.id == account.PrintFileTypeID).FirstOrDefault();
-                    if (fileExtension != null)
+                    var printFileType = fileTypeList.Where(o => o.id == account.PrintFileTypeID).FirstOrDefault();
+                    if (printFileType != null)
                     {
-                        switch (fileExtension.extension.ToLower())
+                        switch (printFileType.extension.ToLower())
                         {
                             case "epl":
                                 var rawPrinter = new RawPrinter(_app);
