@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using CustomDataGridView.Lib.Models;
 using CytaRa.Models.Wizard;
 
-namespace CytaRa.Forms.Shipment.Forms
+namespace CytaRa.Sage50c.Forms.Shipment
 {
     /// <summary>The lines of a document of the shipment wizard, read-only.</summary>
     public class FormDocumentDetails : Form

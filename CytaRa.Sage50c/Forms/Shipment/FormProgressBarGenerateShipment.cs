@@ -4,10 +4,9 @@ using System.Threading;
 using System.Windows.Forms;
 using CytaRa.Interfaces;
 using CytaRa.Models.Wizard;
-using CytaRa.Sage50c;
 using CytaRa.Sage50c.Forms.Shipment.UserControls;
 
-namespace CytaRa.Forms.Shipment.Forms
+namespace CytaRa.Sage50c.Forms.Shipment
 {
     /// <summary>Issues the consignees' shipments (UserControlProgressBarGenerateShipment) once shown, and closes when that is done.</summary>
     public class FormProgressBarGenerateShipment : Form

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using SmartFramework.Core.Models;
 using SmartFramework.Sage50c.Interfaces;
 using SmartFramework.Sage50c.Utilities;
-using CytaRa.Forms.Shipment.Forms;
 using CytaRa.Helpers;
 using CytaRa.Interfaces;
 using CytaRa.Models;
