@@ -47,7 +47,7 @@ namespace CytaRa.Sage50c.Forms.Settings
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Configurações";
-            this.Load += new System.EventHandler(this.FormSettingsDD_Load);
+            this.Load += new System.EventHandler(this.FormSettingsSSCC_Load);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             this.ResumeLayout(false);
         }

@@ -73,8 +73,7 @@ namespace CytaRa.Sage50c.Forms.Settings
 
         public bool Validate(S50cBL22.ExtendedEventResult result)
         {
-            var error = ssccSettings1.ValidateSettings();
-            return error;
+            return ssccSettings1.ValidateSettings();
         }
 
         public void Save()
@@ -91,7 +90,7 @@ namespace CytaRa.Sage50c.Forms.Settings
             this.Close();
         }
 
-        private void FormSettingsDD_Load(object sender, EventArgs e)
+        private void FormSettingsSSCC_Load(object sender, EventArgs e)
         {
             ssccSettings1.SmartApp = SmartApp;
             ssccSettings1.App = App;

@@ -383,7 +383,7 @@ namespace CytaRa.Sage50c.Forms.Settings
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Configurações";
-            this.Load += new System.EventHandler(this.FormSettingsDD_Load);
+            this.Load += new System.EventHandler(this.FormSettingsShipment_Load);
             this.GbGeneral.ResumeLayout(false);
             this.GbGeneral.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();

@@ -318,18 +318,18 @@ namespace CytaRa.Sage50c.Forms.Settings
 
             if (!string.IsNullOrEmpty(newName))
             {
-                var provider = new Profile<object>
+                var profile = new Profile<object>
                 {
                     Name = newName
                 };
 
-                ProfileList.Add(provider);
+                ProfileList.Add(profile);
 
                 LoadProfiles();
 
                 GbProvider.Controls.Clear();
 
-                CbProfile.SelectedItem = provider;
+                CbProfile.SelectedItem = profile;
                 CbProvider1.SelectedItem = null;
 
                 LoadProfileProvider();
@@ -346,7 +346,7 @@ namespace CytaRa.Sage50c.Forms.Settings
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FormSettingsDD_Load(object sender, EventArgs e)
+        private void FormSettingsShipment_Load(object sender, EventArgs e)
         {
             //Load settings
             cbActive.Checked = App.Settings.Shipment.PluginActive;
@@ -381,16 +381,16 @@ namespace CytaRa.Sage50c.Forms.Settings
                     }
                 });
 
-            var StatusSelections = new ListSelectionWrapper<ComboboxItem>(documentList, nameof(ComboboxItem.Text));
+            var selections = new ListSelectionWrapper<ComboboxItem>(documentList, nameof(ComboboxItem.Text));
 
-            cbDocuments.DataSource = StatusSelections;
+            cbDocuments.DataSource = selections;
             cbDocuments.DisplayMemberSingleItem = "Name";
             cbDocuments.DisplayMember = "NameConcatenated";
             cbDocuments.ValueMember = "Selected";
 
             documentListSelected.ForEach(fe =>
             {
-                StatusSelections
+                selections
                     .FindObjectWithItem(fe)
                     .Selected = true;
             });
@@ -415,16 +415,16 @@ namespace CytaRa.Sage50c.Forms.Settings
                     }
                 });
 
-            StatusSelections = new ListSelectionWrapper<ComboboxItem>(seriesList, nameof(ComboboxItem.Text));
+            selections = new ListSelectionWrapper<ComboboxItem>(seriesList, nameof(ComboboxItem.Text));
 
-            cbSeries.DataSource = StatusSelections;
+            cbSeries.DataSource = selections;
             cbSeries.DisplayMemberSingleItem = "Name";
             cbSeries.DisplayMember = "NameConcatenated";
             cbSeries.ValueMember = "Selected";
 
             seriesListSelected.ForEach(fe =>
             {
-                StatusSelections
+                selections
                     .FindObjectWithItem(fe)
                     .Selected = true;
             });

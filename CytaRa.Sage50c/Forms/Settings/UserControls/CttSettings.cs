@@ -63,7 +63,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             var workstationList = new WorkstationUtility(SmartApp).GetListOfWorkstations();
             var printerList = printUtility.GetListOfPrinters();
             var productList = new ShipUtility(SmartApp).GetListOfProviderProducts((int)ShipType).Select(s => new { ProductID = s.id, Description = s.code }).ToList();
-            var productTypeList = new ShipUtility(SmartApp).GetListOfProviderPrintFileType((int)ShipType).Select(s => new { PrintFileTypeID = s.id, Description = s.desig }).ToList();
+            var printFileTypeList = new ShipUtility(SmartApp).GetListOfProviderPrintFileType((int)ShipType).Select(s => new { PrintFileTypeID = s.id, Description = s.desig }).ToList();
 
             DataGridAccounts.ColumnList = new List<DataGridViewSDColumn>()
             {
@@ -101,7 +101,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 new DataGridViewSDColumn
                 {
                 Name = fieldPrintFileTypeID, HeaderText = Global.FileTypePrint,  TypeColumn = TypeColumn.Combo,
-                DataTable = productTypeList.ToDataTable(), DefaultValue = productTypeList.FirstOrDefault()?.PrintFileTypeID,
+                DataTable = printFileTypeList.ToDataTable(), DefaultValue = printFileTypeList.FirstOrDefault()?.PrintFileTypeID,
                 ValueMember = fieldPrintFileTypeID, DisplayMember = fieldDescription
                 },
                 new DataGridViewSDColumn
@@ -140,10 +140,10 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             DataGridAuthentication.EndEdit();
             foreach (DataGridViewRow row in DataGridAuthentication.Rows)
             {
-                var filter = (CTTAuthentication)row.DataBoundItem;
-                if (!string.IsNullOrEmpty(filter.AuthenticationID) && !string.IsNullOrEmpty(filter.UserID))
+                var authentication = (CTTAuthentication)row.DataBoundItem;
+                if (!string.IsNullOrEmpty(authentication.AuthenticationID) && !string.IsNullOrEmpty(authentication.UserID))
                 {
-                    AuthenticationList.Add(filter);
+                    AuthenticationList.Add(authentication);
                 }
             }
 
@@ -181,13 +181,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         {
             CTTCarrierSettings carrierSettings = null;
 
-            if (string.IsNullOrEmpty(settings?.ToString()))
+            if (string.IsNullOrEmpty(settings))
             {
                 carrierSettings = new CTTCarrierSettings();
             }
             else
             {
-                carrierSettings = JsonConvert.DeserializeObject<CTTCarrierSettings>(settings?.ToString());
+                carrierSettings = JsonConvert.DeserializeObject<CTTCarrierSettings>(settings);
             }
 
             LoadSettingsInternal(carrierSettings);

@@ -150,34 +150,34 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
         public override void LoadSettings(string settings)
         {
-            DHLCarrierSettings psSettings = null;
+            DHLCarrierSettings carrierSettings = null;
 
             if (string.IsNullOrEmpty(settings))
             {
-                psSettings = new DHLCarrierSettings();
+                carrierSettings = new DHLCarrierSettings();
             }
             else
             {
-                psSettings = JsonConvert.DeserializeObject<DHLCarrierSettings>(settings);
+                carrierSettings = JsonConvert.DeserializeObject<DHLCarrierSettings>(settings);
             }
 
-            LoadSettingsInternal(psSettings);
+            LoadSettingsInternal(carrierSettings);
         }
 
         public override void LoadSettings(object settings)
         {
-            DHLCarrierSettings psSettings = null;
+            DHLCarrierSettings carrierSettings = null;
 
             if (string.IsNullOrEmpty(settings?.ToString()))
             {
-                psSettings = new DHLCarrierSettings();
+                carrierSettings = new DHLCarrierSettings();
             }
             else
             {
-                psSettings = (DHLCarrierSettings)settings;
+                carrierSettings = (DHLCarrierSettings)settings;
             }
 
-            LoadSettingsInternal(psSettings);
+            LoadSettingsInternal(carrierSettings);
         }
 
         public override object Save()

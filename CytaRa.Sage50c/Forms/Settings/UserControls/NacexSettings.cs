@@ -83,13 +83,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         public override void LoadSettings(string settings)
         {
             NacexCarrierSettings loadedSettings = null;
-            if (string.IsNullOrEmpty(settings?.ToString()))
+            if (string.IsNullOrEmpty(settings))
             {
                 loadedSettings = new NacexCarrierSettings();
             }
             else
             {
-                loadedSettings = Newtonsoft.Json.JsonConvert.DeserializeObject<NacexCarrierSettings>(settings?.ToString());
+                loadedSettings = Newtonsoft.Json.JsonConvert.DeserializeObject<NacexCarrierSettings>(settings);
             }
 
             LoadSettingsInternal(loadedSettings);

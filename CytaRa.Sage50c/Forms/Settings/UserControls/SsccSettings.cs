@@ -57,23 +57,23 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             customerSelectionSettingsUserControl1.LoadData();
             itemSelectionSettingsUserControl1.LoadData();
 
-            var paymentList = new List<ComboboxItem>();
-            var paymentListSelected = new List<ComboboxItem>();
+            var documentList = new List<ComboboxItem>();
+            var documentListSelected = new List<ComboboxItem>();
             DocumentHelper documentHelper = new DocumentHelper(SmartApp);
             documentHelper.GetListOfDocuments(new List<long>() { 1 }).ForEach(fe =>
             {
-                ComboboxItem i = new ComboboxItem { Text = fe.Text, Value = fe.Value };
-                paymentList.Add(i);
+                ComboboxItem item = new ComboboxItem { Text = fe.Text, Value = fe.Value };
+                documentList.Add(item);
                 if (App.Settings.Sscc.Authentications.TransDocs.Any(x => x == fe.Value.ToString()))
                 {
-                    paymentListSelected.Add(i);
+                    documentListSelected.Add(item);
                 }
             });
-            var StatusSelections = new ListSelectionWrapper<ComboboxItem>(paymentList, fieldDisplayMember);
-            InitializeCheckBoxComboBox(ComboBoxTransDoc, StatusSelections);
-            paymentListSelected.ForEach(fe =>
+            var selections = new ListSelectionWrapper<ComboboxItem>(documentList, fieldDisplayMember);
+            InitializeCheckBoxComboBox(ComboBoxTransDoc, selections);
+            documentListSelected.ForEach(fe =>
             {
-                StatusSelections.FindObjectWithItem(fe).Selected = true;
+                selections.FindObjectWithItem(fe).Selected = true;
             });
 
             LoadAuthentication();
@@ -254,8 +254,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
         private void CbActive_CheckedChanged(object sender, EventArgs e)
         {
-            bool isChecked = cbActive.Checked;
-            PBody.Enabled = isChecked;
+            PBody.Enabled = cbActive.Checked;
         }
 
         private async void tbSSCC_Leave(object sender, EventArgs e)
@@ -270,9 +269,9 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         {
             try
             {
-                var nextSCCC = App.SmartSscc.GenerateSSCC(tbSSCC.Text, (int)NudSSCCNumber.Value);
-                if (!string.IsNullOrEmpty(nextSCCC))
-                    tbSSCCNext.Text = nextSCCC;
+                var nextSscc = App.SmartSscc.GenerateSSCC(tbSSCC.Text, (int)NudSSCCNumber.Value);
+                if (!string.IsNullOrEmpty(nextSscc))
+                    tbSSCCNext.Text = nextSscc;
             }
             catch (Exception ex)
             {

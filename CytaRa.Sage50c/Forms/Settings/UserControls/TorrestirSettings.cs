@@ -87,8 +87,8 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 int.TryParse(cells["Account"].Value?.ToString(), out int account);
                 bool.TryParse(cells["Sandbox"].Value?.ToString(), out bool sandbox);
 
-                var tp = new TorrestirController(SmartApp) { ShipType = ShipType };
-                tp.Authentication = new TorrestirAuthentication()
+                var controller = new TorrestirController(SmartApp) { ShipType = ShipType };
+                controller.Authentication = new TorrestirAuthentication()
                 {
                     Account = account,
                     User = username,
@@ -98,7 +98,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
                 string response = string.Empty;
 
-                var ret = await tp.TestConnectionV2();
+                var ret = await controller.TestConnectionV2();
 
                 if (ret != null)
                 {
@@ -224,11 +224,11 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
             foreach (System.Windows.Forms.DataGridViewRow row in DataGridAuthentication.Rows)
             {
-                var auths = (TorrestirAuthentication)row.DataBoundItem;
+                var authentication = (TorrestirAuthentication)row.DataBoundItem;
 
-                if (!string.IsNullOrEmpty(auths.User) && !string.IsNullOrEmpty(auths.Password) && auths.Account != 0)
+                if (!string.IsNullOrEmpty(authentication.User) && !string.IsNullOrEmpty(authentication.Password) && authentication.Account != 0)
                 {
-                    authentications.Add(auths);
+                    authentications.Add(authentication);
                 }
             }
 
@@ -266,38 +266,38 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
         public override void LoadSettings(string settings)
         {
-            TorrestirCarrierSettings saveSettings = null;
+            TorrestirCarrierSettings carrierSettings = null;
 
-            if (string.IsNullOrEmpty(settings?.ToString()))
+            if (string.IsNullOrEmpty(settings))
             {
-                saveSettings = new TorrestirCarrierSettings();
+                carrierSettings = new TorrestirCarrierSettings();
             }
             else
             {
-                saveSettings = JsonConvert.DeserializeObject<TorrestirCarrierSettings>(settings.ToString());
+                carrierSettings = JsonConvert.DeserializeObject<TorrestirCarrierSettings>(settings);
             }
-            LoadSettingsInternal(saveSettings);
+            LoadSettingsInternal(carrierSettings);
         }
 
         public override void LoadSettings(object settings)
         {
-            TorrestirCarrierSettings saveSettings = null;
+            TorrestirCarrierSettings carrierSettings = null;
 
             if (string.IsNullOrEmpty(settings?.ToString()))
             {
-                saveSettings = new TorrestirCarrierSettings();
+                carrierSettings = new TorrestirCarrierSettings();
             }
             else
             {
-                saveSettings = (TorrestirCarrierSettings)settings;
+                carrierSettings = (TorrestirCarrierSettings)settings;
             }
 
-            if (saveSettings.Authentications.Count == 0)
+            if (carrierSettings.Authentications.Count == 0)
             {
-                saveSettings.Authentications.Add(new TorrestirAuthentication());
+                carrierSettings.Authentications.Add(new TorrestirAuthentication());
             }
 
-            LoadSettingsInternal(saveSettings);
+            LoadSettingsInternal(carrierSettings);
         }
     }
 }

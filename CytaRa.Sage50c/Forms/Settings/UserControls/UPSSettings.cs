@@ -83,13 +83,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         public override void LoadSettings(string settings)
         {
             UPSCarrierSettings loadedSettings = null;
-            if (string.IsNullOrEmpty(settings?.ToString()))
+            if (string.IsNullOrEmpty(settings))
             {
                 loadedSettings = new UPSCarrierSettings();
             }
             else
             {
-                loadedSettings = Newtonsoft.Json.JsonConvert.DeserializeObject<UPSCarrierSettings>(settings?.ToString());
+                loadedSettings = Newtonsoft.Json.JsonConvert.DeserializeObject<UPSCarrierSettings>(settings);
             }
 
             LoadSettingsInternal(loadedSettings);

@@ -61,14 +61,14 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             bool existsColumn = DataGridAuthentication.Columns.Cast<DataGridViewColumn>().Any(a => a.Name == _testButtonColumnName);
             if (!existsColumn)
             {
-                DataGridViewButtonColumn markSent = new DataGridViewButtonColumn
+                DataGridViewButtonColumn testButton = new DataGridViewButtonColumn
                 {
                     Name = _testButtonColumnName,
                     Text = _testButtonColumnName,
                     HeaderText = string.Empty,
                     UseColumnTextForButtonValue = true,
                 };
-                DataGridAuthentication.Columns.Add(markSent);
+                DataGridAuthentication.Columns.Add(testButton);
 
                 DataGridAuthentication.CellContentClick += DataGridAuthentication_CellContentClick;
             }
@@ -176,13 +176,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         public override void LoadSettings(string settings)
         {
             VaspCarrierSettings carrierSettings = null;
-            if (string.IsNullOrEmpty(settings?.ToString()))
+            if (string.IsNullOrEmpty(settings))
             {
                 carrierSettings = new VaspCarrierSettings();
             }
             else
             {
-                carrierSettings = JsonConvert.DeserializeObject<VaspCarrierSettings>(settings?.ToString());
+                carrierSettings = JsonConvert.DeserializeObject<VaspCarrierSettings>(settings);
             }
 
             LoadSettingsInternal(carrierSettings);
@@ -210,12 +210,12 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
             DataGridAuthentication.EndEdit();
 
-            foreach (DataGridViewRow item in DataGridAuthentication.Rows)
+            foreach (DataGridViewRow row in DataGridAuthentication.Rows)
             {
-                var obj = (VaspAuthentication)item.DataBoundItem;
-                if (!string.IsNullOrEmpty(obj.Username) && !string.IsNullOrEmpty(obj.Password))
+                var authentication = (VaspAuthentication)row.DataBoundItem;
+                if (!string.IsNullOrEmpty(authentication.Username) && !string.IsNullOrEmpty(authentication.Password))
                 {
-                    AuthenticationList.Add(obj);
+                    AuthenticationList.Add(authentication);
                 }
             }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using SmartFramework.Core.Extensions;
 using SmartFramework.Sage50c;
@@ -57,14 +56,14 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
             if (!this.DataGridAuthentication.Columns.Cast<DataGridViewColumn>().Any(a => a.Name == _testButtonColumnName))
             {
-                DataGridViewButtonColumn _testBtn = new DataGridViewButtonColumn
+                DataGridViewButtonColumn testButton = new DataGridViewButtonColumn
                 {
                     Name = _testButtonColumnName,
                     Text = _testButtonColumnName,
                     HeaderText = string.Empty,
                     UseColumnTextForButtonValue = true
                 };
-                this.DataGridAuthentication.Columns.Add(_testBtn);
+                this.DataGridAuthentication.Columns.Add(testButton);
                 this.DataGridAuthentication.CellContentClick += DataGridAuthentication_CellContentClick;
             }
         }
@@ -154,13 +153,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
         public override void LoadSettings(string settings)
         {
             ViaDiretaCarrierSettings carrierSettings = null;
-            if (string.IsNullOrEmpty(settings?.ToString()))
+            if (string.IsNullOrEmpty(settings))
             {
                 carrierSettings = new ViaDiretaCarrierSettings();
             }
             else
             {
-                carrierSettings = JsonConvert.DeserializeObject<ViaDiretaCarrierSettings>(settings?.ToString());
+                carrierSettings = JsonConvert.DeserializeObject<ViaDiretaCarrierSettings>(settings);
             }
             LoadSettingsInternal(carrierSettings);
         }
@@ -184,9 +183,9 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             var AccountList = new List<ViaDiretaAccount>();
 
             DataGridAuthentication.EndEdit();
-            foreach (DataGridViewRow dg in DataGridAuthentication.Rows)
+            foreach (DataGridViewRow row in DataGridAuthentication.Rows)
             {
-                var auth = (ViaDiretaAuthentication)dg.DataBoundItem;
+                var auth = (ViaDiretaAuthentication)row.DataBoundItem;
                 if (!string.IsNullOrEmpty(auth.Username) && !string.IsNullOrEmpty(auth.Password))
                 {
                     authList.Add(auth);
@@ -235,7 +234,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             {
                 string username = DataGridAuthentication.Rows[e.RowIndex].Cells["Username"]?.Value?.ToString();
                 string password = DataGridAuthentication.Rows[e.RowIndex].Cells["Password"]?.Value?.ToString();
-                string accountList = DataGridAuthentication.Rows[e.RowIndex].Cells["Account"]?.Value?.ToString();
+                string account = DataGridAuthentication.Rows[e.RowIndex].Cells["Account"]?.Value?.ToString();
 
                 var provider = new ViaDiretaController(SmartApp)
                 {
@@ -246,7 +245,7 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                         Username = username,
                         EndpointShipment = ((ViaDiretaAuthentication)DataGridAuthentication.Rows[e.RowIndex].DataBoundItem).EndpointShipment,
                         EndpointRequestToken = ((ViaDiretaAuthentication)DataGridAuthentication.Rows[e.RowIndex].DataBoundItem).EndpointRequestToken,
-                        Account = accountList
+                        Account = account
                     },
                     Account = new ViaDiretaAccount()
                     {
@@ -258,10 +257,10 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     }
                 };
 
-                object Test = await (Task<object>)provider.TestConnectionV2();
-                string str = Test != null && (bool)Test ? CytaRa.Sage50c.Localization.Global.InfoConnectionCarrierOk : CytaRa.Sage50c.Localization.Global.InfoConnectionCarrierNotOkCheckLogs;
+                object testResult = await provider.TestConnectionV2();
+                string message = testResult != null && (bool)testResult ? CytaRa.Sage50c.Localization.Global.InfoConnectionCarrierOk : CytaRa.Sage50c.Localization.Global.InfoConnectionCarrierNotOkCheckLogs;
 
-                ((S50cCore22._GlobalSettings)SmartApp.Engine.CoreGlobalSettings).MsgBoxFrontOffice(str, VBA.VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
+                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(message, VBA.VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
             }
         }
     }
