@@ -37,7 +37,7 @@ namespace CytaRa.Sage50c.Forms.Shipment
                     TransSerial = (string)row["TransSerial"],
                     TransDocNumber = Convert.ToDouble(row["TransDocNumber"], CultureInfo.InvariantCulture)
                 }).ToList());
-            }, () => Step2.CheckIfItsFinished(true));
+            }, () => Step2.CheckIfIsFinished(true));
             AddStep(Step3, () =>
             {
                 Step3.LoadDataAsync(_provider, Step2.Clients);

@@ -48,13 +48,13 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
         public override void ExecuteFunction(CancellationToken cancellationToken)
         {
             var success = true;
-            var successMessage = new List<string>();
+            var errorMessages = new List<string>();
             var extensibilityHelper = new ExtensibilityHelper(this.SmartApp);
             var labelsToDelete = new List<string>();
 
             //Procuramos a pasta de destino de ficheiros PDF
             var itemTransactionControllerPrint = new ItemTransactionController(this.SmartApp);
-            var pDFDestinationFolder = ((S50cSys22._ConfWorkstation)((S50cSys22._SystemSettings)SmartApp.Engine.SystemSettings).WorkstationInfo).PDFDestinationFolder;
+            var pdfDestinationFolder = ((S50cSys22._ConfWorkstation)((S50cSys22._SystemSettings)SmartApp.Engine.SystemSettings).WorkstationInfo).PDFDestinationFolder;
 
             try
             {
@@ -131,7 +131,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
                             if (printResult.Status == HttpStatusCode.OK)
                             {
                                 var originalFileName = printResult.Data?.FileName?.ToString();
-                                var destFile = System.IO.Path.Combine(pDFDestinationFolder, originalFileName);
+                                var destFile = System.IO.Path.Combine(pdfDestinationFolder, originalFileName);
                                 if (System.IO.File.Exists(destFile))
                                 {
                                     generatedDocuments.Add(Convert.ToBase64String(System.IO.File.ReadAllBytes(destFile)));
@@ -194,7 +194,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
                         {
                             success = false;
                             message = Global.ErrorSavingLabelToDisk;
-                            successMessage.Add(message);
+                            errorMessages.Add(message);
                             feCustomer.Errors = message;
                         }
                     }
@@ -203,7 +203,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
                         success = false;
                         message = shipmentResponse == null ? Global.ErrorGeneratingShipment : string.Join("; ", shipmentResponse?.ReturnMessages?.Select(s => s)?.ToArray());
 
-                        successMessage.Add(message);
+                        errorMessages.Add(message);
                         feCustomer.Errors = $"{message}";
                     }
                 });
@@ -230,7 +230,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
             finally
             {
                 Success = success;
-                SuccessMessage = Global.ErrorShipProviderRequest + Environment.NewLine + string.Join(Environment.NewLine, successMessage.ToArray());
+                SuccessMessage = Global.ErrorShipProviderRequest + Environment.NewLine + string.Join(Environment.NewLine, errorMessages.ToArray());
 
                 if (!success)
                 {
@@ -279,12 +279,12 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls
         {
             this.SuspendLayout();
             // 
-            // UserControlProgressBarCreateSharingCosts
+            // UserControlProgressBarGenerateShipment
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-            this.Name = "UserControlProgressBarCreateSharingCosts";
+            this.Name = "UserControlProgressBarGenerateShipment";
             this.Size = new System.Drawing.Size(618, 89);
             this.ResumeLayout(false);
         }

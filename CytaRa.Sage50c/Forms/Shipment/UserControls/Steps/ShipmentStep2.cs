@@ -272,10 +272,10 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                             clients.ForEach(feClient =>
                             {
                                 string query = feDynamicQuery.Query;
-                                Document feDocumentDetail = feClient.Documents.FirstOrDefault();
+                                Document firstDocument = feClient.Documents.FirstOrDefault();
                                 App.DynamicColumnsListVariables.ForEach(feDynamicColumnVarable =>
                                 {
-                                    object value = ExtensibilityHelper.GetPropertyValue(feDocumentDetail, feDynamicColumnVarable.Item1.Replace("@",string.Empty));
+                                    object value = ExtensibilityHelper.GetPropertyValue(firstDocument, feDynamicColumnVarable.Item1.Replace("@",string.Empty));
                                     if (value != null && !string.IsNullOrEmpty(query))
                                     {
                                         string wordMatchPattern = @"(?<!\w)" + Regex.Escape(feDynamicColumnVarable.Item1) + @"(?!\w)";
@@ -289,7 +289,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                                     {
                                         using (DataTable data = SmartApp.SageControllers.Query.DynamicSqlQueryV2(query, 15))
                                         {
-                                            string dataResult = ((DataTable)data)?.Rows?.Cast<DataRow>()?.FirstOrDefault()?[0]?.ToString();
+                                            string dataResult = data?.Rows?.Cast<DataRow>()?.FirstOrDefault()?[0]?.ToString();
                                             if (!string.IsNullOrEmpty(dataResult))
                                             {
                                                 ExtensibilityHelper.SetPropertyValue(feClient, feDynamicQuery.ColumnName, dataResult);
@@ -308,10 +308,10 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                             clients.ForEach(feClient =>
                             {
                                 string query = feDynamicQuery.Query;
-                                Document feDocumentDetail = feClient.Documents.FirstOrDefault();
+                                Document firstDocument = feClient.Documents.FirstOrDefault();
                                 App.DynamicColumnsListVariables.ForEach(feDynamicColumnVarable =>
                                 {
-                                    object value = ExtensibilityHelper.GetPropertyValue(feDocumentDetail, feDynamicColumnVarable.Item1.Replace("@",string.Empty));
+                                    object value = ExtensibilityHelper.GetPropertyValue(firstDocument, feDynamicColumnVarable.Item1.Replace("@",string.Empty));
                                     if (value != null && !string.IsNullOrEmpty(query))
                                     {
                                         string wordMatchPattern = @"(?<!\w)" + Regex.Escape(feDynamicColumnVarable.Item1) + @"(?!\w)";
@@ -325,7 +325,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                                     {
                                         using (DataTable data = SmartApp.SageControllers.Query.DynamicSqlQueryV2(query, 15))
                                         {
-                                            string dataResult = ((DataTable)data)?.Rows?.Cast<DataRow>()?.FirstOrDefault()?[0]?.ToString();
+                                            string dataResult = data?.Rows?.Cast<DataRow>()?.FirstOrDefault()?[0]?.ToString();
                                             if (!string.IsNullOrEmpty(dataResult))
                                             {
                                                 ExtensibilityHelper.SetPropertyValue(feClient, feDynamicQuery.ColumnName, Convert.ToBoolean(Convert.ToByte(dataResult)));
@@ -365,7 +365,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                                         {
                                             using (DataTable data = SmartApp.SageControllers.Query.DynamicSqlQueryV2(query, 15))
                                             {
-                                                string dataResult = ((DataTable)data)?.Rows?.Cast<DataRow>()?.FirstOrDefault()?[0]?.ToString();
+                                                string dataResult = data?.Rows?.Cast<DataRow>()?.FirstOrDefault()?[0]?.ToString();
 
                                                 if (decimal.TryParse(dataResult, out valueToSetParsed))
                                                 {
@@ -402,10 +402,8 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                 });
         }
 
-        public bool CheckIfItsFinished(bool showMessages = false, bool throwEvent = true)
+        public bool CheckIfIsFinished(bool showMessages = false, bool throwEvent = true)
         {
-            bool ret = true;
-
             using (var f = new FormProgressBarGenerateShipment
             {
                 App = App,
@@ -417,7 +415,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                 f.ShowDialog();
             }
 
-            return ret;
+            return true;
         }
 
         private void ShowDocumentDetails(object selectedDocument)
@@ -471,14 +469,14 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             if (e.RowIndex >= 0)
             {
                 string columnName = DgvClients[e.ColumnIndex, e.RowIndex].OwningColumn.Name;
-                Customer feClient = (Customer)DgvClients[e.ColumnIndex, e.RowIndex].OwningRow.DataBoundItem;
+                Customer client = (Customer)DgvClients[e.ColumnIndex, e.RowIndex].OwningRow.DataBoundItem;
                 string cellValue = DgvClients.Rows[e.RowIndex].Cells[e.ColumnIndex].Value?.ToString();
                 await Task.Run(() =>
                 {
                     if (double.TryParse(cellValue, out double currentValueToDistribute))
                     {
-                        currentValueToDistribute = (currentValueToDistribute / feClient.Documents.Count);
-                        feClient.Documents.ForEach(fe =>
+                        currentValueToDistribute = (currentValueToDistribute / client.Documents.Count);
+                        client.Documents.ForEach(fe =>
                         {
                             PropertyInfo prop = fe.GetType().GetProperty(columnName);
                             if (prop != null)
@@ -501,15 +499,15 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
 
                 var columnName = dgvDetail[e.ColumnIndex, e.RowIndex].OwningColumn.Name;
                 var document = (Document)dgvDetail[e.ColumnIndex, e.RowIndex].OwningRow.DataBoundItem;
-                var feClient = ((List<Customer>)(DgvClients.DataSource)).FirstOrDefault(fod => fod.CustomerID == document.CustomerID);
+                var client = ((List<Customer>)(DgvClients.DataSource)).FirstOrDefault(fod => fod.CustomerID == document.CustomerID);
                 var currentValueToDistribute = dgvDetail.Rows.Cast<DataGridViewRow>().ToList().Sum(fe => Convert.ToDouble(fe.Cells[columnName].Value));
                 await Task.Run(() =>
                 {
-                    var prop = feClient.GetType().GetProperty(columnName);
+                    var prop = client.GetType().GetProperty(columnName);
 
                     if (prop != null)
                     {
-                        prop.SetValue(feClient, currentValueToDistribute, null);
+                        prop.SetValue(client, currentValueToDistribute, null);
                     }
                 });
 

@@ -89,8 +89,8 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
             DataGridView1.Columns["SendPredict"].Visible = false;
             DataGridView1.Columns["GeneratedManifest"].Visible = false;
 
-            var containsErrorsColumns = DataGridView1.Rows.Cast<DataGridViewRow>().Any(row => { var errors = row.Cells["Errors"].Value; return errors == null || string.IsNullOrEmpty(errors.ToString()); });
-            if (containsErrorsColumns)
+            var anyRowWithoutErrors = DataGridView1.Rows.Cast<DataGridViewRow>().Any(row => { var errors = row.Cells["Errors"].Value; return errors == null || string.IsNullOrEmpty(errors.ToString()); });
+            if (anyRowWithoutErrors)
             {
                 ListColumnsCheckboxWithSelectAll.ForEach(fe =>
                 {
@@ -109,7 +109,7 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                 });
             }
 
-            PrepareFormToProcess(containsErrorsColumns);
+            PrepareFormToProcess(anyRowWithoutErrors);
         }
         private void HeaderCheckBoxClick(CheckBox HCheckBox)
         {
@@ -154,7 +154,6 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
         private async void BPrint_Click(object sender, EventArgs e)
         {
             var res = true;
-            ExtensibilityHelper helper = new(SmartApp);
             PrepareFormToProcess(false);
             await Task.Run(() =>
             {
@@ -186,10 +185,10 @@ namespace CytaRa.Sage50c.Forms.Shipment.UserControls.Steps
                 }
                 if (columnName == "GenaratedShipment")
                 {
-                    var genratedManifestFileName = ((Customer)DataGridView1.Rows[e.RowIndex].DataBoundItem).GeneratedManifest;
-                    if (!string.IsNullOrEmpty(genratedManifestFileName) && File.Exists(genratedManifestFileName))
+                    var generatedManifestFileName = ((Customer)DataGridView1.Rows[e.RowIndex].DataBoundItem).GeneratedManifest;
+                    if (!string.IsNullOrEmpty(generatedManifestFileName) && File.Exists(generatedManifestFileName))
                     {
-                        Process.Start(genratedManifestFileName);
+                        Process.Start(generatedManifestFileName);
                     }
                 }
             } else if (ListColumnsCheckboxWithSelectAll.Contains(columnName))
