@@ -76,9 +76,9 @@ namespace Suite.Tests
             FormSsccWizard wizard = _extender.SsccDocumentSaved(document);
             Next(wizard);
 
-            WaitFor(() => wizard.Step2.DataTable2?.Columns.Contains("Quant.") == true);
+            WaitFor(() => wizard.Step2.PalletRows?.Columns.Contains("Quant.") == true);
             var threads = new List<int>();
-            wizard.Step2.DataTable2.RowChanged += (sender, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+            wizard.Step2.PalletRows.RowChanged += (sender, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
             Find<Button>(wizard.Step2, "buttonAddPaletteAll").PerformClick();
             Next(wizard);
             Assert.Equal(new[] { System.Threading.Thread.CurrentThread.ManagedThreadId }, threads.Distinct());   // the pallet rows are added on the wizard's thread

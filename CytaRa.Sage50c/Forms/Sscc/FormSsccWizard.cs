@@ -30,7 +30,7 @@ namespace CytaRa.Sage50c.Forms.Sscc
             }, () => Step2.CheckIfIsFinished(true));
             AddStep(Step3, () =>
             {
-                Step3.LoadDataAsync(app.SmartApp, app, Step2.DataTable2);
+                Step3.LoadDataAsync(app.SmartApp, app, Step2.PalletRows);
                 StepFinished(Step3, EventArgs.Empty);
             }, () => Step3.CheckIfIsFinished(true));
             AddStep(Step4, async () =>

@@ -93,7 +93,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.dataGridViewPalete);
             this.Name = "SsccDataGridView";
-            this.Load += new System.EventHandler(this.SsccDataGridViewPaleteConverted_Load);
+            this.Load += new System.EventHandler(this.SsccDataGridView_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewPalete)).EndInit();
             this.ResumeLayout(false);
 

@@ -80,7 +80,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
             {
                 this.Invoke((MethodInvoker)(() =>
                 {
-                    SsccDataGridViewPaleteConverted_Load(null, null);
+                    SsccDataGridView_Load(null, null);
                 }));
             });
         }
@@ -349,7 +349,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
             this.dataGridViewPalete.DataSource = GetDataTableSchema();
         }
 
-        private void SsccDataGridViewPaleteConverted_Load(object sender, EventArgs e)
+        private void SsccDataGridView_Load(object sender, EventArgs e)
         {
             if (!DisableOnLoadEvent)
             {

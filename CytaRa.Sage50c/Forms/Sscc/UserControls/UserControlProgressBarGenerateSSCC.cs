@@ -16,9 +16,9 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
     public class UserControlProgressBarGenerateSSCC : UserControlProgressBarFinal
     {
         #region Constants & Readonly
-        const string _messageSaveFinalCosts = "A gravar SSCC.";
-        const string _messageSageFinalCostsDocumentRevert = "A reverter SSCC.";
-        const string _messageSaveFinalCostsRevert = "A reverter gravação SSCC.";
+        const string _messageSaveSscc = "A gravar SSCC.";
+        const string _messageSsccDocumentRevert = "A reverter SSCC.";
+        const string _messageSaveSsccRevert = "A reverter gravação SSCC.";
         const string _columnDetailTransDocument = "ColumnDetailTransDocument";
         const string _columnDetailTransSerial = "ColumnDetailTransSerial";
         const string _columnDetailTransDocumentNumber = "ColumnDetailTransDocumentNumber";
@@ -112,7 +112,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
                 });
                 InvokeAction(() =>
                 {
-                    progressBarUserControl1.LabelStatusProcessMessage(_messageSaveFinalCosts);
+                    progressBarUserControl1.LabelStatusProcessMessage(_messageSaveSscc);
 
                     //Grupo os Documentos
                     var groupDetailByDocuments = listOfLabels.GroupBy(item => new { item.TransDocument, item.TransSerial, item.TransDocNumber });
@@ -213,14 +213,14 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
             {
                 success = false;
                 var errorMessage = "ExecuteFunction Message: " + ex.Message + ". InnerException: " + (ex.InnerException != null ? ex.InnerException.Message : string.Empty) + ". StackTrace: " + ex.StackTrace + ".";
-                ((SmartFramework.Core.Interfaces.ISmartApp)SmartApp).Logger.Error(errorMessage);
+                SmartApp.Logger.Error(errorMessage);
 
                 InvokeAction(() => progressBarUserControl1.LabelStatusProcessMessage(errorMessage));
-                string isscNext = string.Empty;
-                try { isscNext = App.SmartSscc.GetSyncedNextSSCC(App.Settings?.Sscc?.Authentications?.SSCCPrefix); } catch { }
-                var userMessage = string.IsNullOrEmpty(isscNext)
+                string nextSscc = string.Empty;
+                try { nextSscc = App.SmartSscc.GetSyncedNextSSCC(App.Settings?.Sscc?.Authentications?.SSCCPrefix); } catch { }
+                var userMessage = string.IsNullOrEmpty(nextSscc)
                                   ? "Erro ao gerar SSCC:\n" + ex.Message
-                                  : "Erro ao gerar SSCC:\n" + ex.Message + "\n\nO próximo SSCC válido disponível é:\n" + isscNext;
+                                  : "Erro ao gerar SSCC:\n" + ex.Message + "\n\nO próximo SSCC válido disponível é:\n" + nextSscc;
                 InvokeAction(() => System.Windows.Forms.MessageBox.Show(userMessage, "Erro SSCC", MessageBoxButtons.OK, MessageBoxIcon.Error));
             }
             finally
@@ -268,7 +268,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Margin = new System.Windows.Forms.Padding(4);
-            this.Name = "UserControlProgressBarCreateSharingCosts";
+            this.Name = "UserControlProgressBarGenerateSSCC";
             this.Size = new System.Drawing.Size(618, 89);
             this.ResumeLayout(false);
 

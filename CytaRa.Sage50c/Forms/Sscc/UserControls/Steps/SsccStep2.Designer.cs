@@ -32,7 +32,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.panel1Body = new System.Windows.Forms.Panel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.dataGridView1 = new SmartFramework.Sage50c.Views.Component.DataGridView(this.components);
-            this.panelAsdsad = new System.Windows.Forms.Panel();
+            this.panelAddButtons = new System.Windows.Forms.Panel();
             this.buttonAddPaletteAll = new System.Windows.Forms.Button();
             this.buttonAddPalette = new System.Windows.Forms.Button();
             this.ssccDataGridViewPalete1 = new CytaRa.Sage50c.Forms.Sscc.UserControls.SsccDataGridView();
@@ -45,7 +45,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
-            this.panelAsdsad.SuspendLayout();
+            this.panelAddButtons.SuspendLayout();
             this.panel3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -68,7 +68,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             // splitContainer1.Panel1
             // 
             this.splitContainer1.Panel1.Controls.Add(this.dataGridView1);
-            this.splitContainer1.Panel1.Controls.Add(this.panelAsdsad);
+            this.splitContainer1.Panel1.Controls.Add(this.panelAddButtons);
             // 
             // splitContainer1.Panel2
             // 
@@ -112,15 +112,15 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DataGridView1_KeyDown);
             this.dataGridView1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.DataGridView1_MouseDown);
             // 
-            // panelAsdsad
+            // panelAddButtons
             // 
-            this.panelAsdsad.Controls.Add(this.buttonAddPaletteAll);
-            this.panelAsdsad.Controls.Add(this.buttonAddPalette);
-            this.panelAsdsad.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelAsdsad.Location = new System.Drawing.Point(0, 178);
-            this.panelAsdsad.Name = "panelAsdsad";
-            this.panelAsdsad.Size = new System.Drawing.Size(857, 67);
-            this.panelAsdsad.TabIndex = 1;
+            this.panelAddButtons.Controls.Add(this.buttonAddPaletteAll);
+            this.panelAddButtons.Controls.Add(this.buttonAddPalette);
+            this.panelAddButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelAddButtons.Location = new System.Drawing.Point(0, 178);
+            this.panelAddButtons.Name = "panelAddButtons";
+            this.panelAddButtons.Size = new System.Drawing.Size(857, 67);
+            this.panelAddButtons.TabIndex = 1;
             // 
             // buttonAddPaletteAll
             // 
@@ -213,7 +213,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
             this.splitContainer1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
-            this.panelAsdsad.ResumeLayout(false);
+            this.panelAddButtons.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -223,7 +223,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
 
         private System.Windows.Forms.Panel panel1Body;
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.Windows.Forms.Panel panelAsdsad;
+        private System.Windows.Forms.Panel panelAddButtons;
         private System.Windows.Forms.Button buttonAddPalette;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Button buttonRemoveLinePaletteAll;

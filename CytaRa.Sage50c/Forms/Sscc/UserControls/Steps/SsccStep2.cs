@@ -23,7 +23,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
         public int QuantityMax { get; set; }
         public bool SsccWizardMandatory { get; set; }
         public DataGridViewConfiguration DataGridViewConfigurationSSCC { get => ssccDataGridViewPalete1.DataGridView.DefaultDataGridViewConfiguration; set => ssccDataGridViewPalete1.DataGridView.DefaultDataGridViewConfiguration = value; }
-        public DataTable DataTable2 { get => ((DataTable)ssccDataGridViewPalete1.DataGridView.DataSource); set => ssccDataGridViewPalete1.DataGridView.DataSource = value; }
+        public DataTable PalletRows { get => ((DataTable)ssccDataGridViewPalete1.DataGridView.DataSource); set => ssccDataGridViewPalete1.DataGridView.DataSource = value; }
         public DataTable DataTableToLoad { get; set; }
         #endregion  
 
@@ -45,24 +45,24 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
         #endregion
 
         #region Public Methods
-        public async void LoadDataAsync(ISmartApp smartApp, App app, DataTable dataTable1)
+        public async void LoadDataAsync(ISmartApp smartApp, App app, DataTable linesSelected)
         {
             this.SmartApp = smartApp;
 
-            DataTable dataTable2 = dataTable1.Copy();
+            DataTable lines = linesSelected.Copy();
 
             this.dataGridView1.WorkstationID = ((_ConfWorkstation)((_SystemSettings)SmartApp.Engine.SystemSettings).WorkstationInfo).WorkstationID;
             this.dataGridView1.DefaultDataGridViewConfiguration = app.DataGridViewConfigurationLineSelection;
 
-            if (dataTable2.Columns["Unid. Mov."] == null) dataTable2.Columns.Add("Unid. Mov.");
-            if (dataTable2.Columns["Qtde/Mov"] == null) dataTable2.Columns.Add("Qtde/Mov");
-            if (dataTable2.Columns["Total Mov"] == null) dataTable2.Columns.Add("Total Mov");
-            App.DynamicColumnsListVariables.ForEach(fe => { if (dataTable2.Columns[fe.Item1] == null) dataTable2.Columns.Add(fe.Item1); });
+            if (lines.Columns["Unid. Mov."] == null) lines.Columns.Add("Unid. Mov.");
+            if (lines.Columns["Qtde/Mov"] == null) lines.Columns.Add("Qtde/Mov");
+            if (lines.Columns["Total Mov"] == null) lines.Columns.Add("Total Mov");
+            App.DynamicColumnsListVariables.ForEach(fe => { if (lines.Columns[fe.Item1] == null) lines.Columns.Add(fe.Item1); });
 
 
             dataGridView1.ColumnsToHide = app.DataGridViewConfigurationLineSelection.Columns.Where(w => !w.AvailableToSelect).Select(s => s.ColumnName).ToList();
-            dataGridView1.DataSource = dataTable2;
-            QuantityMax = dataTable2.Rows.Cast<DataRow>().Sum(s => Convert.ToInt32(s["Quant."]));
+            dataGridView1.DataSource = lines;
+            QuantityMax = lines.Rows.Cast<DataRow>().Sum(s => Convert.ToInt32(s["Quant."]));
 
             ssccDataGridViewPalete1.App = app;
             ssccDataGridViewPalete1.WorkstationID = ((_ConfWorkstation)((_SystemSettings)SmartApp.Engine.SystemSettings).WorkstationInfo).WorkstationID;

@@ -34,7 +34,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
         private System.ComponentModel.IContainer components;
         private Panel panel1Body;
         private SplitContainer splitContainer1;
-        private Panel panelAsdsad;
+        private Panel panelAddButtons;
         private Button buttonAddPalette;
         private Panel panel3;
         private Button buttonRemoveLinePaletteAll;
@@ -109,7 +109,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
 
         #region Declaração de Eventos
 
-        public async void LoadDataAsync(ISmartApp smartApp, App app, DataTable dataTable1)
+        public async void LoadDataAsync(ISmartApp smartApp, App app, DataTable palletRows)
         {
             this.SmartApp = smartApp;
             this.App = app;
@@ -117,7 +117,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             ssccDataGridViewPaleteMono.App = app;
             ssccDataGridViewPaleteMono.WorkstationID = ((S50cSys22._SystemSettings)this.SmartApp.Engine.SystemSettings).WorkstationInfo.WorkstationID;
             ssccDataGridViewPaleteMono.DataGridView.DefaultDataGridViewConfiguration = this.App.DataGridViewConfigurationSSCC;
-            ssccDataGridViewPaleteMono.DataGridView.DataSource = dataTable1;
+            ssccDataGridViewPaleteMono.DataGridView.DataSource = palletRows;
             ssccDataGridViewPaleteMono.DataGridView.ReadOnly = true;
             ssccDataGridViewPaleteMono.DataGridView.ColumnsNotAvailable = this.App.DataGridViewConfigurationSSCC.Columns.Where(w => !w.AvailableToSelect).Select(s => s.ColumnName).ToList();
 
@@ -215,7 +215,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
 
         #region Events drag-drop
 
-        private void ssccDataGridViewPalete1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void ssccDataGridViewPaleteMono_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
@@ -228,7 +228,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             }
         }
 
-        private void ssccDataGridViewPalete1_UserDeletedRow(object sender, UserRowEventArgs e)
+        private void ssccDataGridView1_UserDeletedRow(object sender, UserRowEventArgs e)
         {
             DataTable dt = (DataTable)ssccDataGridViewPaleteMono.DataGridView.DataSource;
             var newRow = dt.NewRow();
@@ -239,7 +239,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             ssccDataGridViewPaleteMono.Refresh();
         }
 
-        private void ssccDataGridViewPalete1_UserAddedRow(object sender, UserRowEventArgs e)
+        private void ssccDataGridView1_UserAddedRow(object sender, UserRowEventArgs e)
         {
             DataRow dataRow = ((DataTable)ssccDataGridViewPaleteMono.DataGridView.DataSource).Rows.Cast<DataRow>().FirstOrDefault(w =>
                 w[this.ColumnDetailTransDocument].ToString() == e.Value[this.ColumnDetailTransDocument].ToString() &&
@@ -323,8 +323,8 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                 DataGridView = { DefaultDataGridViewConfiguration = this.App.DataGridViewConfigurationSSCC }
             };
 
-            paletteMista.UserDeletedRow += ssccDataGridViewPalete1_UserDeletedRow;
-            paletteMista.UserAddedRow += ssccDataGridViewPalete1_UserAddedRow;
+            paletteMista.UserDeletedRow += ssccDataGridView1_UserDeletedRow;
+            paletteMista.UserAddedRow += ssccDataGridView1_UserAddedRow;
             paletteMista.Tag = countControls;
 
             myTabPage.Controls.Add(paletteMista);
@@ -378,7 +378,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.splitContainer1 = new SplitContainer();
             this.groupBox1 = new GroupBox();
             this.ssccDataGridViewPaleteMono = new SsccDataGridView();
-            this.panelAsdsad = new Panel();
+            this.panelAddButtons = new Panel();
             this.bOpenPaleteMista = new Button();
             this.buttonAddPalette = new Button();
             this.groupBox2 = new GroupBox();
@@ -396,7 +396,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
             this.groupBox1.SuspendLayout();
-            this.panelAsdsad.SuspendLayout();
+            this.panelAddButtons.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.tcPaletes.SuspendLayout();
             this.tpPalete1.SuspendLayout();
@@ -419,7 +419,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Orientation = Orientation.Horizontal;
             this.splitContainer1.Panel1.Controls.Add(this.groupBox1);
-            this.splitContainer1.Panel1.Controls.Add(this.panelAsdsad);
+            this.splitContainer1.Panel1.Controls.Add(this.panelAddButtons);
             this.splitContainer1.Panel2.Controls.Add(this.groupBox2);
             this.splitContainer1.Panel2.Controls.Add(this.panel3);
             this.splitContainer1.Panel2Collapsed = true;
@@ -453,17 +453,17 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.ssccDataGridViewPaleteMono.Size = new Size(1165, 671);
             this.ssccDataGridViewPaleteMono.TabIndex = 5;
             this.ssccDataGridViewPaleteMono.WorkstationID = 0;
-            this.ssccDataGridViewPaleteMono.MouseDown += new MouseEventHandler(this.ssccDataGridViewPalete1_MouseDown);
+            this.ssccDataGridViewPaleteMono.MouseDown += new MouseEventHandler(this.ssccDataGridViewPaleteMono_MouseDown);
             // 
-            // panelAsdsad
+            // panelAddButtons
             // 
-            this.panelAsdsad.Controls.Add(this.bOpenPaleteMista);
-            this.panelAsdsad.Controls.Add(this.buttonAddPalette);
-            this.panelAsdsad.Dock = DockStyle.Bottom;
-            this.panelAsdsad.Location = new Point(0, 688);
-            this.panelAsdsad.Name = "panelAsdsad";
-            this.panelAsdsad.Size = new Size(1169, 67);
-            this.panelAsdsad.TabIndex = 1;
+            this.panelAddButtons.Controls.Add(this.bOpenPaleteMista);
+            this.panelAddButtons.Controls.Add(this.buttonAddPalette);
+            this.panelAddButtons.Dock = DockStyle.Bottom;
+            this.panelAddButtons.Location = new Point(0, 688);
+            this.panelAddButtons.Name = "panelAddButtons";
+            this.panelAddButtons.Size = new Size(1169, 67);
+            this.panelAddButtons.TabIndex = 1;
             // 
             // bOpenPaleteMista
             // 
@@ -540,8 +540,8 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.ssccDataGridView1.TabIndex = 1;
             this.ssccDataGridView1.Tag = 1;
             this.ssccDataGridView1.WorkstationID = 0;
-            this.ssccDataGridView1.UserDeletedRow += new SsccDataGridView.UserDeletedRowEventHandler(this.ssccDataGridViewPalete1_UserDeletedRow);
-            this.ssccDataGridView1.UserAddedRow += new SsccDataGridView.UserAddedRowEventHandler(this.ssccDataGridViewPalete1_UserAddedRow);
+            this.ssccDataGridView1.UserDeletedRow += new SsccDataGridView.UserDeletedRowEventHandler(this.ssccDataGridView1_UserDeletedRow);
+            this.ssccDataGridView1.UserAddedRow += new SsccDataGridView.UserAddedRowEventHandler(this.ssccDataGridView1_UserAddedRow);
             // 
             // tpPaleteAdd
             // 
@@ -616,7 +616,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             ((System.ComponentModel.ISupportInitialize)this.splitContainer1).EndInit();
             this.splitContainer1.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
-            this.panelAsdsad.ResumeLayout(false);
+            this.panelAddButtons.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);
             this.tcPaletes.ResumeLayout(false);
             this.tpPalete1.ResumeLayout(false);

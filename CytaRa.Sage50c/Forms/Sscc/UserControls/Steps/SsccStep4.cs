@@ -110,9 +110,9 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             BPrint.Focus();
         }
 
-        private async void btnPrintPaleteMono_Click(object sender, EventArgs e)
+        private async void BPrint_Click(object sender, EventArgs e)
         {
-            string btnTestTerminalConnectionResetOriginal = BPrint.Text;
+            string originalText = BPrint.Text;
             bool isPrintMade = false;
 
             short workstationID = SmartApp.Engine.SystemSettings.WorkstationInfo.WorkstationID;
@@ -164,7 +164,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
                 );
             }
 
-            BPrint.Text = btnTestTerminalConnectionResetOriginal;
+            BPrint.Text = originalText;
             BPrint.Enabled = true;
         }
 
@@ -379,7 +379,7 @@ namespace CytaRa.Sage50c.Forms.Sscc.UserControls.Steps
             this.BPrint.Text = "Imprimir";
             this.BPrint.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.BPrint.UseVisualStyleBackColor = false;
-            this.BPrint.Click += new System.EventHandler(this.btnPrintPaleteMono_Click);
+            this.BPrint.Click += new System.EventHandler(this.BPrint_Click);
             // 
             // SsccStep4
             // 
