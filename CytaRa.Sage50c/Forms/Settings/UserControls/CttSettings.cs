@@ -169,13 +169,11 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 });
             });
 
-            var carrierSetting = new CTTCarrierSettings()
+            return new CTTCarrierSettings()
             {
                 Authentications = AuthenticationList,
                 Accounts = AccountList
             };
-
-            return carrierSetting;
         }
         public override void LoadSettings(string settings)
         {

@@ -4,7 +4,6 @@ using SmartFramework.Sage50c.Utilities;
 using CytaRa.Helpers;
 using CytaRa.Interfaces;
 using CytaRa.Models.Torrestir;
-using CytaRa.Models.Torrestir.Auth;
 using CytaRa.Provider.Torrestir;
 using CytaRa.Sage50c.Forms.Settings.UserControls.Base;
 using CytaRa.Sage50c.Localization;
@@ -96,18 +95,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     Sandbox = sandbox,
                 };
 
-                string response = string.Empty;
+                string message = string.Empty;
 
-                var ret = await controller.TestConnectionV2();
+                var result = await controller.TestConnectionV2();
 
-                if (ret != null)
-                {
-                    var authresponse = (AuthResponse)ret;
-                }
+                message = result != null ? Sage50c.Localization.Global.InfoConnectionCarrierOk : Sage50c.Localization.Global.InfoConnectionCarrierNotOk;
 
-                response = ret != null ? Sage50c.Localization.Global.InfoConnectionCarrierOk : Sage50c.Localization.Global.InfoConnectionCarrierNotOk;
-
-                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(response ?? "", VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
+                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(message ?? "", VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
             }
         }
 
@@ -253,13 +247,11 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 });
             });
 
-            var result = new TorrestirCarrierSettings()
+            return new TorrestirCarrierSettings()
             {
                 Authentications = authentications,
                 Accounts = AccountList,
             };
-
-            return result;
         }
 
 

@@ -210,13 +210,11 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 });
             });
 
-            var settings = new ViaDiretaCarrierSettings
+            return new ViaDiretaCarrierSettings
             {
                 Authentications = authList,
                 Accounts = AccountList
             };
-
-            return settings;
         }
 
         private void DataGridAuthentication_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
