@@ -543,7 +543,7 @@ namespace CytaRa.Sage50c.Forms.Settings
         }
 
         /// <summary>
-        /// Bprfil Click event for adding new profile
+        /// BPerfilAdd Click event for adding a new profile
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -553,7 +553,7 @@ namespace CytaRa.Sage50c.Forms.Settings
         }
 
         /// <summary>
-        /// Bprfil Click event for deleting new profile
+        /// BPerfilDelete Click event for deleting the selected profile
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>

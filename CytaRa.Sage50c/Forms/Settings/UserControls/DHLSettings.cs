@@ -231,9 +231,9 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
             var password = TbPassword.Text;
             var accountNumber = TbExportAccountNumber.Text;
             var endpointShipment = TbEndpointShipment.Text;
-            var res = false;
+            var connected = false;
 
-            var resMessages = string.Empty;
+            var errorMessages = string.Empty;
             var previousMessage = BTestConnection.Text;
             BTestConnection.Text = Localization.Global.InfoConnectionTesting;
             BTestConnection.Enabled = false;
@@ -262,24 +262,24 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 try
                 {
                     var returnMessages = providerController.TestConnection(Company)?.ReturnMessages;
-                    res = returnMessages?.FirstOrDefault(fod => fod.ToLower().Contains(fieldMultipleProblems)) != null;
+                    connected = returnMessages?.FirstOrDefault(fod => fod.ToLower().Contains(fieldMultipleProblems)) != null;
 
-                    if (!res)
-                        resMessages = string.Join("\n", returnMessages ?? new List<string>());
+                    if (!connected)
+                        errorMessages = string.Join("\n", returnMessages ?? new List<string>());
                 }
                 catch (Exception ex)
                 {
-                    resMessages = ex.Message;
+                    errorMessages = ex.Message;
                 }
             });
 
             BTestConnection.Text = previousMessage;
             BTestConnection.Enabled = true;
 
-            if (res)
+            if (connected)
                 SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(Localization.Global.InfoConnectionOk ?? "", VbMsgBoxStyle.vbOKOnly, SmartApp._appName);
             else
-                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(Localization.Global.InfoConnectionOkNot + Environment.NewLine + resMessages, VbMsgBoxStyle.vbCritical, SmartApp._appName);
+                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(Localization.Global.InfoConnectionOkNot + Environment.NewLine + errorMessages, VbMsgBoxStyle.vbCritical, SmartApp._appName);
         }
 
         protected override void Dispose(bool disposing)
