@@ -4,7 +4,6 @@ using SmartFramework.Sage50c.Utilities;
 using CytaRa.Helpers;
 using CytaRa.Interfaces;
 using CytaRa.Models.Torrestir;
-using CytaRa.Models.Torrestir.Auth;
 using CytaRa.Provider.Torrestir;
 using CytaRa.Sage50c.Forms.Settings.UserControls.Base;
 using CytaRa.Sage50c.Localization;
@@ -87,8 +86,8 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 int.TryParse(cells["Account"].Value?.ToString(), out int account);
                 bool.TryParse(cells["Sandbox"].Value?.ToString(), out bool sandbox);
 
-                var tp = new TorrestirController(SmartApp) { ShipType = ShipType };
-                tp.Authentication = new TorrestirAuthentication()
+                var controller = new TorrestirController(SmartApp) { ShipType = ShipType };
+                controller.Authentication = new TorrestirAuthentication()
                 {
                     Account = account,
                     User = username,
@@ -96,18 +95,13 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                     Sandbox = sandbox,
                 };
 
-                string response = string.Empty;
+                string message = string.Empty;
 
-                var ret = await tp.TestConnectionV2();
+                var result = await controller.TestConnectionV2();
 
-                if (ret != null)
-                {
-                    var authresponse = (AuthResponse)ret;
-                }
+                message = result != null ? Sage50c.Localization.Global.InfoConnectionCarrierOk : Sage50c.Localization.Global.InfoConnectionCarrierNotOk;
 
-                response = ret != null ? Sage50c.Localization.Global.InfoConnectionCarrierOk : Sage50c.Localization.Global.InfoConnectionCarrierNotOk;
-
-                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(response ?? "", VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
+                SmartApp.Engine.CoreGlobalSettings.MsgBoxFrontOffice(message ?? "", VbMsgBoxStyle.vbOKOnly, Extender.MsgTitle);
             }
         }
 
@@ -224,11 +218,11 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
 
             foreach (System.Windows.Forms.DataGridViewRow row in DataGridAuthentication.Rows)
             {
-                var auths = (TorrestirAuthentication)row.DataBoundItem;
+                var authentication = (TorrestirAuthentication)row.DataBoundItem;
 
-                if (!string.IsNullOrEmpty(auths.User) && !string.IsNullOrEmpty(auths.Password) && auths.Account != 0)
+                if (!string.IsNullOrEmpty(authentication.User) && !string.IsNullOrEmpty(authentication.Password) && authentication.Account != 0)
                 {
-                    authentications.Add(auths);
+                    authentications.Add(authentication);
                 }
             }
 
@@ -253,51 +247,49 @@ namespace CytaRa.Sage50c.Forms.Settings.UserControls
                 });
             });
 
-            var result = new TorrestirCarrierSettings()
+            return new TorrestirCarrierSettings()
             {
                 Authentications = authentications,
                 Accounts = AccountList,
             };
-
-            return result;
         }
 
 
 
         public override void LoadSettings(string settings)
         {
-            TorrestirCarrierSettings saveSettings = null;
+            TorrestirCarrierSettings carrierSettings = null;
 
-            if (string.IsNullOrEmpty(settings?.ToString()))
+            if (string.IsNullOrEmpty(settings))
             {
-                saveSettings = new TorrestirCarrierSettings();
+                carrierSettings = new TorrestirCarrierSettings();
             }
             else
             {
-                saveSettings = JsonConvert.DeserializeObject<TorrestirCarrierSettings>(settings.ToString());
+                carrierSettings = JsonConvert.DeserializeObject<TorrestirCarrierSettings>(settings);
             }
-            LoadSettingsInternal(saveSettings);
+            LoadSettingsInternal(carrierSettings);
         }
 
         public override void LoadSettings(object settings)
         {
-            TorrestirCarrierSettings saveSettings = null;
+            TorrestirCarrierSettings carrierSettings = null;
 
             if (string.IsNullOrEmpty(settings?.ToString()))
             {
-                saveSettings = new TorrestirCarrierSettings();
+                carrierSettings = new TorrestirCarrierSettings();
             }
             else
             {
-                saveSettings = (TorrestirCarrierSettings)settings;
+                carrierSettings = (TorrestirCarrierSettings)settings;
             }
 
-            if (saveSettings.Authentications.Count == 0)
+            if (carrierSettings.Authentications.Count == 0)
             {
-                saveSettings.Authentications.Add(new TorrestirAuthentication());
+                carrierSettings.Authentications.Add(new TorrestirAuthentication());
             }
 
-            LoadSettingsInternal(saveSettings);
+            LoadSettingsInternal(carrierSettings);
         }
     }
 }
